@@ -1252,11 +1252,11 @@ namespace JALRAZO
             Common.UnboundMaterial_MonthlyModulus = new string[5, 12];
             array = new string[]
             {
-                "leve2",
                 "level2",
-                "leve2",
                 "level2",
-                "leve2"
+                "level2",
+                "level2",
+                "level2"
             };
             Common.UnboundMaterial_radioLevel = array;
             array = new string[]

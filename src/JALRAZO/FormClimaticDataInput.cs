@@ -1350,9 +1350,9 @@ namespace JALRAZO
                                             num24 = 0.0;
                                         }
                                         // num26 is the site elevation minus the station elevation.
-                                        // Field 1 is shifted by 3.5 for each 1000 of that
+                                        // Field 1 is lowered by 3.5 for each 1000 of that
                                         // difference before weighting. For example, a 2000
-                                        // difference gives a shift of 7.0.
+                                        // difference gives a shift of -7.0.
                                         double num25 = this.sixDistance[num5];
                                         double num26 = num2 - Convert.ToDouble(this.stationCollection[this.indexRecord[num5]].ToString().Split(new char[] { ',' }, 8)[6].ToString());
                                         // When the site coincides with a station to three
@@ -1368,14 +1368,7 @@ namespace JALRAZO
                                         // example, stations at 10 and 20 miles get weights 0.01
                                         // and 0.0025, which is a 4:1 share.
                                         num17 += 1.0 / Math.Pow(num25, 2.0);
-                                        if (num5 == 0)
-                                        {
-                                            num20 += (num26 / 1000.0) * 3.5;
-                                        }
-                                        else
-                                        {
-                                            num20 -= (num26 / 1000.0) * 3.5;
-                                        }
+                                        num20 -= (num26 / 1000.0) * 3.5;
                                         num12 += num20 / Math.Pow(num25, 2.0);
                                         num13 += num21 / Math.Pow(num25, 2.0);
                                         num14 += num22 / Math.Pow(num25, 2.0);
@@ -1956,20 +1949,20 @@ namespace JALRAZO
                     }
                 }
             }
-            for (int i = 1; i < 6; i++)
+            for (int i = 0; i < 6; i++)
             {
                 this.sixDistance[i] = numArray[i];
             }
             // Each sorted distance is mapped back to its station by comparing values rounded to
             // five decimals. When two stations tie, the search continues past the first match.
-            for (int i = 1; i < 6; i++)
+            for (int i = 0; i < 6; i++)
             {
                 for (int j = 0; j < this.stationCollection.Count; j++)
                 {
                     if (numArray[i].ToString("0.00000").Equals(numArray2[j].ToString("0.00000")))
                     {
                         this.indexRecord[i] = j;
-                        if (!numArray[i].ToString("0.00000").Equals(numArray[i - 1].ToString("0.00000")))
+                        if (i == 0 || !numArray[i].ToString("0.00000").Equals(numArray[i - 1].ToString("0.00000")))
                         {
                             break;
                         }

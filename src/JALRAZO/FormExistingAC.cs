@@ -981,24 +981,25 @@ namespace JALRAZO
 			
 			initGrid();
 			
-			// From here on a change of the temperature count saves the visible rows and redraws
-			// the grid.
-			directlyDrawGrid		= false;
-			
 			numTxtBoxPoissonRatio.Text = Common.ExistingAC_sPoissonRatio[indexNo-1];
 			numTxtBoxTotalUnitWeight.Text 			= Common.ExistingAC_sTotalUnitWeight[indexNo-1];
 			
-			numTxtBoxCrackSpacing.Text = Common.ExistingAC_sCrackSpacing[indexNo-1];
 			checkBox1.Checked						= Common.ExistingAC_ifLTE[indexNo-1];
 			
-			// Setting these raises selectedChangedOfCrackType, which overwrites crack spacing, LTE
-			// and grid row 1 with type defaults. The stored spacing loaded above can therefore be
-			// replaced.
+			// Setting these raises selectedChangedOfCrackType and selectedChangedOfCrackSeverity,
+			// which write type defaults into crack spacing, LTE and grid row 1. The stored values
+			// are therefore loaded after them, and the grid is redrawn from Common below.
 			radioButtonAlligator.Checked  = Common.ExistingAC_ifRadioButtonAlligator[indexNo-1];
 			radioButtonLongitudinal.Checked = Common.ExistingAC_ifRadioButtonLongitudinal[indexNo-1];
 			radioButtonTransverse.Checked = Common.ExistingAC_ifRadioButtonTransverse[indexNo-1];
 			radioButtonBlock.Checked  = Common.ExistingAC_ifRadioButtonBlock[indexNo-1];
 			radioButtonInputLTE.Checked = Common.ExistingAC_ifRadioInputLTE[indexNo-1];
+
+			radioButtonLight.Checked  = Common.ExistingAC_ifRadioButtonLight[indexNo-1];
+			radioButtonMedium.Checked = Common.ExistingAC_ifRadioButtonMedium[indexNo-1];
+			radioButtonHeavy.Checked  = Common.ExistingAC_ifRadioButtonHeavy[indexNo-1];
+			
+			numTxtBoxCrackSpacing.Text = Common.ExistingAC_sCrackSpacing[indexNo-1];
 			
 			// The mean LTE is kept in one shared slot. It is shown in the transverse box when that
 			// path is active, and otherwise in numTxtBoxLTE; buttonOK_Click reads it back by the
@@ -1014,20 +1015,19 @@ namespace JALRAZO
 				groupBoxSeverityLevel.Visible = true;
 			}
 
-			radioButtonLight.Checked  = Common.ExistingAC_ifRadioButtonLight[indexNo-1];
-			radioButtonMedium.Checked = Common.ExistingAC_ifRadioButtonMedium[indexNo-1];
-			radioButtonHeavy.Checked  = Common.ExistingAC_ifRadioButtonHeavy[indexNo-1];
 			numTxtBoxLTE_STD.Text = Common.ExistingAC_sLTE_STD[indexNo-1];
 			
 			numTxtBoxThermalContraction.Text    = Common.ExistingAC_sThermalContraction[indexNo-1];
 			numTxtBoxThermalConductivity.Text   = Common.ExistingAC_sThermalConductivity[indexNo-1];
 			numTxtBoxHeatCapacity.Text   = Common.ExistingAC_sHeatCapacity[indexNo-1];
 			
-			// This fires ValueChanged. It saves the single visible row (its values came from
-			// Common, so they are unchanged) and redraws the grid with the stored number of
-			// temperatures.
+			// directlyDrawGrid is still true, so this does not save the visible row (it may hold
+			// the defaults written above) over the stored rows; initGrid draws them from Common.
 			numericUpDown1.Value	= Common.ExistingAC_Temperatures[indexNo-1];
 			
+			// From here on a change of the temperature count saves the visible rows and redraws
+			// the grid.
+			directlyDrawGrid		= false;
 			initGrid();
 			// Row count used by validation and saving. It must match the rows currently drawn in
 			// grid1.

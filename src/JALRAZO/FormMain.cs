@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace JALRAZO
 {
@@ -905,7 +906,7 @@ namespace JALRAZO
 						(treeProject.Nodes[0].Nodes[1].ImageIndex ==0 ) ||  
 						(treeProject.Nodes[0].Nodes[2].ImageIndex ==0 ) )
 					{formMain_OKTreeProjects = 0;}
-					else {formMain_OKTreeProjects = 1;}
+					else {formMain_OKTreeProjects = 2;}
 				}
 			}	
 
@@ -1149,7 +1150,7 @@ namespace JALRAZO
 			
 			Common.UnboundMaterial_TypicalModulus = new string[]{"50","50","30","30","30"};
 			Common.UnboundMaterial_MonthlyModulus = new string[5,12];
-			Common.UnboundMaterial_radioLevel = new string[]{"leve2","level2","leve2","level2","leve2"};
+			Common.UnboundMaterial_radioLevel = new string[]{"level2","level2","level2","level2","level2"};
 			#endregion
 			#region SuperpaveBinderGrading
 			Common.SuperpaveBinderGradingpgHighTempIndex = new int[]{3,3,3};
@@ -1212,14 +1213,12 @@ namespace JALRAZO
 			
 			int pos,dotPos;
 
-			// The project name is the text between the last backslash and the last dot, and the
-			// folder is everything before the last backslash. For example, "C:\\work\\Road.apj"
+			// The project name is the text between the last backslash (or slash) and the last dot, and the
+			// folder is everything before it. For example, "C:\\work\\Road.apj"
 			// gives name "Road" and folder "C:\\work". A path with no dot makes dotPos -1, and
 			// Substring then throws.
-			pos = prjFileName.LastIndexOf("\\");
+			pos = prjFileName.LastIndexOfAny("\\/".ToCharArray());
 			dotPos = prjFileName.LastIndexOf(".");
-			Common.projectName = prjFileName.Substring(pos+1, (dotPos-pos-1));
-			Common.projectFolderName = prjFileName.Substring(0,pos);
 
 			System.IO.FileStream inProject;
 			try
@@ -1233,6 +1232,8 @@ namespace JALRAZO
 				MessageBox.Show("Missing File: "+prjFileName);
 				return;
 			}
+			Common.projectName = prjFileName.Substring(pos+1, (dotPos-pos-1));
+			Common.projectFolderName = prjFileName.Substring(0,pos);
 
 			// Each value line has the form "value,'label'". Split with a limit of 2 keeps only the
 			// text before the first comma as the value. A value that itself contains a comma would
@@ -1877,7 +1878,7 @@ namespace JALRAZO
 			{
 				string prjFileName=saveFileDialog1.FileName;
 				int pos,dotPos;
-				pos = prjFileName.LastIndexOf("\\");
+				pos = prjFileName.LastIndexOfAny("\\/".ToCharArray());
 				dotPos = prjFileName.LastIndexOf(".");
 				Common.projectName = prjFileName.Substring(pos+1, (dotPos-pos-1));
 				Common.projectFolderName = prjFileName.Substring(0,pos);

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
 using System.Windows.Forms;
-using LMmethod.Linearalgebra;
 using LMmethod;
 using LMmethod.Delegates;
-using JALRAZO.LMmethod.MathClass;
 
 namespace JALRAZO
 {

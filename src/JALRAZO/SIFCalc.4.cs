@@ -4,12 +4,6 @@ using System.Drawing;        // Graphics API
 using System.Data;           // System data
 using System.Windows.Forms;  // Windows Forms API
 using System.Xml.Serialization;
-using SourceGrid3;
-using SourceGrid3.Cells.Real;
-using SourceGrid3.Cells;
-using SourceGrid3.Cells.Views;
-using SourceGrid3.Cells.Editors;
-using SourceGrid3.Cells.Controllers;
 using System.Collections.Specialized;
 using System.IO;
 
@@ -19,70 +13,8 @@ namespace JALRAZO
     /// SIFCalc builds the climate-model input files from static project settings in Common: the
     /// trimmed thermal file, its in-memory depth table, and input.tmp.
     /// </summary>
-    public class SIFCalc
+    public partial class SIFCalc
     {
-        /// <summary>
-        /// These are depths in millimetres for each temperature column, filled by openThermalFile.
-        /// </summary>
-        static double[] pointsDepth;
-        private static string[] yearMonthDateHour;
-        private static double[,] depthPointsTemperature;
-        private static int totalLines;
-        private static int depthPoints;
-        private static double shiftFactorA1;
-        private static double shiftFactorA2;
-        private static double shiftFactorA3;
-        static string ICM_Unbound_unitWeight;
-        static string ICM_Unbound_dWaterContent;
-        static string ICM_Unbound_SpecificGravity;
-        static string ICM_Unbound_ThermalConductivity;
-        static string ICM_Unbound_HeatCapacity;
-        static string ICM_Unbound_Porosity;
-        static string ICM_Unbound_FrozenModulus;
-        static string ICM_Unbound_Modulus;
-        static string ICM_Unbound_SaturatedPermeability;
-        static string ICM_Unbound_FredlundFactorA;
-        static string ICM_Unbound_FredlundFactorB;
-        static string ICM_Unbound_FredlundFactorC;
-        static string ICM_Unbound_FredlundFactorHour;
-        static string ICM_Unbound_Plasticity;
-        static string ICM_Unbound_D60;
-        static string ICM_Unbound_Passing200;
-        static string ICM_Unbound_PassingNo4;
-        static string ICM_Unbound_InitialWaterContent;
-        static string ICM_sMaxAllowanceCovection;
-        static string ICM_sEmissivityFactor;
-        static string ICM_sSurfaceShortwaveAbsorb;
-        static string ICM_sConstantDeepGroundTemp;
-        static string ICM_sOverBurdenPressure;
-        static string ICM_sGeigerRadiationFactorA;
-        static string ICM_sGeigerRadiationFactorB;
-        static string ICM_sVaporPressure;
-        static string ICM_sCloudBaseFactor;
-        static string ICM_sMinTempTimeofDay;
-        static string ICM_sMaxTempTimeofDay;
-        static string ICM_sLimitsFreezingRangeA;
-        static string ICM_sLimitsFreezingRangeB; 
-        static string ICM_sVariationOfSaturatedPermeability;
-        static string ICM_ssDrainagePassLength;
-        static string ICM_ssCrossSlope;
-        static string ICM_ssSwitchforInternalBoundary;
-        static string ICM_ssTypeOfFines;
-        static string ICM_ssPercentageOfFines;
-        static string ICM_ssPercentageOfGravel;
-        static string ICM_ssPercentageOfSand;
-        static string ICM_ssPavementType;
-        static string ICM_ssInfiltration;
-        static string ICM_ssTotalLengthSurveyedForCrackandJoints;
-        static string ICM_ssEvaluationYears;
-        static string ICM_ssConstantK;
-        static string ICM_ssPowerRecurrenceInterval;
-        static string ICM_ssPowerDuration;
-        static string ICM_ssShapeConstant;
-        /// <summary>
-        /// ICM_MaxDays is set by saveToICM to the number of simulated days written to input.tmp.
-        /// </summary>
-        public static long ICM_MaxDays;
 
         /// <summary>
         /// This returns 10^(A1*T^2 + A2*T + A3). For example, A1 = A2 = 0 and A3 = -1 gives 0.1.

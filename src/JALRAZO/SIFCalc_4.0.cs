@@ -9,10 +9,6 @@ using System.Runtime.InteropServices;
 using System;
 using System.IO;
 using System.Diagnostics;
-using SourceGrid.Cells.Views;
-using SourceGrid.Cells.Controllers;
-using SourceGrid.Cells.Editors;
-using SourceGrid.Cells;
 
 namespace JALRAZO
 {

@@ -2258,7 +2258,7 @@ namespace JALRAZO
                         chart = (Excel._Chart)workbook.Charts.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         chart.ChartWizard(range2, Excel.XlChartType.xlXYScatter, Type.Missing, Excel.XlRowCol.xlColumns, 0, 0, Type.Missing, "AC Overlay Rutting", "Months", "Rut Depth (in)", Type.Missing);
                         trialSeries = (Excel.Series)chart.SeriesCollection(1);
-                        range2 = worksheet.get_Range(worksheet.Cells[3, lastColumnPosition + 11], worksheet.Cells[2, lastColumnPosition + 11]).Resize[show_month_num, Type.Missing];
+                        range2 = worksheet.get_Range(worksheet.Cells[3, lastColumnPosition + 11], worksheet.Cells[3, lastColumnPosition + 11]).Resize[show_month_num, Type.Missing];
                         trialSeries.XValues = range;
                         trialSeries.Values = range2;
                         trialSeries.Name = "Analysis Limit";
@@ -2385,7 +2385,7 @@ namespace JALRAZO
 
                         trialSeries = (Excel.Series)chart.SeriesCollection(1);
                         worksheet = (Excel._Worksheet)workbook.Worksheets.get_Item("Trial " + (1).ToString() + " Result");
-                        range2 = worksheet.get_Range(worksheet.Cells[3, lastColumnPositionArray[0] + 10], worksheet.Cells[3, lastColumnPositionArray[0] + 10]).Resize[maxRuttingCalcMonths, Type.Missing];
+                        range2 = worksheet.get_Range(worksheet.Cells[3, lastColumnPositionArray[0] + 10], worksheet.Cells[3, lastColumnPositionArray[0] + 10]).Resize[maxCalcMonths + 2, Type.Missing];
                         trialSeries.XValues = range;
                         trialSeries.Values = range2;
                         trialSeries.Name = "Analysis Limit";

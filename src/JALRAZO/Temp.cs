@@ -191,10 +191,9 @@ namespace JALRAZO
         /// </summary>
         public static string[,] UnboundMaterial_MonthlyModulus = new string[5,12];
         /// <summary>
-        /// These strings are compared as they stand, so the spellings "leve2" and "level2" are kept
-        /// unchanged.
+        /// "level1" is the monthly values and "level2" the typical value.
         /// </summary>
-        public static string[] UnboundMaterial_radioLevel = {"leve2", "level2", "leve2", "level2", "leve2"};
+        public static string[] UnboundMaterial_radioLevel = {"level2", "level2", "level2", "level2", "level2"};
 
 
         //+ Superpave binder grading
