@@ -5,9 +5,12 @@ namespace LMmethod {
     /// </summary>
     public class Svd {
         /// <summary>
-        /// Singular values below TOL times the largest are treated as zero.
+        /// Singular values below TOL times the largest are treated as zero. It is small because
+        /// the shift-factor derivatives of a master-curve fit grow with the temperature squared:
+        /// there the smallest real singular value is about 2e-10 of the largest, and a cut at
+        /// 1e-9 already stops the fit short of the solution.
         /// </summary>
-        private const double TOL = 1.0e-15;
+        private const double TOL = 1.0e-12;
 
         // a[,]    - the leading n by n block is the matrix; on return it holds the (pseudo)inverse.
         // n       - order of the matrix.

@@ -10,32 +10,19 @@ namespace SourceGrid
 	/// </summary>
 	public class CellVisualProperties
 	{
-		private EditableMode m_EditableMode;
-		private Color m_BackColor = Color.Empty;
-		private RectangleBorder m_Border = new RectangleBorder();
-
 		public CellVisualProperties(bool readOnly)
 		{
-			m_EditableMode = readOnly ? EditableMode.None : EditableMode.SingleClick;
+			EditableMode = readOnly ? EditableMode.None : EditableMode.SingleClick;
+			BackColor = Color.Empty;
+			Border = new RectangleBorder();
 		}
 
-		public EditableMode EditableMode
-		{
-			get { return m_EditableMode; }
-			set { m_EditableMode = value; }
-		}
+		public EditableMode EditableMode { get; set; }
 
-		public Color BackColor
-		{
-			get { return m_BackColor; }
-			set { m_BackColor = value; }
-		}
+		/// <summary>Color.Empty leaves the grid's BackColor.</summary>
+		public Color BackColor { get; set; }
 
-		public RectangleBorder Border
-		{
-			get { return m_Border; }
-			set { m_Border = value; }
-		}
+		public RectangleBorder Border { get; set; }
 	}
 
 	/// <summary>The lines drawn along the right and bottom edges of a cell.</summary>

@@ -198,7 +198,9 @@ namespace im
         {
             try
             {
-                File.WriteAllText("progress.tmp", days.ToString(IC) + Environment.NewLine);
+                // Rewritten in place after the first time: the count only grows, so a reader never finds the file empty
+                using (StreamWriter w = new StreamWriter(new FileStream("progress.tmp", days == 0 ? FileMode.Create : FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite)))
+                    w.WriteLine(days.ToString(IC));
             }
             catch (IOException)
             {
