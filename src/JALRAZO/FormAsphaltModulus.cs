@@ -776,10 +776,10 @@ namespace JALRAZO
             // 
             // label16
             // 
-            this.label16.Location = new System.Drawing.Point(16, 26);
+            this.label16.Location = new System.Drawing.Point(424, 26);
             this.label16.Name = "label16";
-            this.label16.Size = new System.Drawing.Size(208, 16);
-            this.label16.TabIndex = 0;
+            this.label16.Size = new System.Drawing.Size(168, 16);
+            this.label16.TabIndex = 2;
             this.label16.Text = "Unit Weight (pcf):";
             // 
             // numTxtBoxTotalUnitWeight
@@ -787,7 +787,7 @@ namespace JALRAZO
             this.numTxtBoxTotalUnitWeight.AllowNegative = false;
             this.numTxtBoxTotalUnitWeight.DigitsInGroup = 0;
             this.numTxtBoxTotalUnitWeight.Flags = 0;
-            this.numTxtBoxTotalUnitWeight.Location = new System.Drawing.Point(232, 24);
+            this.numTxtBoxTotalUnitWeight.Location = new System.Drawing.Point(592, 24);
             this.numTxtBoxTotalUnitWeight.MaxDecimalPlaces = 4;
             this.numTxtBoxTotalUnitWeight.MaxLength = 15;
             this.numTxtBoxTotalUnitWeight.MaxWholeDigits = 9;
@@ -795,15 +795,15 @@ namespace JALRAZO
             this.numTxtBoxTotalUnitWeight.Prefix = "";
             this.numTxtBoxTotalUnitWeight.RangeMax = 1.7976931348623157E+308;
             this.numTxtBoxTotalUnitWeight.RangeMin = 0;
-            this.numTxtBoxTotalUnitWeight.Size = new System.Drawing.Size(64, 22);
-            this.numTxtBoxTotalUnitWeight.TabIndex = 1;
+            this.numTxtBoxTotalUnitWeight.Size = new System.Drawing.Size(56, 22);
+            this.numTxtBoxTotalUnitWeight.TabIndex = 3;
             // 
             // label17
             // 
             this.label17.Location = new System.Drawing.Point(16, 58);
             this.label17.Name = "label17";
-            this.label17.Size = new System.Drawing.Size(208, 16);
-            this.label17.TabIndex = 2;
+            this.label17.Size = new System.Drawing.Size(328, 16);
+            this.label17.TabIndex = 4;
             this.label17.Text = "Thermal conductivity (BTU/hr-ft-F):";
             // 
             // numTxtBoxThermalConductivity
@@ -811,7 +811,7 @@ namespace JALRAZO
             this.numTxtBoxThermalConductivity.AllowNegative = true;
             this.numTxtBoxThermalConductivity.DigitsInGroup = 0;
             this.numTxtBoxThermalConductivity.Flags = 0;
-            this.numTxtBoxThermalConductivity.Location = new System.Drawing.Point(232, 56);
+            this.numTxtBoxThermalConductivity.Location = new System.Drawing.Point(352, 56);
             this.numTxtBoxThermalConductivity.MaxDecimalPlaces = 4;
             this.numTxtBoxThermalConductivity.MaxLength = 15;
             this.numTxtBoxThermalConductivity.MaxWholeDigits = 9;
@@ -819,15 +819,15 @@ namespace JALRAZO
             this.numTxtBoxThermalConductivity.Prefix = "";
             this.numTxtBoxThermalConductivity.RangeMax = 1.7976931348623157E+308;
             this.numTxtBoxThermalConductivity.RangeMin = -1.7976931348623157E+308;
-            this.numTxtBoxThermalConductivity.Size = new System.Drawing.Size(64, 22);
-            this.numTxtBoxThermalConductivity.TabIndex = 3;
+            this.numTxtBoxThermalConductivity.Size = new System.Drawing.Size(56, 22);
+            this.numTxtBoxThermalConductivity.TabIndex = 5;
             // 
             // label18
             // 
-            this.label18.Location = new System.Drawing.Point(320, 26);
+            this.label18.Location = new System.Drawing.Point(424, 58);
             this.label18.Name = "label18";
-            this.label18.Size = new System.Drawing.Size(264, 16);
-            this.label18.TabIndex = 4;
+            this.label18.Size = new System.Drawing.Size(168, 16);
+            this.label18.TabIndex = 6;
             this.label18.Text = "Heat capacity (BTU/lb-F):";
             // 
             // numTxtBoxHeatCapacity
@@ -835,7 +835,7 @@ namespace JALRAZO
             this.numTxtBoxHeatCapacity.AllowNegative = true;
             this.numTxtBoxHeatCapacity.DigitsInGroup = 0;
             this.numTxtBoxHeatCapacity.Flags = 0;
-            this.numTxtBoxHeatCapacity.Location = new System.Drawing.Point(592, 24);
+            this.numTxtBoxHeatCapacity.Location = new System.Drawing.Point(592, 56);
             this.numTxtBoxHeatCapacity.MaxDecimalPlaces = 4;
             this.numTxtBoxHeatCapacity.MaxLength = 15;
             this.numTxtBoxHeatCapacity.MaxWholeDigits = 9;
@@ -844,14 +844,14 @@ namespace JALRAZO
             this.numTxtBoxHeatCapacity.RangeMax = 1.7976931348623157E+308;
             this.numTxtBoxHeatCapacity.RangeMin = -1.7976931348623157E+308;
             this.numTxtBoxHeatCapacity.Size = new System.Drawing.Size(56, 22);
-            this.numTxtBoxHeatCapacity.TabIndex = 5;
+            this.numTxtBoxHeatCapacity.TabIndex = 7;
             // 
             // label42
             // 
-            this.label42.Location = new System.Drawing.Point(320, 58);
+            this.label42.Location = new System.Drawing.Point(16, 26);
             this.label42.Name = "label42";
-            this.label42.Size = new System.Drawing.Size(272, 16);
-            this.label42.TabIndex = 6;
+            this.label42.Size = new System.Drawing.Size(328, 16);
+            this.label42.TabIndex = 0;
             this.label42.Text = "Thermal Coefficient of Expansion (1e-6 in/in/F):";
             // 
             // numTxtBoxThermalContraction
@@ -859,7 +859,7 @@ namespace JALRAZO
             this.numTxtBoxThermalContraction.AllowNegative = true;
             this.numTxtBoxThermalContraction.DigitsInGroup = 0;
             this.numTxtBoxThermalContraction.Flags = 0;
-            this.numTxtBoxThermalContraction.Location = new System.Drawing.Point(592, 56);
+            this.numTxtBoxThermalContraction.Location = new System.Drawing.Point(352, 24);
             this.numTxtBoxThermalContraction.MaxDecimalPlaces = 8;
             this.numTxtBoxThermalContraction.MaxLength = 15;
             this.numTxtBoxThermalContraction.MaxWholeDigits = 10;
@@ -868,7 +868,7 @@ namespace JALRAZO
             this.numTxtBoxThermalContraction.RangeMax = 1.7976931348623157E+308;
             this.numTxtBoxThermalContraction.RangeMin = -1.7976931348623157E+308;
             this.numTxtBoxThermalContraction.Size = new System.Drawing.Size(56, 22);
-            this.numTxtBoxThermalContraction.TabIndex = 7;
+            this.numTxtBoxThermalContraction.TabIndex = 1;
             // 
             // labelRutting
             // 

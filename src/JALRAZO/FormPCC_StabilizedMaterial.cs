@@ -239,7 +239,7 @@ namespace JALRAZO
             // 
             this.label42.Location = new System.Drawing.Point(8, 56);
             this.label42.Name = "label42";
-            this.label42.Size = new System.Drawing.Size(272, 16);
+            this.label42.Size = new System.Drawing.Size(304, 16);
             this.label42.TabIndex = 4;
             this.label42.Text = "Thermal Coefficient of Expansion (1e-6 in/in/F):";
             // 
@@ -248,7 +248,7 @@ namespace JALRAZO
             this.numTxtBoxThermalContraction.AllowNegative = true;
             this.numTxtBoxThermalContraction.DigitsInGroup = 0;
             this.numTxtBoxThermalContraction.Flags = 0;
-            this.numTxtBoxThermalContraction.Location = new System.Drawing.Point(312, 56);
+            this.numTxtBoxThermalContraction.Location = new System.Drawing.Point(320, 56);
             this.numTxtBoxThermalContraction.MaxDecimalPlaces = 8;
             this.numTxtBoxThermalContraction.MaxLength = 15;
             this.numTxtBoxThermalContraction.MaxWholeDigits = 10;
