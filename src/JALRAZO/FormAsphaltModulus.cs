@@ -69,6 +69,10 @@ namespace JALRAZO
 		private System.Windows.Forms.Button buttonRuttingProperties;
 		private System.Windows.Forms.Button buttonOK;
 		private System.Windows.Forms.Button buttonCancel;
+		private System.Windows.Forms.GroupBox groupBoxFracture;
+		private System.Windows.Forms.Label labelFractureTemperatures;
+		private System.Windows.Forms.NumericUpDown numericUpDownFractureTemperatures;
+		private SourceGrid.Grid gridFracture;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -213,6 +217,10 @@ namespace JALRAZO
             this.buttonRuttingProperties = new System.Windows.Forms.Button();
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
+            this.groupBoxFracture = new System.Windows.Forms.GroupBox();
+            this.labelFractureTemperatures = new System.Windows.Forms.Label();
+            this.numericUpDownFractureTemperatures = new System.Windows.Forms.NumericUpDown();
+            this.gridFracture = new SourceGrid.Grid();
             this.groupBox4.SuspendLayout();
             this.groupBoxLevel.SuspendLayout();
             this.groupBoxDynamicModulus.SuspendLayout();
@@ -223,6 +231,8 @@ namespace JALRAZO
             this.groupBoxVolumetric.SuspendLayout();
             this.groupBoxBinder.SuspendLayout();
             this.groupBox3.SuspendLayout();
+            this.groupBoxFracture.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownFractureTemperatures)).BeginInit();
             this.SuspendLayout();
             // 
             // groupBox4
@@ -912,10 +922,60 @@ namespace JALRAZO
             this.buttonCancel.Text = "Cancel";
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
+            // groupBoxFracture
+            // 
+            this.groupBoxFracture.Controls.Add(this.labelFractureTemperatures);
+            this.groupBoxFracture.Controls.Add(this.numericUpDownFractureTemperatures);
+            this.groupBoxFracture.Controls.Add(this.gridFracture);
+            this.groupBoxFracture.Location = new System.Drawing.Point(680, 8);
+            this.groupBoxFracture.Name = "groupBoxFracture";
+            this.groupBoxFracture.Size = new System.Drawing.Size(264, 208);
+            this.groupBoxFracture.TabIndex = 11;
+            this.groupBoxFracture.TabStop = false;
+            this.groupBoxFracture.Text = "Fracture Properties";
+            // 
+            // labelFractureTemperatures
+            // 
+            this.labelFractureTemperatures.Location = new System.Drawing.Point(16, 26);
+            this.labelFractureTemperatures.Name = "labelFractureTemperatures";
+            this.labelFractureTemperatures.Size = new System.Drawing.Size(128, 16);
+            this.labelFractureTemperatures.TabIndex = 0;
+            this.labelFractureTemperatures.Text = "No. of Temperatures";
+            // 
+            // numericUpDownFractureTemperatures
+            // 
+            this.numericUpDownFractureTemperatures.Location = new System.Drawing.Point(152, 24);
+            this.numericUpDownFractureTemperatures.Maximum = new System.Decimal(new int[] {
+            5,
+            0,
+            0,
+            0});
+            this.numericUpDownFractureTemperatures.Minimum = new System.Decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.numericUpDownFractureTemperatures.Name = "numericUpDownFractureTemperatures";
+            this.numericUpDownFractureTemperatures.ReadOnly = true;
+            this.numericUpDownFractureTemperatures.Size = new System.Drawing.Size(56, 22);
+            this.numericUpDownFractureTemperatures.TabIndex = 1;
+            this.numericUpDownFractureTemperatures.ValueChanged += new System.EventHandler(this.numericUpDownFractureTemperatures_ValueChanged);
+            // 
+            // gridFracture
+            // 
+            this.gridFracture.AutoSizeMinHeight = 20;
+            this.gridFracture.AutoStretchColumnsToFitWidth = true;
+            this.gridFracture.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.gridFracture.FixedRows = 1;
+            this.gridFracture.Location = new System.Drawing.Point(16, 56);
+            this.gridFracture.Name = "gridFracture";
+            this.gridFracture.Size = new System.Drawing.Size(232, 140);
+            this.gridFracture.TabIndex = 2;
+            // 
             // FormAsphaltModulus
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(6, 15);
-            this.ClientSize = new System.Drawing.Size(680, 568);
+            this.ClientSize = new System.Drawing.Size(952, 568);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.groupBoxLevel);
             this.Controls.Add(this.groupBoxDynamicModulus);
@@ -927,6 +987,7 @@ namespace JALRAZO
             this.Controls.Add(this.buttonRuttingProperties);
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.groupBoxFracture);
             this.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -950,6 +1011,8 @@ namespace JALRAZO
             this.groupBoxBinder.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownFractureTemperatures)).EndInit();
+            this.groupBoxFracture.ResumeLayout(false);
             this.ResumeLayout(false);
 
 		}
@@ -967,6 +1030,11 @@ namespace JALRAZO
 		private int previousTemperatureNumbers;
 		private int previousFrequencyNumbers;
 		private bool directlyDrawGrid=true;
+
+		// The fracture rows (temperature, Paris law A and n) as edited; they reach Common only on OK.
+		private string[] fractureTemperatureValues=new string[5];
+		private string[] fractureAValues=new string[5];
+		private string[] fractureNValues=new string[5];
 
 		// What the binder test data and rutting dialogs may write into Common before this dialog's
 		// OK; buttonCancel_Click puts it back.
@@ -1082,6 +1150,15 @@ namespace JALRAZO
 			// From here on a change of either count saves the visible cells and redraws the grid.
 			directlyDrawGrid = false;
 
+			for(j=0;j<5;j++)
+			{
+				fractureTemperatureValues[j] = Common.FracturePropertyData_TemperatureValues[indexNo-1,j];
+				fractureAValues[j]           = Common.FracturePropertyData_AValues[indexNo-1,j];
+				fractureNValues[j]           = Common.FracturePropertyData_nValues[indexNo-1,j];
+			}
+			numericUpDownFractureTemperatures.Value = Common.FracturePropertyData_Temperatures[indexNo-1];
+			initFractureGrid();
+
 			updateControlStatus();
 		}
 
@@ -1171,6 +1248,56 @@ namespace JALRAZO
 
 			grid1.AutoSizeAll();
 			this.Cursor				= Cursors.Arrow;
+		}
+
+		/// <summary>
+		/// Rebuilds the fracture grid from the local rows: a header row, then one row per
+		/// temperature with its A and n. It uses the cell model and look that initGrid made.
+		/// </summary>
+		private void initFractureGrid()
+		{
+			int rows = (int)numericUpDownFractureTemperatures.Value;
+
+			gridFracture.Redim(rows + 1, 3);
+			gridFracture[ 0, 0] = new SourceGrid.ColHeader("Temperature (F)");
+			gridFracture[ 0, 1] = new SourceGrid.ColHeader("A");
+			gridFracture[ 0, 2] = new SourceGrid.ColHeader("n");
+			for (int row = 1; row < rows + 1; row++)
+			{
+				gridFracture[ row, 0] = new SourceGrid.Cell(fractureTemperatureValues[row-1]);
+				gridFracture[ row, 1] = new SourceGrid.Cell(fractureAValues[row-1]);
+				gridFracture[ row, 2] = new SourceGrid.Cell(fractureNValues[row-1]);
+				for (int col = 0; col < 3; col++)
+				{
+					gridFracture[ row, col].VisualProperties = m_VisualProperties;
+					gridFracture[ row, col].Model = m_CellEditor_DataItem;
+				}
+			}
+			gridFracture.AutoSizeAll();
+		}
+
+		/// <summary>
+		/// Copies the rows the fracture grid shows into the local rows; a null cell gives "".
+		/// Rows beyond the count stay, and come back if the count goes up again.
+		/// </summary>
+		private void saveFractureData()
+		{
+			for (int row = 1; row < gridFracture.Rows; row++)
+			{
+				fractureTemperatureValues[row-1] = Convert.ToString(gridFracture[row,0].Value);
+				fractureAValues[row-1]           = Convert.ToString(gridFracture[row,1].Value);
+				fractureNValues[row-1]           = Convert.ToString(gridFracture[row,2].Value);
+			}
+		}
+
+		/// <summary>
+		/// Saves the rows drawn so far and redraws with the new count. When Load sets the count the
+		/// grid has no rows yet, so nothing is saved.
+		/// </summary>
+		private void numericUpDownFractureTemperatures_ValueChanged(object sender, System.EventArgs e)
+		{
+			saveFractureData();
+			initFractureGrid();
 		}
 
 		private string cellText(int row, int col)
@@ -1336,6 +1463,15 @@ namespace JALRAZO
 				Common.AsphaltModulus_FrequencyValues[indexNo-1,j]   = frequencyValues[j];
 				for(k=0;k<10;k++)
 					Common.AsphaltModulus_DynamicModulusValues[indexNo-1,j,k] = dynamicModulusValues[j,k];
+			}
+
+			saveFractureData();
+			Common.FracturePropertyData_Temperatures[indexNo-1] = (int)numericUpDownFractureTemperatures.Value;
+			for(j=0;j<5;j++)
+			{
+				Common.FracturePropertyData_TemperatureValues[indexNo-1,j] = fractureTemperatureValues[j];
+				Common.FracturePropertyData_AValues[indexNo-1,j]           = fractureAValues[j];
+				Common.FracturePropertyData_nValues[indexNo-1,j]           = fractureNValues[j];
 			}
 
 			// Marks the project as changed and as needing a new consistency check.
