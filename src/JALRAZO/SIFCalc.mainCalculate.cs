@@ -27,9 +27,10 @@ namespace JALRAZO
             int existingNo = nOL + 1;
             int baseStart = nOL + totalExistinglayers;
 
-            // It cannot go on without a thermal table of at least a year, with 1 to 3 overlays
-            // (seperateOverlays gives no sub-layers for more), or with missing overlay properties.
-            if (nOL < 1 || nOL > 3 || depthPointsTemperature == null || totalLines < 366 * 24)
+            // It cannot go on without a thermal table of at least a year, without an existing layer
+            // to reflect from, with other than 1 to 3 overlays (seperateOverlays gives no
+            // sub-layers for more), or with missing overlay properties.
+            if (nOL < 1 || nOL > 3 || totalExistinglayers < 1 || depthPointsTemperature == null || totalLines < 366 * 24)
             {
                 stopCalculationDueToError();
                 return;
@@ -242,6 +243,10 @@ namespace JALRAZO
             // The reflected crack starts 0.1 in into the bottom overlay, the same 0.1 in that a
             // crack gets when it crosses an interface (getPracticalDeltaC_Newest).
             double c = 0.1;
+            // The crack is through when its tip is within 0.1 in of the surface ("0.1 inches
+            // smaller than that layer", getPracticalDeltaC_Newest): the shearing SIF of the
+            // regressions falls to zero at the surface, so the tip would only creep towards it.
+            double throughCrackLength = totalH - 0.1;
             int tip = 0;
             // The thermal table is replayed in whole years, so calendar days keep their weather.
             int cycleDays = 365 * (totalLines / (365 * 24));
@@ -278,7 +283,7 @@ namespace JALRAZO
                 double dayEASLs = monthlyEASLs[month] / (double)DateTime.DaysInMonth(day.Year, day.Month);
 
                 DateTime monthEnd = firstCalcDate.AddMonths(month);
-                for (; day < monthEnd && c < totalH; day = day.AddDays(1))
+                for (; day < monthEnd && c < throughCrackLength; day = day.AddDays(1))
                 {
                     int newTip = getCrackTipLayerNo_New(c, nOL, h);
                     if (newTip != tip)
@@ -314,19 +319,12 @@ namespace JALRAZO
                     }
                     double farFieldStress = getDailyThermalStress();
 
-                    // Traffic bending and shearing SIFs per ESAL, with the regressions for two
-                    // real overlays when there are two, else for the equivalent single overlay.
-                    double Kb, Ks;
-                    if (nOL == 2)
-                    {
-                        Kb = twoACoverlayBending(ifExistingAC, ifFirstBaseLayerCTB, h_mm[1], overlayModuluses[calendarMonth][1], h_mm[2], overlayModuluses[calendarMonth][2], H2, E2, H3, E3, H4, E4, c * 25.4);
-                        Ks = twoACoverlayShearing(ifExistingAC, ifFirstBaseLayerCTB, h_mm[1], overlayModuluses[calendarMonth][1], h_mm[2], overlayModuluses[calendarMonth][2], H2, E2, H3, E3, H4, E4, c * 25.4, LTE);
-                    }
-                    else
-                    {
-                        Kb = oneACoverlayBending(ifExistingAC, ifFirstBaseLayerCTB, totalOverlay_he, E1, H2, E2, H3, E3, H4, E4, ce);
-                        Ks = oneACoverlayShearing(ifExistingAC, ifFirstBaseLayerCTB, totalOverlay_he, E1, H2, E2, H3, E3, H4, E4, ce, LTE);
-                    }
+                    // Traffic bending and shearing SIFs per ESAL on the equivalent single overlay for
+                    // any number of overlays. The two-overlay regressions are not used: near the crack
+                    // start their bending differs from the single-overlay one, so two overlays of one
+                    // mix would not behave as one overlay of the same thickness.
+                    double Kb = oneACoverlayBending(ifExistingAC, ifFirstBaseLayerCTB, totalOverlay_he, E1, H2, E2, H3, E3, H4, E4, ce);
+                    double Ks = oneACoverlayShearing(ifExistingAC, ifFirstBaseLayerCTB, totalOverlay_he, E1, H2, E2, H3, E3, H4, E4, ce, LTE);
                     double Kt = getThermalSIFvalueConsiderAlpha(totalOverlay_he, H2, E2, ce, crackSpacing_mm, farFieldStress, ifExistingAC, thermalCoefficient / alphaExisting);
 
                     // Paris' law, dc = A K^n per cycle (mm, MPa mm^0.5): the day's ESALs for
@@ -342,7 +340,7 @@ namespace JALRAZO
                     c += getPracticalDeltaC_Newest(c, deltaC_mm / 25.4, nOL, h);
                 }
 
-                if (c >= totalH)
+                if (c >= throughCrackLength)
                 {
                     calcMonths = month - 1;
                     monthCrackLength[month] = totalH;
