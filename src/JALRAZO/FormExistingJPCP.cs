@@ -25,7 +25,7 @@ namespace JALRAZO
 		private AMS.TextBox.NumericTextBox numTxtBoxResilientModulus;
 		private System.Windows.Forms.Label label4;
 		private AMS.TextBox.NumericTextBox numTxtBoxTotalUnitWeight;
-		private System.Windows.Forms.Label labelCrackSpacing;
+		protected System.Windows.Forms.Label labelCrackSpacing;
 		private AMS.TextBox.NumericTextBox numTxtBoxCrackSpacing;
 		private System.Windows.Forms.Label labelMeanLTE;
 		private AMS.TextBox.NumericTextBox numTxtBoxLTE;
@@ -96,9 +96,28 @@ namespace JALRAZO
 			}
 		}
 
+		/// <summary>
+		/// The Common arrays the boxes edit, in the order of boxes(), and the values a layer never
+		/// confirmed starts with. FormExistingCRCP puts the ExistingCRCP_* arrays and its own
+		/// defaults here.
+		/// </summary>
+		protected string[][] layerArrays;
+		protected string[] defaultValues = {"4000","0.15","148","15","70","10","0.23","0.67","5.5"};
+
 		public FormExistingJPCP()
 		{
 			InitializeComponent();
+			layerArrays = new string[][]{Common.ExistingJPCP_ResilientModulus, Common.ExistingJPCP_sPoissonRatio,
+				Common.ExistingJPCP_sTotalUnitWeight, Common.ExistingJPCP_sCrackSpacing, Common.ExistingJPCP_sLTE,
+				Common.ExistingJPCP_sLTE_STD, Common.ExistingJPCP_sHeatCapacity, Common.ExistingJPCP_sThermalConductivity,
+				Common.ExistingJPCP_sThermalContraction};
+		}
+
+		private AMS.TextBox.NumericTextBox[] boxes()
+		{
+			return new AMS.TextBox.NumericTextBox[]{numTxtBoxResilientModulus, numTxtBoxPoissonRatio, numTxtBoxTotalUnitWeight,
+				numTxtBoxCrackSpacing, numTxtBoxLTE, numTxtBoxLTE_STD, numTxtBoxHeatCapacity, numTxtBoxThermalConductivity,
+				numTxtBoxThermalContraction};
 		}
 
 		/// <summary>
@@ -521,30 +540,9 @@ namespace JALRAZO
 		/// </summary>
 		private void FormExistingJPCP_Load(object sender, System.EventArgs e)
 		{
-			if(this.IfClickOK==0)
-			{
-				numTxtBoxResilientModulus.Text     = "4000";
-				numTxtBoxPoissonRatio.Text         = "0.15";
-				numTxtBoxTotalUnitWeight.Text      = "148";
-				numTxtBoxCrackSpacing.Text         = "15";
-				numTxtBoxLTE.Text                  = "70";
-				numTxtBoxLTE_STD.Text              = "10";
-				numTxtBoxHeatCapacity.Text         = "0.23";
-				numTxtBoxThermalConductivity.Text  = "0.67";
-				numTxtBoxThermalContraction.Text   = "5.5";
-			}
-			else
-			{
-				numTxtBoxResilientModulus.Text     = Common.ExistingJPCP_ResilientModulus[indexNo-1];
-				numTxtBoxPoissonRatio.Text         = Common.ExistingJPCP_sPoissonRatio[indexNo-1];
-				numTxtBoxTotalUnitWeight.Text      = Common.ExistingJPCP_sTotalUnitWeight[indexNo-1];
-				numTxtBoxCrackSpacing.Text         = Common.ExistingJPCP_sCrackSpacing[indexNo-1];
-				numTxtBoxLTE.Text                  = Common.ExistingJPCP_sLTE[indexNo-1];
-				numTxtBoxLTE_STD.Text              = Common.ExistingJPCP_sLTE_STD[indexNo-1];
-				numTxtBoxHeatCapacity.Text         = Common.ExistingJPCP_sHeatCapacity[indexNo-1];
-				numTxtBoxThermalConductivity.Text  = Common.ExistingJPCP_sThermalConductivity[indexNo-1];
-				numTxtBoxThermalContraction.Text   = Common.ExistingJPCP_sThermalContraction[indexNo-1];
-			}
+			AMS.TextBox.NumericTextBox[] box = boxes();
+			for(int k=0; k<box.Length; k++)
+				box[k].Text = (this.IfClickOK==0) ? defaultValues[k] : layerArrays[k][indexNo-1];
 		}
 
 		/// <summary>
@@ -589,15 +587,8 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			Common.ExistingJPCP_ResilientModulus[indexNo-1]      = numTxtBoxResilientModulus.Text;
-			Common.ExistingJPCP_sPoissonRatio[indexNo-1]         = numTxtBoxPoissonRatio.Text;
-			Common.ExistingJPCP_sTotalUnitWeight[indexNo-1]      = numTxtBoxTotalUnitWeight.Text;
-			Common.ExistingJPCP_sCrackSpacing[indexNo-1]         = numTxtBoxCrackSpacing.Text;
-			Common.ExistingJPCP_sLTE[indexNo-1]                  = numTxtBoxLTE.Text;
-			Common.ExistingJPCP_sLTE_STD[indexNo-1]              = numTxtBoxLTE_STD.Text;
-			Common.ExistingJPCP_sHeatCapacity[indexNo-1]         = numTxtBoxHeatCapacity.Text;
-			Common.ExistingJPCP_sThermalConductivity[indexNo-1]  = numTxtBoxThermalConductivity.Text;
-			Common.ExistingJPCP_sThermalContraction[indexNo-1]   = numTxtBoxThermalContraction.Text;
+			AMS.TextBox.NumericTextBox[] box = boxes();
+			for(int k=0; k<box.Length; k++) layerArrays[k][indexNo-1] = box[k].Text;
 			// Marks the project as changed and as needing a new consistency check.
 			Common.ifNeedSave     = true;
 			Common.ifConsistent   = false;

@@ -130,30 +130,23 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
-        public void ExistingJPCPEditor_ReachesSlot2()
+        public void ExistingJPCPAndCRCPEditors_ReachSlot2()
         {
-            FormExistingJPCP form = new FormExistingJPCP();
-            form.MaterialType = "Existing JPCP";
-            form.IfClickOK = 0;
-            form.IndexNo = 2;
-            form.Thickness = "8";
-            AssertOK(form, delegate { SetTexts(form, PccValues); });
+            FormExistingJPCP jpcp = new FormExistingJPCP();
+            FormExistingJPCP crcp = new FormExistingCRCP();
+            foreach (FormExistingJPCP form in new[] { jpcp, crcp })
+            {
+                form.MaterialType = form.Text;
+                form.IfClickOK = 0;
+                form.IndexNo = 2;
+                form.Thickness = "8";
+                AssertOK(form, delegate { SetTexts(form, PccValues); });
+            }
             Assert.Equal(PccValues, new[] { Common.ExistingJPCP_ResilientModulus[1], Common.ExistingJPCP_sPoissonRatio[1], Common.ExistingJPCP_sTotalUnitWeight[1],
                 Common.ExistingJPCP_sCrackSpacing[1], Common.ExistingJPCP_sLTE[1], Common.ExistingJPCP_sLTE_STD[1], Common.ExistingJPCP_sHeatCapacity[1],
                 Common.ExistingJPCP_sThermalConductivity[1], Common.ExistingJPCP_sThermalContraction[1] });
             Assert.Equal(new[] { "4000", "0.15", "15", "70" }, new[] { Common.ExistingJPCP_ResilientModulus[0], Common.ExistingJPCP_sPoissonRatio[0],
                 Common.ExistingJPCP_sCrackSpacing[0], Common.ExistingJPCP_sLTE[0] });
-        }
-
-        [Fact]
-        public void ExistingCRCPEditor_ReachesSlot2()
-        {
-            FormExistingCRCP form = new FormExistingCRCP();
-            form.MaterialType = "Existing CRCP";
-            form.IfClickOK = 0;
-            form.IndexNo = 2;
-            form.Thickness = "8";
-            AssertOK(form, delegate { SetTexts(form, PccValues); });
             Assert.Equal(PccValues, new[] { Common.ExistingCRCP_ResilientModulus[1], Common.ExistingCRCP_sPoissonRatio[1], Common.ExistingCRCP_sTotalUnitWeight[1],
                 Common.ExistingCRCP_sCrackSpacing[1], Common.ExistingCRCP_sLTE[1], Common.ExistingCRCP_sLTE_STD[1], Common.ExistingCRCP_sHeatCapacity[1],
                 Common.ExistingCRCP_sThermalConductivity[1], Common.ExistingCRCP_sThermalContraction[1] });

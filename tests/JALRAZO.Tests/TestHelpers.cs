@@ -21,7 +21,9 @@ namespace JALRAZO.Tests
         {
             try
             {
-                return target.GetType().GetMethod(method, Members).Invoke(target, args);
+                Type type = target.GetType();
+                while (type.GetMethod(method, Members) == null) type = type.BaseType;
+                return type.GetMethod(method, Members).Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -33,7 +35,9 @@ namespace JALRAZO.Tests
         /// <summary>A private field, such as a control.</summary>
         public static T Get<T>(object target, string field)
         {
-            return (T)target.GetType().GetField(field, Members).GetValue(target);
+            Type type = target.GetType();
+            while (type.GetField(field, Members) == null) type = type.BaseType;
+            return (T)type.GetField(field, Members).GetValue(target);
         }
 
         /// <summary>
