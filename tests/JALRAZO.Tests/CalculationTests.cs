@@ -43,7 +43,6 @@ namespace JALRAZO.Tests
             Prediction thicker = Predict("Existing AC", 4, 3.0, 366);
             Prediction heavier = Predict("Existing AC", 3, 6.0, 366);
 
-            Console.Error.WriteLine("T3DBG " + basic.CalcMonths + " " + thicker.CalcMonths + " " + heavier.CalcMonths + " " + basic.Rut[180] + " " + heavier.Rut[180]);
             AssertCrackAndRuts(basic, 3);
             AssertCrackAndRuts(thicker, 4);
             AssertCrackAndRuts(heavier, 3);
