@@ -42,7 +42,7 @@ namespace JALRAZO
         private static double[] GI_CrackingSpace = new double[10];
         private static double[] GI_LTE_Mean = new double[10];
         private static double[] GI_LTE_StandDev = new double[10];
-        public static int LTEIndex = 0;     // 0 is mean, 1 is std, 2 is +1 sigma, 3 is -1 sigma
+        public static int LTEIndex = 0;     // the LTE used is the mean plus LTEIndex standard deviations (prediction runs -1, 1, 0)
         private static int[] GI_ExistingAC_ifLTE = new int[10];
         private static double[][] GI_ExsitingACTemperaturedModulus = new double[10][];
         private static double[][] GI_ExistingAcTemperatureValues = new double[10][];
