@@ -401,6 +401,7 @@ namespace JALRAZO
 			this.buttonOK.TabIndex = 3;
 			this.buttonOK.Text = "OK";
 			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+			this.buttonOK.MouseDown += new System.Windows.Forms.MouseEventHandler(this.buttonOK_MouseDown);
 			// 
 			// buttonCancel
 			// 
@@ -518,11 +519,11 @@ namespace JALRAZO
 		}
 
 		/// <summary>
-		/// Writes the values back to Common. The structure inputs depend on the type of design,
-		/// so a changed type clears Common.OK_StructureInput; otherwise it takes the structure
-		/// icon's state, which FormMain copies back into the icon after OK.
+		/// Validation runs on mouse down, as in the other editors. Only when the dates agree is
+		/// the click raised through InvokeOnClick, which reaches buttonOK_Click; otherwise the
+		/// dialog stays open with the user's edits.
 		/// </summary>
-		private void buttonOK_Click(object sender, System.EventArgs e)
+		private void buttonOK_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (this.checkSpecifyConstructionInfo.Checked)
 			{
@@ -531,11 +532,19 @@ namespace JALRAZO
 				if (trafficOpen < overlayConstruction)
 				{
 					MessageBox.Show("The traffic opening should not be earlier than the overlay construction.");
-					this.DialogResult = DialogResult.None;
 					return;
 				}
 			}
+			this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
+		}
 
+		/// <summary>
+		/// Writes the values back to Common. The structure inputs depend on the type of design,
+		/// so a changed type clears Common.OK_StructureInput; otherwise it takes the structure
+		/// icon's state, which FormMain copies back into the icon after OK.
+		/// </summary>
+		private void buttonOK_Click(object sender, System.EventArgs e)
+		{
 			if (this.prop_typeOfDesign != Common.typeOfDesign)
 				Common.OK_StructureInput = 0;
 			else if (Common.mainForm != null)

@@ -811,8 +811,9 @@ namespace JALRAZO
 			if(projectsDir.Exists==true) projectsDir.Delete(true);
 
 			// relatedFileName is compared with "" rather than null. An unset null value also
-			// passes this test and reaches open_FileOfName.
-			if(!(Common.relatedFileName == ""))open_FileOfName(Common.relatedFileName);
+			// passes this test and reaches open_FileOfName. A bare or relative name is taken from
+			// projects/, the current folder, and opened by its full path.
+			if(!(Common.relatedFileName == ""))open_FileOfName(System.IO.Path.GetFullPath(Common.relatedFileName));
 				
 
 		}
@@ -3723,15 +3724,15 @@ namespace JALRAZO
 				}
 				if (ws != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(ws);
+					Marshal.ReleaseComObject(ws);
 				}
 				if (wb != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
+					Marshal.ReleaseComObject(wb);
 				}
 				if (chart != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(chart);
+					Marshal.ReleaseComObject(chart);
 				}
 				chart = null;
 				ws=null;
@@ -3814,7 +3815,7 @@ namespace JALRAZO
 		
 				if (privateWB != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(privateWB);
+					Marshal.ReleaseComObject(privateWB);
 				}
 				privateWB = null;
 			}
@@ -3854,15 +3855,15 @@ namespace JALRAZO
 				}
 				if (ws != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(ws);
+					Marshal.ReleaseComObject(ws);
 				}
 				if (wb != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
+					Marshal.ReleaseComObject(wb);
 				}
 				if (chart != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(chart);
+					Marshal.ReleaseComObject(chart);
 				}
 				chart = null;
 				ws=null;

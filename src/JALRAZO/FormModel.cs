@@ -331,6 +331,7 @@ namespace JALRAZO
 			this.buttonOK.TabIndex = 3;
 			this.buttonOK.Text = "OK";
 			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+			this.buttonOK.MouseDown += new System.Windows.Forms.MouseEventHandler(this.buttonOK_MouseDown);
 			// 
 			// buttonCancel
 			// 
@@ -406,6 +407,21 @@ namespace JALRAZO
 			this.numTextCrackpropagation_a1.Enabled = this.checkCrackpropagationSpecialAnalysis.Checked;
 			this.numTextCrackpropagation_a2.Enabled = this.checkCrackpropagationSpecialAnalysis.Checked;
 			this.numTextCrackpropagation_a3.Enabled = this.checkCrackpropagationSpecialAnalysis.Checked;
+		}
+
+		/// <summary>
+		/// Validation runs on mouse down, as in the other editors. The analysis reads beta, k1,
+		/// k2 and a1-a3 as numbers, so none may be blank; only then is the click raised through
+		/// InvokeOnClick, which reaches buttonOK_Click.
+		/// </summary>
+		private void buttonOK_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			if (this.numTextBeta.Text.Trim() == "" || this.numTextRutting_k1.Text.Trim() == "" || this.numTextRutting_k2.Text.Trim() == "" ||
+				this.numTextCrackpropagation_a1.Text.Trim() == "" || this.numTextCrackpropagation_a2.Text.Trim() == "" || this.numTextCrackpropagation_a3.Text.Trim() == "")
+			{
+				MessageBox.Show("Model inputs incomplete.");
+			}
+			else this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
 		}
 
 		/// <summary>

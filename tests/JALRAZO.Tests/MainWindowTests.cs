@@ -29,16 +29,25 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
-        public void Start_ProgramLoadsBesideItsFolders()
+        public void Start_ProgramLoadsBesideItsFoldersAndOpensABareProjectName()
         {
             // Application.StartupPath of the test host is the host's folder, so the program is
-            // started as the README starts it, in the main project's output folder.
+            // started as the README starts it, in the main project's output folder, with a
+            // project of projects/ named without its folder.
             DirectoryInfo net48 = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
             string folder = Path.GetFullPath(Path.Combine(net48.FullName, "../../../../../bin", net48.Parent.Name, net48.Name));
             string temp = Path.Combine(folder, "$Temp");
             Directory.CreateDirectory(temp);
+            string name = "Start" + Guid.NewGuid().ToString("N");
+            using (new TestHelpers.CommonScope())
+            using (FormMain main = TestHelpers.NewProject())
+            {
+                Common.projectFolderName = Path.Combine(folder, "projects");
+                Common.projectName = name;
+                TestHelpers.Call(main, "writeVariableToFile");
+            }
 
-            var start = new ProcessStartInfo("mono", "JALRAZO.exe");
+            var start = new ProcessStartInfo("mono", "JALRAZO.exe " + name + ".apj");
             start.WorkingDirectory = folder;
             start.UseShellExecute = false;
             start.RedirectStandardError = true;
@@ -46,11 +55,11 @@ namespace JALRAZO.Tests
             {
                 try
                 {
-                    // FormMain_Load ends by removing a $Temp left by an earlier run.
+                    // FormMain_Load removes a $Temp left by an earlier run, then opens the project.
                     Stopwatch clock = Stopwatch.StartNew();
                     while (Directory.Exists(temp) && !program.HasExited && clock.ElapsedMilliseconds < 30000)
                         Thread.Sleep(100);
-                    Thread.Sleep(300);
+                    Thread.Sleep(1500);
                     Assert.False(program.HasExited, program.HasExited ? program.StandardError.ReadToEnd() : "");
                     Assert.False(Directory.Exists(temp));
                 }
@@ -58,6 +67,8 @@ namespace JALRAZO.Tests
                 {
                     if (!program.HasExited)
                         program.Kill();
+                    File.Delete(Path.Combine(folder, "projects", name + ".apj"));
+                    Directory.Delete(Path.Combine(folder, "projects", "_" + name), true);
                 }
             }
         }
@@ -167,6 +178,31 @@ namespace JALRAZO.Tests
                 Assert.Equal(1, boxes);
                 Assert.Equal(name, Common.projectName);
                 Assert.Equal(folder, Common.projectFolderName);
+            }
+        }
+
+        [Fact]
+        public void ResultWithoutItsSheet_SaysNoResultAndTheProgramCarriesOn()
+        {
+            using (var scope = new TestHelpers.CommonScope())
+            using (FormMain main = TestHelpers.NewProject())
+            {
+                // A project saved with results, whose workbook lacks the summary table.
+                Common.projectName = "Road";
+                Common.projectFolderName = scope.Folder;
+                Common.treeResultStatus = 1;
+                TestHelpers.Call(main, "writeVariableToFile");
+                new Microsoft.Office.Interop.Excel.Application().Workbooks.Add(Missing.Value).SaveAs(
+                    Path.Combine(scope.Folder, "_Road", "Road.xls"), Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+                    Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                TestHelpers.Call(main, "open_FileOfName", Path.Combine(scope.Folder, "Road.apj"));
+
+                TreeView tree = TestHelpers.Get<TreeView>(main, "treeResults");
+                tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes[0];
+                Assert.Equal("General Results Summary Table", tree.SelectedNode.Text);
+                // "No Result." only, and the handler returns.
+                Assert.Equal(1, TestHelpers.ClosingMessageBoxes(
+                    () => TestHelpers.Call(main, "treeResults_DoubleClick", tree, EventArgs.Empty)));
             }
         }
 

@@ -83,6 +83,37 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void GeneralInformationOk_RefusedDatesKeepTheDialogOpenWithTheEdits()
+        {
+            using (new TestHelpers.CommonScope())
+            using (FormMain main = TestHelpers.NewProject())
+            {
+                // Opened as the main window opens it; traffic opening before the overlay.
+                FormGeneralInformation dialog = new FormGeneralInformation();
+                dialog.prop_typeOfDesign = Common.typeOfDesign;
+                dialog.prop_designYear = Common.designYear;
+                object[] afterRefusal = null;
+                DialogResult result;
+                var boxes = LayerEditorTests.ShowDriving(dialog, delegate
+                {
+                    Get<CheckBox>(dialog, "checkSpecifyConstructionInfo").Checked = true;
+                    Get<NumericUpDown>(dialog, "numericOverlayYear").Value = 2010;
+                    Get<NumericUpDown>(dialog, "numericTrafficYear").Value = 2008;
+                    ClickOK(dialog);
+                    afterRefusal = new object[] { dialog.Visible, dialog.DialogResult, Get<NumericUpDown>(dialog, "numericTrafficYear").Value };
+                    Get<NumericUpDown>(dialog, "numericTrafficYear").Value = 2011;
+                    ClickOK(dialog);
+                    if (dialog.Visible) dialog.Close();
+                }, out result);
+
+                Assert.Single(boxes);
+                Assert.Equal(new object[] { true, DialogResult.None, 2008m }, afterRefusal);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(new[] { 2010, 2011 }, new[] { Common.layerConstructionYear, Common.trafficOpenYear });
+            }
+        }
+
+        [Fact]
         public void ProjectIdentification_ShowsCommonAndOkStoresTheChanges()
         {
             using (new TestHelpers.CommonScope())
@@ -196,6 +227,35 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void ModelOk_BlankNumberKeepsTheDialogOpenAndCommonAsItWas()
+        {
+            using (new TestHelpers.CommonScope())
+            using (FormMain main = TestHelpers.NewProject())
+            {
+                // Beta, which the analysis converts, emptied: a message, and the dialog stays.
+                string beta = Common.Model_Beta, c1 = Common.Model_ReflectiveCrackingC1;
+                FormModel dialog = new FormModel();
+                object[] afterRefusal = null;
+                DialogResult result;
+                var boxes = LayerEditorTests.ShowDriving(dialog, delegate
+                {
+                    Get<Control>(dialog, "numTextBeta").Text = "";
+                    Get<Control>(dialog, "numTextC1").Text = "-4.5";
+                    ClickOK(dialog);
+                    afterRefusal = new object[] { dialog.Visible, Common.Model_Beta, Common.Model_ReflectiveCrackingC1, Get<Control>(dialog, "numTextC1").Text };
+                    Get<Control>(dialog, "numTextBeta").Text = "6.0";
+                    ClickOK(dialog);
+                    if (dialog.Visible) dialog.Close();
+                }, out result);
+
+                Assert.Single(boxes);
+                Assert.Equal(new object[] { true, beta, c1, "-4.5" }, afterRefusal);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(new[] { "6.0", "-4.5" }, new[] { Common.Model_Beta, Common.Model_ReflectiveCrackingC1 });
+            }
+        }
+
+        [Fact]
         public void Cancel_LeavesCommonAsItWas()
         {
             using (new TestHelpers.CommonScope())
@@ -227,6 +287,15 @@ namespace JALRAZO.Tests
                 Assert.Equal(0, main.formMain_OKGeneralInformation);
                 Assert.Equal(0, main.formMain_OKProjectIdentification);
             }
+        }
+
+        /// <summary>
+        /// A click on OK as these dialogs take it: validation in the button's MouseDown, which
+        /// raises the click.
+        /// </summary>
+        private static void ClickOK(Form dialog)
+        {
+            TestHelpers.Call(Get<Button>(dialog, "buttonOK"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         private static T Get<T>(Form dialog, string control)
