@@ -164,7 +164,7 @@ namespace JALRAZO.Tests
                 FormStructureMaterial2 form = new FormStructureMaterial2();
                 StringCollection[] lists = null;
                 DialogResult result;
-                List<string> boxes = LayerEditorTests.ShowDriving(form, delegate
+                List<string> boxes = TestHelpers.ShowDriving(form, delegate
                 {
                     lists = new StringCollection[4];
                     string[] names = { "l_CmbArr_Asphalt", "l_CmbArr_Base", "l_CmbArr_Subbase", "l_CmbArr_Subgrade" };
@@ -219,7 +219,7 @@ namespace JALRAZO.Tests
             FormClimaticDataInput form = new FormClimaticDataInput();
             string save = TestHelpers.Get<SaveFileDialog>(form, "saveFileDialog1").Title;
             DialogResult result;
-            List<string> closed = LayerEditorTests.ShowDriving(form, delegate
+            List<string> closed = TestHelpers.ShowDriving(form, delegate
             {
                 steps(form);
                 form.Close();

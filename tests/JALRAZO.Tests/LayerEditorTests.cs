@@ -246,73 +246,21 @@ namespace JALRAZO.Tests
 
         /// <summary>
         /// Shows the editor modally; once it is up, makes the changes and presses OK (its
-        /// MouseDown handler). Returns the number of message boxes shown (they are closed, and so
+        /// MouseDown). Returns the number of message boxes shown (they are closed, and so
         /// is an editor that OK left open).
         /// </summary>
         private static int PressOK(Form form, Action change)
         {
             DialogResult result = DialogResult.None;
-            List<string> boxes = ShowDriving(form, delegate
+            List<string> boxes = TestHelpers.ShowDriving(form, delegate
             {
                 change();
-                TestHelpers.Call(form, "buttonOK_MouseDown", Get<Button>(form, "buttonOK"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                TestHelpers.ClickOK(form);
                 if (form.DialogResult == DialogResult.None) form.Close();
             }, out result);
             form.Dispose();
             Assert.Equal(boxes.Count == 0 ? DialogResult.OK : DialogResult.Cancel, result);
             return boxes.Count;
-        }
-
-        /// <summary>
-        /// Shows the form modally and runs drive once it is up, as a user's actions run; every
-        /// other form that opens meanwhile (message boxes, file dialogs) is closed from a timer.
-        /// Returns their titles. (A timer tick cannot drive the form here: Mono does not tick
-        /// again while a tick handler waits on a message box.)
-        /// </summary>
-        internal static List<string> ShowDriving(Form form, Action drive, out DialogResult result)
-        {
-            var before = new List<Form>();
-            foreach (Form f in Application.OpenForms) before.Add(f);
-            var closing = new List<Form>();
-            var titles = new List<string>();
-            // A file dialog's form is shown again by its next ShowDialog, maybe before a tick.
-            EventHandler hidden = delegate(object f, EventArgs e) { if (!((Form)f).Visible) closing.Remove((Form)f); };
-            Exception failure = null;
-            form.Shown += delegate
-            {
-                try
-                {
-                    drive();
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                    form.Close();
-                }
-            };
-            using (var timer = new Timer())
-            {
-                timer.Interval = 50;
-                timer.Tick += delegate
-                {
-                    var open = new List<Form>();
-                    foreach (Form f in Application.OpenForms) open.Add(f);
-                    foreach (Form f in open)
-                    {
-                        if (f == form || before.Contains(f) || !f.Visible || closing.Contains(f)) continue;
-                        closing.Add(f);
-                        f.VisibleChanged -= hidden;
-                        f.VisibleChanged += hidden;
-                        titles.Add(f.Text);
-                        f.Close();
-                    }
-                };
-                timer.Start();
-                result = form.ShowDialog();
-                timer.Stop();
-            }
-            if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
-            return titles;
         }
 
         private static T Get<T>(object form, string name)

@@ -94,15 +94,15 @@ namespace JALRAZO.Tests
                 dialog.prop_designYear = Common.designYear;
                 object[] afterRefusal = null;
                 DialogResult result;
-                var boxes = LayerEditorTests.ShowDriving(dialog, delegate
+                var boxes = TestHelpers.ShowDriving(dialog, delegate
                 {
                     Get<CheckBox>(dialog, "checkSpecifyConstructionInfo").Checked = true;
                     Get<NumericUpDown>(dialog, "numericOverlayYear").Value = 2010;
                     Get<NumericUpDown>(dialog, "numericTrafficYear").Value = 2008;
-                    ClickOK(dialog);
+                    TestHelpers.ClickOK(dialog);
                     afterRefusal = new object[] { dialog.Visible, dialog.DialogResult, Get<NumericUpDown>(dialog, "numericTrafficYear").Value };
                     Get<NumericUpDown>(dialog, "numericTrafficYear").Value = 2011;
-                    ClickOK(dialog);
+                    TestHelpers.ClickOK(dialog);
                     if (dialog.Visible) dialog.Close();
                 }, out result);
 
@@ -237,14 +237,14 @@ namespace JALRAZO.Tests
                 FormModel dialog = new FormModel();
                 object[] afterRefusal = null;
                 DialogResult result;
-                var boxes = LayerEditorTests.ShowDriving(dialog, delegate
+                var boxes = TestHelpers.ShowDriving(dialog, delegate
                 {
                     Get<Control>(dialog, "numTextBeta").Text = "";
                     Get<Control>(dialog, "numTextC1").Text = "-4.5";
-                    ClickOK(dialog);
+                    TestHelpers.ClickOK(dialog);
                     afterRefusal = new object[] { dialog.Visible, Common.Model_Beta, Common.Model_ReflectiveCrackingC1, Get<Control>(dialog, "numTextC1").Text };
                     Get<Control>(dialog, "numTextBeta").Text = "6.0";
-                    ClickOK(dialog);
+                    TestHelpers.ClickOK(dialog);
                     if (dialog.Visible) dialog.Close();
                 }, out result);
 
@@ -287,15 +287,6 @@ namespace JALRAZO.Tests
                 Assert.Equal(0, main.formMain_OKGeneralInformation);
                 Assert.Equal(0, main.formMain_OKProjectIdentification);
             }
-        }
-
-        /// <summary>
-        /// A click on OK as these dialogs take it: validation in the button's MouseDown, which
-        /// raises the click.
-        /// </summary>
-        private static void ClickOK(Form dialog)
-        {
-            TestHelpers.Call(Get<Button>(dialog, "buttonOK"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         private static T Get<T>(Form dialog, string control)

@@ -93,6 +93,67 @@ namespace JALRAZO.Tests
             return WhileShowing(action, form => form.Close());
         }
 
+        /// <summary>
+        /// Shows the form modally and runs drive once it is up, as a user's actions run; every
+        /// other form that opens meanwhile (message boxes, file dialogs) is closed from a timer.
+        /// Returns their titles. (A timer tick cannot drive the form here: Mono does not tick
+        /// again while a tick handler waits on a message box.)
+        /// </summary>
+        public static List<string> ShowDriving(Form form, Action drive, out DialogResult result)
+        {
+            var before = new List<Form>();
+            foreach (Form f in Application.OpenForms) before.Add(f);
+            var closing = new List<Form>();
+            var titles = new List<string>();
+            // A file dialog's form is shown again by its next ShowDialog, maybe before a tick.
+            EventHandler hidden = delegate(object f, EventArgs e) { if (!((Form)f).Visible) closing.Remove((Form)f); };
+            Exception failure = null;
+            form.Shown += delegate
+            {
+                try
+                {
+                    drive();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    form.Close();
+                }
+            };
+            using (var timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    var open = new List<Form>();
+                    foreach (Form f in Application.OpenForms) open.Add(f);
+                    foreach (Form f in open)
+                    {
+                        if (f == form || before.Contains(f) || !f.Visible || closing.Contains(f)) continue;
+                        closing.Add(f);
+                        f.VisibleChanged -= hidden;
+                        f.VisibleChanged += hidden;
+                        titles.Add(f.Text);
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                result = form.ShowDialog();
+                timer.Stop();
+            }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+            return titles;
+        }
+
+        /// <summary>
+        /// A click on OK as the dialogs take it: validation in the button's MouseDown, which
+        /// raises the click.
+        /// </summary>
+        public static void ClickOK(Form dialog)
+        {
+            Call(Get<Button>(dialog, "buttonOK"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
+
         /// <summary>Presses a dialog's button by the name of its field.</summary>
         public static void Press(Form dialog, string button)
         {
