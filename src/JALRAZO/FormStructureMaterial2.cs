@@ -1017,8 +1017,8 @@ namespace JALRAZO
 					// A design-status layer shows "?" for its thickness and cannot be edited
 					// there. Its real thickness is kept in tempThickness so it can be restored.
 					this.tempThickness = grid1[i_row+i,2].Value.ToString();
-					this.tempLayerName = ((CellCheckBox)grid1[i_row+i, 0]).Caption.ToString();
-					((CellCheckBox)grid1[i_row+i, 0]).Caption = "Design Layer";
+					this.tempLayerName = grid1[i_row+i, 0].Value.ToString();
+					grid1[i_row+i, 0].Value = "Design Layer";
 					grid1[i_row+i,2].Value = "?";
 					grid1[i_row+i,2].EditableMode = EditableMode.None;
 
@@ -2194,11 +2194,11 @@ namespace JALRAZO
 			int row = 3;
 			for (int i=0; i<Common.StructureMaterial2_totalACoverlayers; i++)
 			{
-				Common.StructureMaterial2_ACoverlayDesignStatus[i] = false;
 				if (Common.StructureMaterial2_ACoverlayDesignStatus[i] == false) 
 					Common.StructureMaterial2_ACoverlayerThickness[i] = Convert.ToDouble(grid1[i+row, 2].Value.ToString());
 				else
 					Common.StructureMaterial2_ACoverlayerThickness[i] =Convert.ToDouble(this.tempThickness);
+				Common.StructureMaterial2_ACoverlayDesignStatus[i] = false;
 
 				Common.StructureMaterial2_stringACoverlayMaterialType[i] = grid1[i+row, 3].Value.ToString();
 				// The stored material type is the item's position in the combo list. IndexOf

@@ -184,6 +184,33 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void StructureEditor_ShowsADesignProjectsLayerAndOkKeepsItsThickness()
+        {
+            // The overlay is the design layer; every layer was confirmed in its editor.
+            Common.StructureMaterial2_ACoverlayDesignStatus[0] = true;
+            Common.StructureMaterial2_ACoverlayerThickness[0] = 2.5;
+            Common.StructureMaterial2_ACoverlayerEditStatus[0] = Common.StructureMaterial2_ExistingLayerEditStatus[0] = 1;
+            Common.StructureMaterial2_SubbaseLayerEditStatus[0] = Common.StructureMaterial2_SubgradeEditStatus = 1;
+            TreeView tree = TestHelpers.Get<TreeView>(main, "treeInputs");
+            tree.SelectedNode = tree.Nodes[0].Nodes[2];
+            string[] row = null;
+
+            // The editor alone opens, and OK closes it.
+            Assert.Equal(1, TestHelpers.WhileShowing(() => TestHelpers.Call(main, "treeInputs_DoubleClick", tree, EventArgs.Empty), dialog =>
+            {
+                SourceGrid.Grid grid = TestHelpers.Get<SourceGrid.Grid>(dialog, "grid1");
+                row = new[] { grid[3, 0].Value.ToString(), grid[3, 2].Value.ToString() };
+                TestHelpers.ClickOK(dialog);
+            }));
+
+            Assert.Equal(new[] { "Design Layer", "?" }, row);
+            Assert.Equal(1, main.formMain_OKStructureInput);
+            // OK clears the design flag, and the overlay keeps the thickness Save writes.
+            Assert.False(Common.StructureMaterial2_ACoverlayDesignStatus[0]);
+            Assert.Equal(2.5, Common.StructureMaterial2_ACoverlayerThickness[0]);
+        }
+
+        [Fact]
         public void SaveToGeneralInput_FindsTheDefaultGradeInTheMaterialFile()
         {
             // A new project's defaults: one Level 3 overlay of surface material 1, PG 64-22.
