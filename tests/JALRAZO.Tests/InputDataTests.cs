@@ -191,12 +191,10 @@ namespace JALRAZO.Tests
             Common.StructureMaterial2_ACoverlayerThickness[0] = 2.5;
             Common.StructureMaterial2_ACoverlayerEditStatus[0] = Common.StructureMaterial2_ExistingLayerEditStatus[0] = 1;
             Common.StructureMaterial2_SubbaseLayerEditStatus[0] = Common.StructureMaterial2_SubgradeEditStatus = 1;
-            TreeView tree = TestHelpers.Get<TreeView>(main, "treeInputs");
-            tree.SelectedNode = tree.Nodes[0].Nodes[2];
             string[] row = null;
 
             // The editor alone opens, and OK closes it.
-            Assert.Equal(1, TestHelpers.WhileShowing(() => TestHelpers.Call(main, "treeInputs_DoubleClick", tree, EventArgs.Empty), dialog =>
+            Assert.Equal(1, TestHelpers.DoubleClickNode(main, "treeInputs", "Structure & Material Properties", dialog =>
             {
                 SourceGrid.Grid grid = TestHelpers.Get<SourceGrid.Grid>(dialog, "grid1");
                 row = new[] { grid[3, 0].Value.ToString(), grid[3, 2].Value.ToString() };

@@ -215,7 +215,7 @@ namespace JALRAZO.Tests
                 main.formMain_OKGeneralInformation = 2;
                 main.formMain_OKProjectIdentification = 1;
 
-                TestHelpers.DoubleClickProjectNode(main, "Analysis Parameters & Criteria",
+                TestHelpers.DoubleClickNode(main, "treeProject", "Analysis Parameters & Criteria",
                     dialog => TestHelpers.Press(dialog, "buttonOK"));
 
                 Assert.Equal(1, main.formMain_OKCriteria);

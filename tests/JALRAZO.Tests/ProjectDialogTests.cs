@@ -32,7 +32,7 @@ namespace JALRAZO.Tests
                 main.formMain_OKStructureInput = Common.OK_StructureInput = 1;
                 object[] shown = null;
 
-                TestHelpers.DoubleClickProjectNode(main, "General Information", dialog =>
+                TestHelpers.DoubleClickNode(main, "treeProject", "General Information", dialog =>
                 {
                     shown = new object[] { Get<RadioButton>(dialog, "radioACJPCP").Checked,
                         Get<NumericUpDown>(dialog, "numericDesignYear").Value,
@@ -76,7 +76,7 @@ namespace JALRAZO.Tests
                 // Structure completed since the last save: Common.OK_StructureInput still says 0.
                 main.formMain_OKStructureInput = 1;
 
-                TestHelpers.DoubleClickProjectNode(main, "General Information", dialog => TestHelpers.Press(dialog, "buttonOK"));
+                TestHelpers.DoubleClickNode(main, "treeProject", "General Information", dialog => TestHelpers.Press(dialog, "buttonOK"));
 
                 Assert.Equal(1, main.formMain_OKStructureInput);
             }
@@ -130,7 +130,7 @@ namespace JALRAZO.Tests
                 Common.ProjectIdentification_trafficDirection = 2;
                 object[] shown = null;
 
-                TestHelpers.DoubleClickProjectNode(main, "Project Identification", dialog =>
+                TestHelpers.DoubleClickNode(main, "treeProject", "Project Identification", dialog =>
                 {
                     ComboBox district = Get<ComboBox>(dialog, "comboDistrict");
                     ComboBox county = Get<ComboBox>(dialog, "comboCounty");
@@ -263,13 +263,13 @@ namespace JALRAZO.Tests
             {
                 var before = TestHelpers.Snapshot();
 
-                int shown = TestHelpers.DoubleClickProjectNode(main, "General Information", dialog =>
+                int shown = TestHelpers.DoubleClickNode(main, "treeProject", "General Information", dialog =>
                 {
                     Get<RadioButton>(dialog, "radioACCRCP").Checked = true;
                     Get<TextBox>(dialog, "textDescription").Text = "Changed";
                     TestHelpers.Press(dialog, "buttonCancel");
                 });
-                shown += TestHelpers.DoubleClickProjectNode(main, "Project Identification", dialog =>
+                shown += TestHelpers.DoubleClickNode(main, "treeProject", "Project Identification", dialog =>
                 {
                     Get<ComboBox>(dialog, "comboFunctionClass").SelectedIndex = 1;
                     Get<TextBox>(dialog, "textSectionID").Text = "Changed";

@@ -246,18 +246,18 @@ namespace JALRAZO.Tests
         }
 
         /// <summary>
-        /// Double-clicks an item of the project tree, as the user opens its editor, answering
-        /// the editor as given. Returns how many forms were shown.
+        /// Double-clicks an item of a tree of the main window (treeProject, treeInputs), as the
+        /// user opens its editor, answering the editor as given. Returns how many forms were shown.
         /// </summary>
-        public static int DoubleClickProjectNode(FormMain main, string item, Action<Form> answer)
+        public static int DoubleClickNode(FormMain main, string treeName, string item, Action<Form> answer)
         {
-            TreeView tree = Get<TreeView>(main, "treeProject");
+            TreeView tree = Get<TreeView>(main, treeName);
             foreach (TreeNode node in tree.Nodes[0].Nodes)
             {
                 if (node.Text == item)
                     tree.SelectedNode = node;
             }
-            return WhileShowing(() => Call(main, "treeProject_DoubleClick", main, EventArgs.Empty), answer);
+            return WhileShowing(() => Call(main, treeName + "_DoubleClick", main, EventArgs.Empty), answer);
         }
     }
 }
