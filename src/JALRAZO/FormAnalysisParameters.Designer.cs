@@ -723,6 +723,11 @@ namespace JALRAZO {
 				}
 
 				private void buttonOK_Click(object sender, System.EventArgs e) {
+					if(checkParameters()==true){
+						MessageBox.Show("The Reflective Cracking Rate limit should be between 0 and 50.");
+						this.DialogResult = DialogResult.None;
+						return;
+					}
 					JALRAZO.Common.bTerminalIRI = this.checkTerminalIRI.Checked;
 					JALRAZO.Common.bACTopCracking = this.checkACTopCracking.Checked;
 					JALRAZO.Common.bACBottomCracking = this.checkACBottomCracking.Checked;
@@ -736,22 +741,28 @@ namespace JALRAZO {
 					JALRAZO.Common.intLimit_ACTopCracking  = Convert.ToDouble(this.numTextLimit_ACTopCracking.Text) ;
 					JALRAZO.Common.intLimit_ACBottomCracking  = Convert.ToDouble(this.numTextLimit_ACBottomCracking.Text) ;
 					JALRAZO.Common.intLimit_LowTempCracking  = Convert.ToDouble(this.numTextLimit_LowTempCracking.Text) ;
-					JALRAZO.Common.AnalysisParameters_ReflectiveCracking  = Convert.ToDouble(this.numTextLimit_ReflectiveCracking.Text) ;
-					JALRAZO.Common.intLimit_Rutting  = Convert.ToDouble(this.numTextLimit_Rutting.Text) ;
+					JALRAZO.Common.AnalysisParameters_ReflectiveCracking  = ToDoubleOrCurrent(this.numTextLimit_ReflectiveCracking.Text, JALRAZO.Common.AnalysisParameters_ReflectiveCracking) ;
+					JALRAZO.Common.intLimit_Rutting  = ToDoubleOrCurrent(this.numTextLimit_Rutting.Text, JALRAZO.Common.intLimit_Rutting) ;
 					JALRAZO.Common.intLimit_ChemFatigueCracking  = Convert.ToDouble(this.numTextLimit_ChemFatigueCracking.Text) ;
 
 					JALRAZO.Common.intReliability_TerminalIRI  = Convert.ToDouble(this.numTextReliability_TerminalIRI.Text) ;
 					JALRAZO.Common.intReliability_ACTopCracking  = Convert.ToDouble(this.numTextReliability_ACTopCracking.Text) ;
 					JALRAZO.Common.intReliability_ACBottomCracking  = Convert.ToDouble(this.numTextReliability_ACBottomCracking.Text) ;
 					JALRAZO.Common.intReliability_LowTempCracking  = Convert.ToDouble(this.numTextReliability_LowTempCracking.Text) ;
-					JALRAZO.Common.intReliability_ReflectiveCracking  = Convert.ToDouble(this.numTextReliability_ReflectiveCracking.Text) ;
+					JALRAZO.Common.intReliability_ReflectiveCracking  = ToDoubleOrCurrent(this.numTextReliability_ReflectiveCracking.Text, JALRAZO.Common.intReliability_ReflectiveCracking) ;
 					JALRAZO.Common.intReliability_ChemFatigueCracking  = Convert.ToDouble(this.numTextReliability_ChemFatigueCracking.Text) ;
-					JALRAZO.Common.intReliability_Rutting  = Convert.ToDouble(this.numTextReliability_Rutting.Text) ;
+					JALRAZO.Common.intReliability_Rutting  = ToDoubleOrCurrent(this.numTextReliability_Rutting.Text, JALRAZO.Common.intReliability_Rutting) ;
 
 					JALRAZO.Common.ifNeedSave = true;
 
 					JALRAZO.Common.ifConsistent=false;
  
+				}
+
+				private static double ToDoubleOrCurrent(string text, double current) {
+					if(text.Trim() == "")
+						return current;
+					return Convert.ToDouble(text);
 				}
 
 				private void textReliability_ReflectiveCracking_TextChanged(object sender, System.EventArgs e) {
