@@ -542,7 +542,7 @@ namespace JALRAZO
                             {
                                 // Unlike the plain view, values are parsed here, so a non-numeric
                                 // entry throws and aborts the rest of the load.
-                                subtotal = decimal.Parse(node.ChildNodes[i+3].InnerText);
+                                subtotal = decimal.Parse(node.ChildNodes[i+3].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -598,7 +598,7 @@ namespace JALRAZO
             {
                 // Every load cell must hold a decimal string; an empty or non-numeric value throws
                 // here.
-                total += decimal.Parse(grid1[row, i].Value.ToString());                
+                total += decimal.Parse(Convert.ToString(grid1[row, i].Value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);                
             }
             grid1[row, 3].Value = total.ToString();
             // Totals over 100 show in red, but the closing check rejects any total other than
