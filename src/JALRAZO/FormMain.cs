@@ -66,6 +66,7 @@ namespace JALRAZO
 		private System.Windows.Forms.MenuItem menuItem3;
 
 		private bool ifNew= true;
+		private bool lastWriteFailed = false;
 		private Excel._Workbook	privateWB = null;
 
 
@@ -1897,6 +1898,12 @@ namespace JALRAZO
 				// writeVariableToFile creates the "_<name>" folder, so it must run before the
 				// copies below, which target that folder.
 				writeVariableToFile();
+				if(lastWriteFailed)
+				{
+					Common.projectName = oldProjectName;
+					Common.projectFolderName = oldProjectFolderName;
+					return;
+				}
 				if(Common.treeResultStatus==0)
 				{
 					treeResults.Nodes[0].Nodes.Clear();
@@ -1958,6 +1965,7 @@ namespace JALRAZO
 		private void writeVariableToFile()
 		{
 			string prjFileName = Common.projectFolderName + "\\" + Common.projectName + ".apj";
+			lastWriteFailed = false;
 			System.IO.FileStream outProject;
 			try
 			{
@@ -1968,6 +1976,7 @@ namespace JALRAZO
 			catch(System.Exception)
 			{
 				MessageBox.Show("Failed in opening or creating file: "+prjFileName);
+				lastWriteFailed = true;
 				return;
 			}
 
@@ -3491,6 +3500,7 @@ namespace JALRAZO
 				//have to close the excel file first
 				if(Common.treeResultStatus==0) closeXLSfile();
 				writeVariableToFile();
+				if(lastWriteFailed) return;
 				ifNew = false;
 				Common.ifNeedSave = false;
 				Common.ifNeedSaveDueToOutput = false;

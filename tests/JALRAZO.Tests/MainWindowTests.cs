@@ -143,6 +143,25 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void Save_FileThatCannotBeCreatedLeavesTheChangesUnsaved()
+        {
+            using (var scope = new TestHelpers.CommonScope())
+            using (FormMain main = TestHelpers.NewProject())
+            {
+                // A saved project whose file name a folder has taken.
+                Common.projectName = "Road";
+                Common.projectFolderName = scope.Folder;
+                Directory.CreateDirectory(Path.Combine(scope.Folder, "Road.apj"));
+                typeof(FormMain).GetField("ifNew", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, false);
+                Common.ifNeedSave = true;
+
+                Assert.Equal(1, TestHelpers.ClosingMessageBoxes(() => TestHelpers.Call(main, "saveToProject")));
+                // Exit and Open still ask to save.
+                Assert.True(Common.ifNeedSave);
+            }
+        }
+
+        [Fact]
         public void Open_TakesNameAndFolderAfterEitherSeparator()
         {
             using (var scope = new TestHelpers.CommonScope())
