@@ -367,6 +367,13 @@ namespace JALRAZO
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			if(checkTestDataInput())
+			{
+				System.Windows.Forms.MessageBox.Show("Test Data Inputs are incomplete!");
+				this.DialogResult = System.Windows.Forms.DialogResult.None;
+				return;
+			}
+
 			// save the test data.
 			saveTestData();
 			Common.ifNeedSave = true;
