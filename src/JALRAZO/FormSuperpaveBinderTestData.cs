@@ -357,6 +357,12 @@ namespace JALRAZO
         /// </summary>
         private void buttonOK_Click(object sender, System.EventArgs e)
         {
+            if (this.checkTestDataInput())
+            {
+                MessageBox.Show("Test Data Inputs are incomplete!");
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
+                return;
+            }
             this.saveTestData();
             Common.ifNeedSave = true;
             Common.ifConsistent = false;
