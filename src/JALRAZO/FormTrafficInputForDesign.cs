@@ -668,6 +668,12 @@ namespace JALRAZO
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			if (checkTrafficInput())
+			{
+				MessageBox.Show("Taffic input incomplete.");
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			Common.TrafficDesign_monthlyESALs			= this.numTxtMonthlyESALs.Text;
 			Common.TrafficDesign_tirePressure			= this.numTxtTirePressure.Text;
 			Common.TrafficDesign_axleLoad = this.numTxtAxleLoad.Text;

@@ -209,6 +209,26 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void TrafficOkByKey_ABlankFieldStoresNothing()
+        {
+            // Space on the focused OK raises Click without the MouseDown that holds the check.
+            string adt = Common.TrafficDesign_ADT_Begin, speed = Common.TrafficDesign_speed;
+            FormTrafficInputForDesign dialog = new FormTrafficInputForDesign();
+            DialogResult result;
+            List<string> boxes = TestHelpers.ShowDriving(dialog, delegate
+            {
+                TestHelpers.Get<Control>(dialog, "numTxtADT_Begin").Text = "";
+                TestHelpers.Get<Control>(dialog, "numTxtSpeed").Text = "45";
+                TestHelpers.Press(dialog, "buttonOK");
+                if (dialog.Visible) dialog.Close();
+            }, out result);
+
+            Assert.Single(boxes);
+            Assert.Equal(new[] { adt, speed }, new[] { Common.TrafficDesign_ADT_Begin, Common.TrafficDesign_speed });
+            Assert.False(Common.ifNeedSave);
+        }
+
+        [Fact]
         public void SaveToGeneralInput_FindsTheDefaultGradeInTheMaterialFile()
         {
             // A new project's defaults: one Level 3 overlay of surface material 1, PG 64-22.
