@@ -769,7 +769,7 @@ namespace JALRAZO
 				grid1[row, 0].VisualProperties = m_VisualProperties_ro;
 				grid1[row, 0].TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
-				grid1[row, 1] = new Cell(Common.UnboundMaterial_MonthlyModulus[indexNo-1,row-1]);
+				grid1[row, 1] = new Cell(indexNo > 0 ? (object)Common.UnboundMaterial_MonthlyModulus[indexNo-1,row-1] : null);
 				grid1[row, 1].Model = m_CellEditor_Modulus;
 				grid1[row, 1].VisualProperties = m_VisualProperties1;
 			}

@@ -207,6 +207,26 @@ namespace JALRAZO.Tests
             Assert.True(Common.ExistingAC_ifRadioButtonLongitudinal[1] && Common.ExistingAC_ifRadioButtonHeavy[1]);
         }
 
+        [Fact]
+        public void UnboundEditor_OpenedForAGranularBaseReachesSlot2()
+        {
+            // As the structure dialog opens it for a granular base: made for layer 0, IndexNo after.
+            FormUnboundMaterial form = new FormUnboundMaterial(0, "", "", false, false);
+            form.MaterialType = "Granular-Class 1 Base";
+            form.IfClickOK = 0;
+            form.IndexNo = 2;
+            form.Thickness = "8";
+            AssertOK(form, delegate
+            {
+                Get<RadioButton>(form, "radioLevelMonthlyValue").Checked = true;
+                SourceGrid.Grid grid = Get<SourceGrid.Grid>(form, "grid1");
+                for (int month = 1; month <= 12; month++) grid[month, 1].Value = (20 + month).ToString();
+                Get<TextBox>(form, "numTxtBoxPoissonRatio").Text = "0.3";
+            });
+            Assert.Equal(new[] { "level1", "0.3", "21", "32" }, new[] { Common.UnboundMaterial_radioLevel[1], Common.UnboundMaterial_sPoissonRatio[1],
+                Common.UnboundMaterial_MonthlyModulus[1, 0], Common.UnboundMaterial_MonthlyModulus[1, 11] });
+        }
+
         private static readonly string[] PccValues = { "4500", "0.18", "150", "12", "75", "8", "0.21", "1.1", "5" };
 
         private static void SetTexts(Form form, string[] values)
