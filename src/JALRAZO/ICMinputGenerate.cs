@@ -84,9 +84,9 @@ namespace JALRAZO
             // The window ends the day before that month's first day in a year that the record
             // fully covers.
             if ((tempDateTime2.ToOADate() - tempDateTimeConstructionFinish.ToOADate()) >= 0)
-                calculateMATyear2 = year2 - 1;
+                calculateMATyear2 = year2;
             else
-                calculateMATyear2 = year2 - 2;
+                calculateMATyear2 = year2 - 1;
 
             DateTime tempDateTime4 = new DateTime(calculateMATyear2, Common.layerConstructionMonth + 1, 1);
             DateTime tempDateTime5 = tempDateTime4.AddDays(-1);
