@@ -591,7 +591,7 @@ namespace JALRAZO
                     }
                 }
 
-                if (abnormData > 0)
+                if (abnormData > 0 && extendedMonthNo > 0)
                 {
                     double[] predictedRCR2 = new double[maximumArray];
                     // The counted low values are dropped from the front of predictedRCR, and the
