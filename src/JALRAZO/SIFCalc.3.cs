@@ -1314,8 +1314,8 @@ namespace JALRAZO
                             System.Windows.Forms.Application.DoEvents();
                             if (Common.ifUserTerminate) { break; }
                             // Non-AC existing layers get one constant modulus in every row, read
-                            // from the slot right after the overlays.
-                            strValue = GI_Modulus[totalACoverlays + 1].ToString("0.0");
+                            // from this layer's slot after the overlays.
+                            strValue = GI_Modulus[totalACoverlays + layerNo].ToString("0.0");
                             oSheet.Cells[monthNo + 1, layerNo + addDatCol] = strValue;
                         }
                     }
@@ -1605,8 +1605,7 @@ namespace JALRAZO
 
                 oExcel.Visible = false;
                 oExcel.UserControl = false;
-                // This flag is passed to Close in the finally block as its save-changes argument.
-                sheetSaved = true;
+                if (Common.ifUserTerminate) return;
 
                 // Deletes an older export first so SaveAs does not hit an existing file. If the
                 // file is open elsewhere, Delete throws and the catch reports it.
@@ -1615,6 +1614,8 @@ namespace JALRAZO
 
                 // xlWorkbookNormal is the .xls format that matches outputFileName.
                 oBook.SaveAs(outputFileName, Excel.XlFileFormat.xlWorkbookNormal, null, null, false, false, Excel.XlSaveAsAccessMode.xlNoChange, false, false, null, null, null);
+                // This flag is passed to Close in the finally block as its save-changes argument.
+                sheetSaved = true;
                 Common.mainForm.setProgressBarValue(Common.mainForm.ProgressBarSaveToExcel, 100);
             }
             catch (Exception ex)
