@@ -566,8 +566,8 @@ namespace JALRAZO
                     }
                 } while (success == 0 && modeNo > 4);
 
-                // When no mode count succeeds, modeNo is 4 here and bestParameters stays all zero.
-                modeCounts[g] = modeNo;
+                // When no mode count succeeds, bestParameters stays all zero and the guess counts no modes.
+                modeCounts[g] = success == 1 ? modeNo : 0;
                 for (int k = 0; k < 2 * modeNo; k++)
                     fittedParameters[g, k] = bestParameters[k];
             }
