@@ -3951,6 +3951,10 @@ namespace JALRAZO
 
 			//启动
 			p.Start();
+			// Both pipes are drained while the loop below polls, so a generator that writes a lot
+			// cannot block on a full pipe.
+			System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync();
+			p.StandardError.ReadToEndAsync();
 			p.PriorityClass = System.Diagnostics.ProcessPriorityClass.BelowNormal;
 			// The last good reading is kept. If progress.tmp cannot be read during a poll, the bar
 			// shows the previous value, or 0 at the start.
@@ -4001,7 +4005,7 @@ namespace JALRAZO
 			}
 
 			//从输出流取得命令执行结果
-			return p.StandardOutput.ReadToEnd();
+			return output.Result;
 		}
 		/// <summary>
 		/// Values are clamped to 0 to 100 because setting ProgressBar.Value outside Minimum and

@@ -124,6 +124,7 @@ namespace JALRAZO
 			processCompute.StartInfo.CreateNoWindow = true;
 			processCompute.EnableRaisingEvents = false;
 			processCompute.Start();
+			processCompute.StandardOutput.ReadToEnd();
 			// Keeps waiting until exited
 			while(true)
 			{
@@ -274,6 +275,7 @@ namespace JALRAZO
 			processCompute.StartInfo.CreateNoWindow = true;
 			processCompute.EnableRaisingEvents = false;
 			processCompute.Start();
+			processCompute.StandardOutput.ReadToEnd();
 			// Keeps waiting until exited
 			while(true)
 			{

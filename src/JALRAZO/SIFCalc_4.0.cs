@@ -983,6 +983,7 @@ namespace JALRAZO
             newProcess.StartInfo.CreateNoWindow = true;
             newProcess.EnableRaisingEvents = false;
             newProcess.Start();
+            newProcess.StandardOutput.ReadToEnd();
             #region wait for the above process to exit
             // This loop waits by polling HasExited without sleeping, so the calling thread stays
             // busy until strDos.exe finishes.
