@@ -1417,8 +1417,8 @@ namespace JALRAZO
                                 if (Common.ifUserTerminate == true) break;
 
                                 // A non-AC existing layer shows one modulus, the same for every
-                                // month: the GI_Modulus entry just after the AC overlays.
-                                tempcellcontent = GI_Modulus[(totalACoverlays + 1)].ToString("0.0");
+                                // month: its own GI_Modulus entry, counted after the AC overlays.
+                                tempcellcontent = GI_Modulus[(totalACoverlays + j)].ToString("0.0");
                                 worksheet.Cells[i + 1, sheet2column] = tempcellcontent;
                             }
                         }
@@ -1886,7 +1886,7 @@ namespace JALRAZO
                                     System.Windows.Forms.Application.DoEvents();
                                     if (Common.ifUserTerminate == true) break;
 
-                                    tempcellcontent = GI_Modulus[(totalACoverlays + 1)].ToString("0.0");
+                                    tempcellcontent = GI_Modulus[(totalACoverlays + j)].ToString("0.0");
                                     worksheet.Cells[i + 1, sheet2column] = tempcellcontent;
                                 }
                             }
@@ -2427,15 +2427,15 @@ namespace JALRAZO
 
                 xlApp.Visible = false;
                 xlApp.UserControl = false;
-                // Set before saving. The finally block passes it to Close as the save-changes
-                // flag.
-                ifSaveFile = true;
+                if (Common.ifUserTerminate) return;
                 // Any existing file is removed first so SaveAs writes to a free path.
                 if (System.IO.File.Exists(fileAndDir))
                     System.IO.File.Delete(fileAndDir);
                 // xlWorkbookNormal is the .xls format that matches the file extension.
                 workbook.SaveAs(fileAndDir, Excel.XlFileFormat.xlWorkbookNormal, null, null, false, false,
                     Excel.XlSaveAsAccessMode.xlNoChange, false, false, null, null, null);
+                // The finally block passes this to Close as the save-changes flag.
+                ifSaveFile = true;
             }
             catch (Exception theException)
             {
@@ -2457,7 +2457,8 @@ namespace JALRAZO
                     xlApp.Workbooks.Close();
                 }
                 catch { }
-                xlApp.Quit();
+                if (xlApp != null)
+                    xlApp.Quit();
                 // clearup everything
                 if (worksheet != null)
                 {
