@@ -1416,6 +1416,15 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// A key raises Click without MouseDown, whose message then names what is missing.
+			if(numTxtBoxPoissonRatio.Text.Trim()=="" || numTxtBoxThermalContraction.Text.Trim()=="" || checkGeneralProperties() ||
+				(radioLevel1.Checked && checkModulusInput()) || (radioLevel2.Checked && checkGradationInput()) ||
+				(!radioLevel1.Checked && Common.SuperpaveBinderGrading_RTFO_A[comboBoxHighTemp.SelectedIndex, comboBoxLowTemp.SelectedIndex]==""))
+			{
+				this.DialogResult = DialogResult.None;
+				buttonOK_MouseDown(sender, null);
+				return;
+			}
 			int j, k;
 
 			Common.AsphaltModulus_sMaterialType[indexNo-1] = m_str_materialType;

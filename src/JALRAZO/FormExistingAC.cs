@@ -1331,6 +1331,13 @@ namespace JALRAZO
 		}
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// A key raises Click without MouseDown, whose message then names what is missing.
+			if(numTxtBoxPoissonRatio.Text.Trim()=="" || numTxtBoxThermalContraction.Text.Trim()=="" || checkGeneralProperties() || checkModulusInput())
+			{
+				this.DialogResult = DialogResult.None;
+				buttonOK_MouseDown(sender, null);
+				return;
+			}
 			Common.ExistingAC_sPoissonRatio[indexNo-1]			=numTxtBoxPoissonRatio.Text;
 			
 			Common.ExistingAC_sTotalUnitWeight[indexNo-1] = numTxtBoxTotalUnitWeight.Text;

@@ -587,6 +587,13 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// A key raises Click without MouseDown, whose message then names what is missing.
+			if(numTxtBoxPoissonRatio.Text.Trim()=="" || numTxtBoxThermalContraction.Text.Trim()=="" || checkGeneralProperties())
+			{
+				this.DialogResult = DialogResult.None;
+				buttonOK_MouseDown(sender, null);
+				return;
+			}
 			AMS.TextBox.NumericTextBox[] box = boxes();
 			for(int k=0; k<box.Length; k++) layerArrays[k][indexNo-1] = box[k].Text;
 			// Marks the project as changed and as needing a new consistency check.

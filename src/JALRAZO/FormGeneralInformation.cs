@@ -545,6 +545,14 @@ namespace JALRAZO
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// A key raises Click without MouseDown, whose message then names what is wrong.
+			if (this.checkSpecifyConstructionInfo.Checked && new DateTime((int)this.numericTrafficYear.Value, this.comboTrafficMonth.SelectedIndex + 1, 1) <
+				new DateTime((int)this.numericOverlayYear.Value, this.comboOverlayMonth.SelectedIndex + 1, 1))
+			{
+				this.DialogResult = DialogResult.None;
+				this.buttonOK_MouseDown(sender, null);
+				return;
+			}
 			if (this.prop_typeOfDesign != Common.typeOfDesign)
 				Common.OK_StructureInput = 0;
 			else if (Common.mainForm != null)

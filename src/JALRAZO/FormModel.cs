@@ -430,6 +430,13 @@ namespace JALRAZO
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			if (this.numTextBeta.Text.Trim() == "" || this.numTextRutting_k1.Text.Trim() == "" || this.numTextRutting_k2.Text.Trim() == "" ||
+				this.numTextCrackpropagation_a1.Text.Trim() == "" || this.numTextCrackpropagation_a2.Text.Trim() == "" || this.numTextCrackpropagation_a3.Text.Trim() == "")
+			{
+				MessageBox.Show("Model inputs incomplete.");
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			Common.Model_ReflectiveCrackingC1 = this.numTextC1.Text;
 			Common.Model_Beta = this.numTextBeta.Text;
 

@@ -557,6 +557,13 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// A key raises Click without MouseDown, whose message then names what is missing.
+			if(numTxtBoxPoissonRatio.Text.Trim()=="" || numTxtBoxThermalContraction.Text.Trim()=="" || checkGeneralProperties())
+			{
+				this.DialogResult = DialogResult.None;
+				buttonOK_MouseDown(sender, null);
+				return;
+			}
 			Common.PCC_StabilizedMaterial_sPoissonRatio[indexNo-1]         = numTxtBoxPoissonRatio.Text;
 			Common.PCC_StabilizedMaterial_sTotalUnitWeight[indexNo-1]      = numTxtBoxTotalUnitWeight.Text;
 			Common.PCC_StabilizedMaterial_MinResilientModulus[indexNo-1]   = numTxtBoxMinResilientModulus.Text;

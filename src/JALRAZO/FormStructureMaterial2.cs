@@ -2177,6 +2177,12 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			if(this.checkStructureInput() == false)
+			{
+				MessageBox.Show("Structure & Material information incomplete!");
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 		
 			if (radioAsphaltLayer1.Checked) Common.StructureMaterial2_totalACoverlayers = 1;
 			if (radioAsphaltLayer2.Checked) Common.StructureMaterial2_totalACoverlayers = 2;

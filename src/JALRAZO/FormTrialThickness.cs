@@ -224,6 +224,12 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			if(! checkTrialThick())
+			{
+				MessageBox.Show("Trial Thickness values are not correct.\r\nTrial Thickness1 must >= Trial Thickness 2 and \r\nTrial Thickness 2 must >= Trial Thickness 3.");
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			Common.TrialThickness_H[0] = numTxtThick1.Text.ToString();
 			Common.TrialThickness_H[1] = numTxtThick2.Text.ToString();
 			Common.TrialThickness_H[2] = numTxtThick3.Text.ToString();

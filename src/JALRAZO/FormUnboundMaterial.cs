@@ -826,6 +826,14 @@ namespace JALRAZO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// A key raises Click without MouseDown, whose message then names what is missing.
+			if(this.numTxtBoxPoissonRatio.Text.Trim()=="" || (this.radioLevelTypicalValue.Checked && checkTypicalModulus()) ||
+				(this.radioLevelMonthlyValue.Checked && checkModulusInput()))
+			{
+				this.DialogResult = DialogResult.None;
+				buttonOK_MouseDown(sender, null);
+				return;
+			}
 			// The level is stored as "level1" or "level2". Load compares against "level1" exactly.
 			if(this.radioLevelMonthlyValue.Checked)
 				Common.UnboundMaterial_radioLevel[indexNo-1]="level1";
