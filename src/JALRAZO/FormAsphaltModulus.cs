@@ -1428,7 +1428,7 @@ namespace JALRAZO
 			int j, k;
 
 			Common.AsphaltModulus_sMaterialType[indexNo-1] = m_str_materialType;
-			// SIFCalc.5 and the result output test for exactly these three names.
+			// SIFCalc.saveToGeneralInput and the result output test for exactly these three names.
 			if(radioLevel1.Checked)
 				Common.AsphaltModulus_sRadioButtonLevelName[indexNo-1] = "Level 1";
 			else if(radioLevel2.Checked)

@@ -12,7 +12,7 @@ namespace JALRAZO.Tests
 {
     /// <summary>
     /// The shipped data files (Default/material.xml, Default/rad.dat, hcd/station_TX.dat and the
-    /// hourly .hcd files) read by the climate editor, the structure editor and SIFCalc.5, in a
+    /// hourly .hcd files) read by the climate editor, the structure editor and SIFCalc.saveToGeneralInput, in a
     /// scratch copy of the program folder (the climate editor writes hcd.tmp there), for a
     /// project made with File > New.
     /// </summary>

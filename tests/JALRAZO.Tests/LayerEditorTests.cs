@@ -80,7 +80,7 @@ namespace JALRAZO.Tests
             Assert.Equal(4, Common.SuperpaveBinderGradingpgLowTempIndex[1]);
             Assert.Equal("5834", Common.SuperpaveBinderGradingTypeString[1]);
 
-            // Level 3: PG 70-28 is the grade SIFCalc.5 then looks up in material.xml.
+            // Level 3: PG 70-28 is the grade SIFCalc.saveToGeneralInput then looks up in material.xml.
             form = Open(new FormAsphaltModulus(), 1);
             AssertOK(form, delegate
             {
@@ -104,7 +104,7 @@ namespace JALRAZO.Tests
         public void AsphaltEditor_OKRefusesWhatTheAnalysisCannotRead()
         {
             // A blank modulus cell at Level 1, and at Level 2 a grade without binder constants
-            // (PG 46-10), which SIFCalc.5 could not convert: a message, OK does not close the
+            // (PG 46-10), which SIFCalc.saveToGeneralInput could not convert: a message, OK does not close the
             // editor, and slot 2 keeps what it held.
             Common.ifNeedSave = false;
             FormAsphaltModulus form = Open(new FormAsphaltModulus(), 0);
