@@ -341,54 +341,55 @@ namespace JALRAZO
         /// <param name="a">input paramaters</param>
         public static double[] CalcEprime(double[] a)
         {
-            // The values in freqs are fed to the quadratic shift a[4]x² + a[5]x + a[6], and the
-            // values in Targets are turned into log10(1/value) below; 5 × 6 gives 30 master curve
-            // points.
-            double[] freqs, Targets;
-            freqs = new double[] { 14, 40, 70, 100, 130 };
-            Targets = new double[] { 25, 10, 5, 1, 0.5, 0.1 };
+            // The values in temperatures are fed to the quadratic shift a[4]x² + a[5]x + a[6], and
+            // the values in frequencies are turned into log10(1/value) below; 5 × 6 gives 30 master
+            // curve points.
+            double[] temperatures, frequencies;
+            temperatures = new double[] { 14, 40, 70, 100, 130 };
+            frequencies = new double[] { 25, 10, 5, 1, 0.5, 0.1 };
 
-            int Ntargets = Targets.Length;
-            int Nfreqs = freqs.Length;
-            int Ntotals = Ntargets * Nfreqs;
+            int Nfrequencies = frequencies.Length;
+            int Ntemperatures = temperatures.Length;
+            int Ntotals = Nfrequencies * Ntemperatures;
 
-            double[] xf, xt, y;
-            xf = new double[Ntotals];
-            xt = new double[Ntotals];
+            double[] xTemperature, xFrequency, y;
+            xTemperature = new double[Ntotals];
+            xFrequency = new double[Ntotals];
             y = new double[Ntotals];
 
             //calculate input xs and y of master curve data:
             int i = -1;
-            for (int ff = 0; ff < Nfreqs; ++ff)
+            for (int iT = 0; iT < Ntemperatures; ++iT)
             {
-                for (int tt = 0; tt < Ntargets; ++tt)
+                for (int iF = 0; iF < Nfrequencies; ++iF)
                 {
                     ++i;
-                    xf[i] = freqs[ff];
-                    xt[i] = Targets[tt];
+                    xTemperature[i] = temperatures[iT];
+                    xFrequency[i] = frequencies[iF];
 
-                    // This is the log shift factor for the value in xf, a quadratic whose
-                    // coefficients are a[4], a[5] and a[6]. It is subtracted from log10(1/xt) to
-                    // give the reduced log value used in the sigmoid.
-                    double tmp = a[4] * xf[i] * xf[i] + a[5] * xf[i] + a[6];
-                    double logTrr = Math.Log10(1.0 / xt[i]) - tmp;
+                    // This is the log shift factor for the value in xTemperature, a quadratic whose
+                    // coefficients are a[4], a[5] and a[6]. It is subtracted from
+                    // log10(1/xFrequency) to give the reduced log value used in the sigmoid.
+                    double tmp = a[4] * xTemperature[i] * xTemperature[i] + a[5] * xTemperature[i] + a[6];
+                    double logTrr = Math.Log10(1.0 / xFrequency[i]) - tmp;
                     // The sigmoid a[0] + a[1] / (1 + exp(a[2] + a[3]·x)) is evaluated in log10
                     // space, so Eraw = 10^tmp2.
                     double tmp2 = a[0] + a[1] / (1 + Math.Exp(a[2] + a[3] * logTrr));
                     double Eraw = Math.Pow(10, tmp2);
 
-                    // The first argument is log10 of the xf value and the second is log10 of the
-                    // xt value, matching the logT and logF parameters of calcPhaseAngle. xt still
-                    // holds the raw target here, because it is overwritten only below.
-                    double phaseAngle = calcPhaseAngle(Math.Log10(xf[i]), Math.Log10(xt[i]), Math.Log10(Eraw));
+                    // The first argument is log10 of the xTemperature value and the second is log10
+                    // of the xFrequency value, matching the logT and logF parameters of
+                    // calcPhaseAngle. xFrequency still holds the raw frequency here, because it is
+                    // overwritten only below.
+                    double phaseAngle = calcPhaseAngle(Math.Log10(xTemperature[i]), Math.Log10(xFrequency[i]), Math.Log10(Eraw));
 
                     //debug
                     debugPhaseAngle[i] = phaseAngle;
                     debugMasterCurveModulus[i] = Eraw;
 
-                    // xt must be replaced only after the phase angle is computed, since that call
-                    // needs the raw target. The fit then receives log10(1/target).
-                    xt[i] = Math.Log10(1.0 / Targets[tt]);
+                    // xFrequency must be replaced only after the phase angle is computed, since that
+                    // call needs the raw frequency. The fit then receives log10(1/frequency).
+                    xFrequency[i] = Math.Log10(1.0 / frequencies[iF]);
                     // The phase angle is in degrees. E*·cos(phase) is the storage component, so y
                     // holds log10(E') and not log10(|E*|).
                     y[i] = Math.Log10(Eraw * Math.Cos(phaseAngle / 180.0 * Math.PI));
@@ -396,7 +397,7 @@ namespace JALRAZO
             }
 
             //Calculate E* parameters
-            double[] returnParas = GeneralInputPrepare.calcDynamicModulusParameters_NoLogaT(Ntotals, xt, xf, y, a[4], a[5]);
+            double[] returnParas = GeneralInputPrepare.calcDynamicModulusParameters_NoLogaT(Ntotals, xFrequency, xTemperature, y, a[4], a[5]);
             return returnParas;
 
         }
