@@ -132,20 +132,20 @@ namespace JALRAZO
                     int size = nT * nE;
                     // The 30 entries are 5 temperatures, each repeated 6 times, in the same order
                     // as the frequency array. This matches the j-outer, k-inner loop, so
-                    // besse_count walks both arrays together.
+                    // pointIndex walks both arrays together.
                     double[] tempValues = { 14, 14, 14, 14, 14, 14, 40, 40, 40, 40, 40, 40, 70, 70, 70, 70, 70, 70, 100, 100, 100, 100, 100, 100, 130, 130, 130, 130, 130, 130 };
                     double[] frequency = { 25, 10, 5, 1, 0.5, 0.1, 25, 10, 5, 1, 0.5, 0.1, 25, 10, 5, 1, 0.5, 0.1, 25, 10, 5, 1, 0.5, 0.1, 25, 10, 5, 1, 0.5, 0.1 };
                     double[] e = new double[size];
                     double[] modulusValues = new double[size];
 
-                    double[] Pac = new double[size];
-                    double[] Pac_eta = new double[size];
-                    double[] Pac_eta_eta = new double[size];
-                    double[] Pac_eta_eta_Pa_s = new double[size];
-                    double[] Pac_eta_eta_Pa_s_10_5 = new double[size];
+                    double[] adjustedA = new double[size];
+                    double[] adjustedVTS = new double[size];
+                    double[] temperatureRankine = new double[size];
+                    double[] viscosity = new double[size];
+                    double[] phaseAngle = new double[size];
 
                     double[] sigma = new double[size];
-                    double[] log_sigma_Inf_Mpa = new double[size];
+                    double[] binderModulusPsi = new double[size];
                     double[] modulusExponent = new double[size];
                     double dynamicModulus;
 
@@ -154,58 +154,58 @@ namespace JALRAZO
                     // requires VMA to be nonzero.
                     VFA = 1.437 + 0.03313 * airVoids + (0.6926 * (1 - airVoids / VMA)) + 0.00891 * retain3_8 - 0.00007 * retain3_8 * retain3_8 - 0.0081 * retain3_4;
 
-                    int besse_count = -1;
+                    int pointIndex = -1;
                     for (j = 0; j < nT; j++)
                     {
                         for (k = 0; k < nE; k++)//6
                         {
-                            besse_count++;
+                            pointIndex++;
                             // frequency / 2π converts the loading frequency to the reduced value
                             // used in the A and VTS corrections. For example, 25 gives about 3.98.
-                            e[besse_count] = frequency[besse_count] / (2.0 * Math.PI);
-                            Pac[besse_count] = 0.9699 * Math.Pow(e[besse_count], -0.0527) * RTFO_A;
+                            e[pointIndex] = frequency[pointIndex] / (2.0 * Math.PI);
+                            adjustedA[pointIndex] = 0.9699 * Math.Pow(e[pointIndex], -0.0527) * RTFO_A;
 
-                            Pac_eta[besse_count] = 0.9668 * Math.Pow(e[besse_count], -0.0575) * RTFO_VTS;
+                            adjustedVTS[pointIndex] = 0.9668 * Math.Pow(e[pointIndex], -0.0575) * RTFO_VTS;
 
                             // Adds 459.67 to convert the Fahrenheit test temperature to Rankine,
                             // because the A-VTS relation is written in Rankine. For example, 70
                             // becomes 529.67.
-                            Pac_eta_eta[besse_count] = tempValues[besse_count] + 459.67;
+                            temperatureRankine[pointIndex] = tempValues[pointIndex] + 459.67;
                             // The viscosity is a double log: log10 log10 eta = A + VTS *
-                            // log10(T_R). Pac and Pac_eta are the frequency-adjusted A and VTS,
-                            // and T_R is the Rankine temperature.
-                            Pac_eta_eta_Pa_s[besse_count] = Math.Pow(10, Math.Pow(10, Pac[besse_count] + Pac_eta[besse_count] * Math.Log10(Pac_eta_eta[besse_count])));
+                            // log10(T_R). adjustedA and adjustedVTS are the frequency-adjusted A
+                            // and VTS, and T_R is the Rankine temperature.
+                            viscosity[pointIndex] = Math.Pow(10, Math.Pow(10, adjustedA[pointIndex] + adjustedVTS[pointIndex] * Math.Log10(temperatureRankine[pointIndex])));
                             // Caps viscosity at 3e12 so the later Log10 powers stay bounded at
                             // cold temperatures.
-                            if (Pac_eta_eta_Pa_s[besse_count] > 3e12) Pac_eta_eta_Pa_s[besse_count] = 3e12;
+                            if (viscosity[pointIndex] > 3e12) viscosity[pointIndex] = 3e12;
 
-                            Pac_eta_eta_Pa_s_10_5[besse_count] = 90 + (-0.1785 * Math.Pow(Math.Log10(Pac_eta_eta_Pa_s[besse_count]), 2.3814)) * Math.Pow(e[besse_count], 0.3507 + 0.0782 * Pac_eta[besse_count]);
+                            phaseAngle[pointIndex] = 90 + (-0.1785 * Math.Pow(Math.Log10(viscosity[pointIndex]), 2.3814)) * Math.Pow(e[pointIndex], 0.3507 + 0.0782 * adjustedVTS[pointIndex]);
                             // The phase angle expression is capped at 90 degrees. This keeps the
                             // sine below in its rising range.
-                            if (Pac_eta_eta_Pa_s_10_5[besse_count] > 90) Pac_eta_eta_Pa_s_10_5[besse_count] = 90;
+                            if (phaseAngle[pointIndex] > 90) phaseAngle[pointIndex] = 90;
 
-                            sigma[besse_count] = 1.013e-5 * Math.Pow(Math.Log10(Pac_eta_eta_Pa_s[besse_count]), 12.0056) * Math.Pow(e[besse_count], 0.7418) * Math.Pow(Math.Sin(Pac_eta_eta_Pa_s_10_5[besse_count] * Math.PI / 180.0), 0.6806);
+                            sigma[pointIndex] = 1.013e-5 * Math.Pow(Math.Log10(viscosity[pointIndex]), 12.0056) * Math.Pow(e[pointIndex], 0.7418) * Math.Pow(Math.Sin(phaseAngle[pointIndex] * Math.PI / 180.0), 0.6806);
                             // The intermediate value is capped at 1e9 before the unit scaling and
                             // modulus exponent use it.
-                            if (sigma[besse_count] > 1e9) sigma[besse_count] = 1e9;
+                            if (sigma[pointIndex] > 1e9) sigma[pointIndex] = 1e9;
 
                             // Multiplies by 145.0377 and divides by 1e6. The result is used as the
                             // stiffness argument of the modulus exponent and sigmoid below.
-                            log_sigma_Inf_Mpa[besse_count] = sigma[besse_count] * 145.0377 / 1000000;
+                            binderModulusPsi[pointIndex] = sigma[pointIndex] * 145.0377 / 1000000;
 
-                            modulusExponent[besse_count] = 0.02 + 0.758 * Math.Pow(log_sigma_Inf_Mpa[besse_count], -0.0009) * (6.8232 - 0.03274 * No200Pass + 0.00431 * No200Pass * No200Pass + 0.0104 * No4Retain - 0.00012 * No4Retain * No4Retain + 0.00678 * retain3_8 - 0.00016 * retain3_8 * retain3_8 - 0.0796 * airVoids - 1.1689 * (1 - airVoids / VMA));
-                            dynamicModulus = Math.Pow(10, modulusExponent[besse_count] + (VFA) / (1 + Math.Exp(-4.5868 - 0.8176 * Math.Log10(log_sigma_Inf_Mpa[besse_count]) + 3.2738 * Math.Log10(Pac_eta_eta_Pa_s_10_5[besse_count]))));
+                            modulusExponent[pointIndex] = 0.02 + 0.758 * Math.Pow(binderModulusPsi[pointIndex], -0.0009) * (6.8232 - 0.03274 * No200Pass + 0.00431 * No200Pass * No200Pass + 0.0104 * No4Retain - 0.00012 * No4Retain * No4Retain + 0.00678 * retain3_8 - 0.00016 * retain3_8 * retain3_8 - 0.0796 * airVoids - 1.1689 * (1 - airVoids / VMA));
+                            dynamicModulus = Math.Pow(10, modulusExponent[pointIndex] + (VFA) / (1 + Math.Exp(-4.5868 - 0.8176 * Math.Log10(binderModulusPsi[pointIndex]) + 3.2738 * Math.Log10(phaseAngle[pointIndex]))));
 
                             // Stored as log10 of the scaled modulus, matching the log-modulus form
                             // that Level 1 passes to calcDynamicModulusParameters.
-                            modulusValues[besse_count] = Math.Log10(dynamicModulus * 0.689 / 100);
+                            modulusValues[pointIndex] = Math.Log10(dynamicModulus * 0.689 / 100);
 
                             // The frequency array is overwritten in place with log10(1/f) once its
                             // value has been used above. From here on it holds the reduced-time
                             // values passed to the fit, not raw frequencies.
-                            frequency[besse_count] = Math.Log10((1.0 / frequency[besse_count]));
+                            frequency[pointIndex] = Math.Log10((1.0 / frequency[pointIndex]));
                             //added for test
-                            debugWitczakModulus_Mpa[besse_count] = dynamicModulus * 0.689 / 100;
+                            debugWitczakModulus_Mpa[pointIndex] = dynamicModulus * 0.689 / 100;
                         }
                     }
                     C_matrixValue[temp_count] = GeneralInputPrepare.calcDynamicModulusParameters(size, frequency, tempValues, modulusValues);
