@@ -3101,61 +3101,61 @@ namespace JALRAZO
 				// reflective cracking exceeds the limit is at or beyond the design period.
 				if(Common.designLayerNumber!=0)
 				{
-					bool belowThreshold = true;
+					bool searchingThinner = true;
 					bool bFirst=true;
 					bool bFound = false;
-					double ThicknessMax = 3;
-					double ThicknessMin = ThicknessMax;
-					int monthRCRExceed4=0;
+					double startThickness = 3;
+					double designThickness = startThickness;
+					int limitExceededMonth=0;
 
-					double tempReal=ThicknessMax;
+					double trialThickness=startThickness;
 					do{
 						//design strains and obtaining predicated RCRMonths
-						SIFCalc.GI_layerThickness[Common.designLayerNumber]=tempReal;
+						SIFCalc.GI_layerThickness[Common.designLayerNumber]=trialThickness;
 						ProgressBarCalc.Value=0;
 						ProgressBarCalc.Visible=true;
 						SIFCalc.mainCalculate();
-						monthRCRExceed4 = SIFCalc.calcMonths+1;
+						limitExceededMonth = SIFCalc.calcMonths+1;
 						// When cracking reaches its limit before the design period ends and the
 						// limit is above 50, the prediction is extended past the computed months.
 						// The crossing month then counts those extra months.
 						if( (SIFCalc.calcMonths+1<SIFCalc.designMonths) && (Common.AnalysisParameters_ReflectiveCracking>50) ) 
 						{
 							SIFCalc.process_Extend();
-							monthRCRExceed4 = SIFCalc.calcMonths+1+SIFCalc.extendedMonthNo;
+							limitExceededMonth = SIFCalc.calcMonths+1+SIFCalc.extendedMonthNo;
 						}
 						// The first run sets the search direction. If 3 inches passes, the search
 						// tries thinner overlays; if it fails, it tries thicker ones.
 						if(bFirst==true)
 						{
-							if(monthRCRExceed4>=SIFCalc.designMonths) 
+							if(limitExceededMonth>=SIFCalc.designMonths) 
 							{
-								belowThreshold=true;
-								tempReal=tempReal-0.5;
+								searchingThinner=true;
+								trialThickness=trialThickness-0.5;
 							}
 							else
 							{
-								belowThreshold=false;
-								tempReal=tempReal+0.5;
+								searchingThinner=false;
+								trialThickness=trialThickness+0.5;
 							}
 							bFirst = false;
 						}
 						else
 						{
-							if(belowThreshold==true)
+							if(searchingThinner==true)
 							{
 								// Searching down, the first failing thickness ends the search, and
 								// the answer is one step thicker. For example, 3 passes, 2.5
 								// passes and 2 fails, giving 2.5.
-								if(monthRCRExceed4<SIFCalc.designMonths)
+								if(limitExceededMonth<SIFCalc.designMonths)
 								{
-									ThicknessMin=tempReal+0.5;
+									designThickness=trialThickness+0.5;
 									bFound = true;
 									break;
 								}
 								else
 								{
-									tempReal=tempReal-0.5;
+									trialThickness=trialThickness-0.5;
 								}
 							}
 							else
@@ -3168,14 +3168,14 @@ namespace JALRAZO
 								if(SIFCalc.extendedMonthNo>0)
 									tempRCR = SIFCalc.predictedRCR[SIFCalc.extendedMonthNo-1];
 								else tempRCR = SIFCalc.monthRC[SIFCalc.calcMonths+1];
-								if( (monthRCRExceed4<SIFCalc.designMonths) &&
+								if( (limitExceededMonth<SIFCalc.designMonths) &&
 									(tempRCR >= Common.AnalysisParameters_ReflectiveCracking) )
 								{
-									tempReal=tempReal+0.5;
+									trialThickness=trialThickness+0.5;
 								}
 								else
 								{
-									ThicknessMin=tempReal;
+									designThickness=trialThickness;
 									bFound = true;
 									break;
 								}
@@ -3183,21 +3183,21 @@ namespace JALRAZO
 						}
 
 
-					} while(tempReal>=1 && tempReal <=16) ;
+					} while(trialThickness>=1 && trialThickness <=16) ;
 
 					if(bFound==false)
 					{
-						if(belowThreshold==false)
+						if(searchingThinner==false)
 						{
-							ThicknessMin = 16;
+							designThickness = 16;
 						}
 						else
 						{
-							ThicknessMin = 1;
+							designThickness = 1;
 						}
 					}
 
-					Common.TargetThickness_H=ThicknessMin;
+					Common.TargetThickness_H=designThickness;
 					double [] trial_H = new double[3];
 					// The result sheets show three trials: the target thickness plus and minus 0.5
 					// inch. For example, a target of 2.5 gives trials of 3, 2.5 and 2.
@@ -3287,9 +3287,9 @@ namespace JALRAZO
 					generalResultSummaryArray =new System.Windows.Forms.TreeNode[]{trial1,trial2,trial3};
 					generalResultSummary.Nodes.AddRange(generalResultSummaryArray);
 				}
-				System.Windows.Forms.TreeNode involvementCost = new System.Windows.Forms.TreeNode("Reflective Cracking Plot",9,9);
-				System.Windows.Forms.TreeNode totalCost = new System.Windows.Forms.TreeNode("AC Rutting Plot",9,9);
-				System.Windows.Forms.TreeNode[] outputArray = new System.Windows.Forms.TreeNode[]{generalResultSummary,involvementCost,totalCost};
+				System.Windows.Forms.TreeNode reflectiveCrackingPlot = new System.Windows.Forms.TreeNode("Reflective Cracking Plot",9,9);
+				System.Windows.Forms.TreeNode acRuttingPlot = new System.Windows.Forms.TreeNode("AC Rutting Plot",9,9);
+				System.Windows.Forms.TreeNode[] outputArray = new System.Windows.Forms.TreeNode[]{generalResultSummary,reflectiveCrackingPlot,acRuttingPlot};
 
 				treeResults.Nodes[0].Nodes.AddRange(treeoneArray);
 				treeResults.Nodes[0].Nodes[0].Nodes.AddRange(inputArray);
