@@ -708,17 +708,17 @@ namespace JALRAZO
                 ICM_MaxDays = totalNumber;
 
             //Write data to ICM file
-            FileStream outputsif;
+            FileStream inputTmpFile;
             try
             {
-                outputsif = new FileStream(Common.projectFolderName + "\\_" + Common.projectName + "\\input.tmp", System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                inputTmpFile = new FileStream(Common.projectFolderName + "\\_" + Common.projectName + "\\input.tmp", System.IO.FileMode.Create, System.IO.FileAccess.Write);
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Failed in opening or creating file: input.tmp");
                 return;
             }
-            StreamWriter sw = new StreamWriter(outputsif);
+            StreamWriter sw = new StreamWriter(inputTmpFile);
 
             sw.WriteLine("0");
             sw.WriteLine("2");
@@ -826,7 +826,7 @@ namespace JALRAZO
             fsRead.Close();
 
             sw.Close();
-            outputsif.Close();
+            inputTmpFile.Close();
         }
     }
 }

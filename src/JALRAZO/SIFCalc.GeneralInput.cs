@@ -409,11 +409,11 @@ namespace JALRAZO
 
             //Data export
 
-            FileStream MKsifspeedFile;
+            FileStream generalInputFile;
             try
             {
                 // FileMode.Create overwrites any earlier GeneralInput.tmp in the project folder.
-                MKsifspeedFile = new FileStream(Common.projectFolderName + "\\_" + Common.projectName + "\\GeneralInput.tmp", FileMode.Create, FileAccess.Write);
+                generalInputFile = new FileStream(Common.projectFolderName + "\\_" + Common.projectName + "\\GeneralInput.tmp", FileMode.Create, FileAccess.Write);
             }
             catch (Exception)
             {
@@ -421,16 +421,16 @@ namespace JALRAZO
                 // If opening fails, nothing is written and the user only sees the message box.
                 return;
             }
-            StreamWriter mSifsepeedwriter = new StreamWriter(MKsifspeedFile);
+            StreamWriter generalInputWriter = new StreamWriter(generalInputFile);
 
-            mSifsepeedwriter.WriteLine("General Input Information for Design");
+            generalInputWriter.WriteLine("General Input Information for Design");
 
-            mSifsepeedwriter.WriteLine("Structure Information");
-            mSifsepeedwriter.WriteLine(StructureInfoNo.ToString() + ",'Total Layers'");
+            generalInputWriter.WriteLine("Structure Information");
+            generalInputWriter.WriteLine(StructureInfoNo.ToString() + ",'Total Layers'");
 
-            mSifsepeedwriter.WriteLine(Common.StructureMaterial2_totalACoverlayers.ToString() + ",'AC Overlayers'");
-            mSifsepeedwriter.WriteLine(Common.StructureMaterial2_totalExistinglayers.ToString() + ",'Existinglayers'");
-            mSifsepeedwriter.WriteLine(Common.StructureMaterial2_totalSubbaselayers.ToString() + ",'Base layers'");
+            generalInputWriter.WriteLine(Common.StructureMaterial2_totalACoverlayers.ToString() + ",'AC Overlayers'");
+            generalInputWriter.WriteLine(Common.StructureMaterial2_totalExistinglayers.ToString() + ",'Existinglayers'");
+            generalInputWriter.WriteLine(Common.StructureMaterial2_totalSubbaselayers.ToString() + ",'Base layers'");
 
             // Resets to 0 so the write pass revisits the slots in the same order they were filled:
             // overlays, existing layers, base layers, then subgrade.
@@ -439,123 +439,123 @@ namespace JALRAZO
             {
 
                 temp_count++;
-                mSifsepeedwriter.WriteLine("AC overlay " + i.ToString());
-                mSifsepeedwriter.WriteLine(layerThickness[temp_count].ToString() + ",'Layer Thickness'");
-                mSifsepeedwriter.WriteLine(thermalConductivity[temp_count] + ",'Thermal Conductivity Coefficient'");
-                mSifsepeedwriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
+                generalInputWriter.WriteLine("AC overlay " + i.ToString());
+                generalInputWriter.WriteLine(layerThickness[temp_count].ToString() + ",'Layer Thickness'");
+                generalInputWriter.WriteLine(thermalConductivity[temp_count] + ",'Thermal Conductivity Coefficient'");
+                generalInputWriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
                 // Each value is followed by a comma, with the label on the same line.
-                for (j = 0; j < 7; j++) mSifsepeedwriter.Write(C_matrixValue[temp_count][j].ToString() + ",");
-                mSifsepeedwriter.WriteLine("'Dynamic Modulus Parameters'");
+                for (j = 0; j < 7; j++) generalInputWriter.Write(C_matrixValue[temp_count][j].ToString() + ",");
+                generalInputWriter.WriteLine("'Dynamic Modulus Parameters'");
 
-                mSifsepeedwriter.WriteLine("SuperPave Binder Grade");
-                mSifsepeedwriter.WriteLine(SuperpaveBinderGradingType[temp_count] + ",'Superpave Binder Grading Type'");
+                generalInputWriter.WriteLine("SuperPave Binder Grade");
+                generalInputWriter.WriteLine(SuperpaveBinderGradingType[temp_count] + ",'Superpave Binder Grading Type'");
 
-                mSifsepeedwriter.WriteLine("Fracture Properties");
-                mSifsepeedwriter.WriteLine(Fracture_Temperature_no[temp_count].ToString() + ",'Temperature Number'");
-                for (j = 0; j < Fracture_Temperature_no[temp_count]; j++) mSifsepeedwriter.Write(Fracture_TemperatureValues[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("Temperature Value");
-                for (j = 0; j < Fracture_Temperature_no[temp_count]; j++) mSifsepeedwriter.Write(GI_FractureProperty_AValues[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("GI_FractureProperty A Value");
-                for (j = 0; j < Fracture_Temperature_no[temp_count]; j++) mSifsepeedwriter.Write(Fracture_property_nValues[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("Fracture Property n Value");
+                generalInputWriter.WriteLine("Fracture Properties");
+                generalInputWriter.WriteLine(Fracture_Temperature_no[temp_count].ToString() + ",'Temperature Number'");
+                for (j = 0; j < Fracture_Temperature_no[temp_count]; j++) generalInputWriter.Write(Fracture_TemperatureValues[temp_count][j] + ",");
+                generalInputWriter.WriteLine("Temperature Value");
+                for (j = 0; j < Fracture_Temperature_no[temp_count]; j++) generalInputWriter.Write(GI_FractureProperty_AValues[temp_count][j] + ",");
+                generalInputWriter.WriteLine("GI_FractureProperty A Value");
+                for (j = 0; j < Fracture_Temperature_no[temp_count]; j++) generalInputWriter.Write(Fracture_property_nValues[temp_count][j] + ",");
+                generalInputWriter.WriteLine("Fracture Property n Value");
 
-                mSifsepeedwriter.WriteLine("Rutting Properties");
-                mSifsepeedwriter.WriteLine(Rutting_Temperatures[temp_count].ToString() + ",'Temperature Number'");
-                for (j = 0; j < Rutting_Temperatures[temp_count]; j++) mSifsepeedwriter.Write(Rutting_TemperatureValues[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("Temperature Value");
-                for (j = 0; j < Rutting_Temperatures[temp_count]; j++) mSifsepeedwriter.Write(Rutting_AValues[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("Rutting Property Alpha Value");
-                for (j = 0; j < Rutting_Temperatures[temp_count]; j++) mSifsepeedwriter.Write(Rutting_nValues[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("Rutting Property Mu Value");
+                generalInputWriter.WriteLine("Rutting Properties");
+                generalInputWriter.WriteLine(Rutting_Temperatures[temp_count].ToString() + ",'Temperature Number'");
+                for (j = 0; j < Rutting_Temperatures[temp_count]; j++) generalInputWriter.Write(Rutting_TemperatureValues[temp_count][j] + ",");
+                generalInputWriter.WriteLine("Temperature Value");
+                for (j = 0; j < Rutting_Temperatures[temp_count]; j++) generalInputWriter.Write(Rutting_AValues[temp_count][j] + ",");
+                generalInputWriter.WriteLine("Rutting Property Alpha Value");
+                for (j = 0; j < Rutting_Temperatures[temp_count]; j++) generalInputWriter.Write(Rutting_nValues[temp_count][j] + ",");
+                generalInputWriter.WriteLine("Rutting Property Mu Value");
             }
             for (i = 1; i <= Common.StructureMaterial2_totalExistinglayers; i++)
             {
                 temp_count++;
-                mSifsepeedwriter.WriteLine("Existing Layer" + i.ToString());
-                mSifsepeedwriter.WriteLine(layerMatrial[temp_count] + ",'Material Type'");
-                mSifsepeedwriter.WriteLine(layerThickness[temp_count].ToString() + ",'Layer Thickness'");
-                mSifsepeedwriter.WriteLine(thermalConductivity[temp_count] + ",'Thermal Conductivity Coefficient'");
-                mSifsepeedwriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
-                mSifsepeedwriter.WriteLine(existingAC_crackspacing[temp_count] + ",'Cracking Space'");
+                generalInputWriter.WriteLine("Existing Layer" + i.ToString());
+                generalInputWriter.WriteLine(layerMatrial[temp_count] + ",'Material Type'");
+                generalInputWriter.WriteLine(layerThickness[temp_count].ToString() + ",'Layer Thickness'");
+                generalInputWriter.WriteLine(thermalConductivity[temp_count] + ",'Thermal Conductivity Coefficient'");
+                generalInputWriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
+                generalInputWriter.WriteLine(existingAC_crackspacing[temp_count] + ",'Cracking Space'");
                 // Existing AC writes an LTE flag, with mean and standard deviation only when the
                 // flag is 1, and then its temperature-modulus table. PCC layers always write LTE
                 // and a single modulus.
                 if (layerMatrial[temp_count]=="Existing AC")
                 {
-                    mSifsepeedwriter.WriteLine(existingAC_ifLTE[temp_count].ToString() + ",'if LTE'");
+                    generalInputWriter.WriteLine(existingAC_ifLTE[temp_count].ToString() + ",'if LTE'");
                     if (existingAC_ifLTE[temp_count] == 1)
                     {
-                        mSifsepeedwriter.WriteLine(existingAC_LTE[temp_count] + ",'Mean LTE'");
-                        mSifsepeedwriter.WriteLine(existingAC_LTE_STD[temp_count] + ",'LTE Standard Deviation'");
+                        generalInputWriter.WriteLine(existingAC_LTE[temp_count] + ",'Mean LTE'");
+                        generalInputWriter.WriteLine(existingAC_LTE_STD[temp_count] + ",'LTE Standard Deviation'");
                     }
-                    mSifsepeedwriter.WriteLine(existingAC_Temperatures[temp_count].ToString() + ",'Existing AC Temperature Modulus Number'");
-                    for (j = 0; j < existingAC_Temperatures[temp_count]; j++) mSifsepeedwriter.Write(existingAC_TemperatureValues[temp_count][j] + ",");
-                    mSifsepeedwriter.WriteLine("Existing AC Temperature Values");
-                    for (j = 0; j < existingAC_Temperatures[temp_count]; j++) mSifsepeedwriter.Write(existingAC_ResilientModulus[temp_count][j] + ",");
-                    mSifsepeedwriter.WriteLine("Existing AC Modulus Values");
+                    generalInputWriter.WriteLine(existingAC_Temperatures[temp_count].ToString() + ",'Existing AC Temperature Modulus Number'");
+                    for (j = 0; j < existingAC_Temperatures[temp_count]; j++) generalInputWriter.Write(existingAC_TemperatureValues[temp_count][j] + ",");
+                    generalInputWriter.WriteLine("Existing AC Temperature Values");
+                    for (j = 0; j < existingAC_Temperatures[temp_count]; j++) generalInputWriter.Write(existingAC_ResilientModulus[temp_count][j] + ",");
+                    generalInputWriter.WriteLine("Existing AC Modulus Values");
                 }
                 else
                 {
-                    mSifsepeedwriter.WriteLine(existingAC_LTE[temp_count] + ",'Mean LTE'");
-                    mSifsepeedwriter.WriteLine(existingAC_LTE_STD[temp_count] + ",'LTE Standard Deviation'");
-                    mSifsepeedwriter.WriteLine(layerModulusValue[temp_count] + ",'Existing PCC Modulus Value'");
+                    generalInputWriter.WriteLine(existingAC_LTE[temp_count] + ",'Mean LTE'");
+                    generalInputWriter.WriteLine(existingAC_LTE_STD[temp_count] + ",'LTE Standard Deviation'");
+                    generalInputWriter.WriteLine(layerModulusValue[temp_count] + ",'Existing PCC Modulus Value'");
                 }
 
             }
             for (i = 1; i <= Common.StructureMaterial2_totalSubbaselayers; i++)
             {
                 temp_count++;
-                mSifsepeedwriter.WriteLine("Base Layer" + i.ToString());
-                mSifsepeedwriter.WriteLine(layerMatrial[temp_count] + ",'Material Type'");
-                mSifsepeedwriter.WriteLine(layerThickness[temp_count].ToString() + ",'Layer Thickness'");
-                mSifsepeedwriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
+                generalInputWriter.WriteLine("Base Layer" + i.ToString());
+                generalInputWriter.WriteLine(layerMatrial[temp_count] + ",'Material Type'");
+                generalInputWriter.WriteLine(layerThickness[temp_count].ToString() + ",'Layer Thickness'");
+                generalInputWriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
                 // This compares the material name rather than the numeric type. A Granular Base
                 // therefore writes its level and either one modulus or 12 monthly values.
                 if (layerMatrial[temp_count] == "Granular Base")
                 {
-                    mSifsepeedwriter.WriteLine(level[temp_count] + ",'Unbound Material Modulus Level'");
+                    generalInputWriter.WriteLine(level[temp_count] + ",'Unbound Material Modulus Level'");
                     if (level[temp_count] == "level2")
                     {
-                        mSifsepeedwriter.WriteLine(layerModulusValue[temp_count] + ",'Granular Base Modulus Value'");
+                        generalInputWriter.WriteLine(layerModulusValue[temp_count] + ",'Granular Base Modulus Value'");
                     }
                     else
                     {
-                        for (j = 0; j < 12; j++) mSifsepeedwriter.Write(GranularBase_MonthlyModulus[temp_count][j] + ",");
-                        mSifsepeedwriter.WriteLine("Unbound Material Monthly Modulus Values");
+                        for (j = 0; j < 12; j++) generalInputWriter.Write(GranularBase_MonthlyModulus[temp_count][j] + ",");
+                        generalInputWriter.WriteLine("Unbound Material Monthly Modulus Values");
                     }
                 }
                 else
                 {
-                    mSifsepeedwriter.WriteLine(layerModulusValue[temp_count] + ",'Stablized Base Modulus Value'");
+                    generalInputWriter.WriteLine(layerModulusValue[temp_count] + ",'Stablized Base Modulus Value'");
                 }
             }
             //Subgrade
             temp_count++;
-            mSifsepeedwriter.WriteLine("Subgrade");
-            mSifsepeedwriter.WriteLine(layerMatrial[temp_count] + ",'Material Type'");
-            mSifsepeedwriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
-            mSifsepeedwriter.WriteLine(level[temp_count] + ",'Unbound Material Modulus Level'");
+            generalInputWriter.WriteLine("Subgrade");
+            generalInputWriter.WriteLine(layerMatrial[temp_count] + ",'Material Type'");
+            generalInputWriter.WriteLine(PoissonRatio[temp_count] + ",'Poisson Ratio'");
+            generalInputWriter.WriteLine(level[temp_count] + ",'Unbound Material Modulus Level'");
             // The subgrade branch must match how level was filled above, or
             // GranularBase_MonthlyModulus would be unset here.
             if (level[temp_count] == "level2")
             {
-                mSifsepeedwriter.WriteLine(layerModulusValue[temp_count] + ",'Subgrade Modulus Value'");
+                generalInputWriter.WriteLine(layerModulusValue[temp_count] + ",'Subgrade Modulus Value'");
             }
             else
             {
-                for (j = 0; j < 12; j++) mSifsepeedwriter.Write(GranularBase_MonthlyModulus[temp_count][j] + ",");
-                mSifsepeedwriter.WriteLine("Subgrade Monthly Modulus Values");
+                for (j = 0; j < 12; j++) generalInputWriter.Write(GranularBase_MonthlyModulus[temp_count][j] + ",");
+                generalInputWriter.WriteLine("Subgrade Monthly Modulus Values");
             }
-            mSifsepeedwriter.WriteLine("Traffic Information");
-            mSifsepeedwriter.WriteLine(Common.TrafficDesign_speed + ",'TrafficDesign_speed'");
-            mSifsepeedwriter.WriteLine(Common.TrafficDesign_ADT_Begin + ",'TrafficDesign_ADT_Begin'");
-            mSifsepeedwriter.WriteLine(Common.TrafficDesign_ADT_End + ",'rafficDesign_ADT_End'");
-            mSifsepeedwriter.WriteLine(Common.TrafficDesign_20YearEASLs + ",'TrafficDesign_20YearEASLs'");
+            generalInputWriter.WriteLine("Traffic Information");
+            generalInputWriter.WriteLine(Common.TrafficDesign_speed + ",'TrafficDesign_speed'");
+            generalInputWriter.WriteLine(Common.TrafficDesign_ADT_Begin + ",'TrafficDesign_ADT_Begin'");
+            generalInputWriter.WriteLine(Common.TrafficDesign_ADT_End + ",'rafficDesign_ADT_End'");
+            generalInputWriter.WriteLine(Common.TrafficDesign_20YearEASLs + ",'TrafficDesign_20YearEASLs'");
 
             // The writer is closed first so buffered text is flushed before the underlying stream
             // is closed.
-            mSifsepeedwriter.Close();
-            MKsifspeedFile.Close();
+            generalInputWriter.Close();
+            generalInputFile.Close();
         }
         /// <summary>
         /// Returns speed divided by an effective length that grows with depth. depth_mm / 25.4
