@@ -15,7 +15,7 @@ namespace JALRAZO
 		private System.Windows.Forms.Button buttonCancel;
 
 		private System.Windows.Forms.GroupBox groupBox4;
-		private AMS.TextBox.NumericTextBox numtextMonthlyAxleSetRepetition;
+		private AMS.TextBox.NumericTextBox numTxtDualTireSpacing;
 
 		private System.Windows.Forms.Button buttonAxleSetRepetitions;
 		private System.Windows.Forms.Label label4;
@@ -101,7 +101,7 @@ namespace JALRAZO
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			this.numTxtMonthlyESALs = new AMS.TextBox.NumericTextBox();
-			this.numtextMonthlyAxleSetRepetition = new AMS.TextBox.NumericTextBox();
+			this.numTxtDualTireSpacing = new AMS.TextBox.NumericTextBox();
 			this.label4 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
 			this.numTxtAxleLoad = new AMS.TextBox.NumericTextBox();
@@ -161,7 +161,7 @@ namespace JALRAZO
 			this.groupBox4.Controls.Add(this.label2);
 			this.groupBox4.Controls.Add(this.label1);
 			this.groupBox4.Controls.Add(this.numTxtMonthlyESALs);
-			this.groupBox4.Controls.Add(this.numtextMonthlyAxleSetRepetition);
+			this.groupBox4.Controls.Add(this.numTxtDualTireSpacing);
 			this.groupBox4.Controls.Add(this.label4);
 			this.groupBox4.Controls.Add(this.label3);
 			this.groupBox4.Controls.Add(this.numTxtAxleLoad);
@@ -234,24 +234,24 @@ namespace JALRAZO
 			this.numTxtMonthlyESALs.TabIndex = 7;
 			this.numTxtMonthlyESALs.Text = "1000";
 			// 
-			// numtextMonthlyAxleSetRepetition
+			// numTxtDualTireSpacing
 			// 
-			this.numtextMonthlyAxleSetRepetition.AllowNegative = true;
-			this.numtextMonthlyAxleSetRepetition.DigitsInGroup = 0;
-			this.numtextMonthlyAxleSetRepetition.Flags = 0;
-			this.numtextMonthlyAxleSetRepetition.Location = new System.Drawing.Point(192, 128);
-			this.numtextMonthlyAxleSetRepetition.MaxDecimalPlaces = 4;
-			this.numtextMonthlyAxleSetRepetition.MaxLength = 15;
-			this.numtextMonthlyAxleSetRepetition.MaxWholeDigits = 9;
-			this.numtextMonthlyAxleSetRepetition.Name = "numtextMonthlyAxleSetRepetition";
-			this.numtextMonthlyAxleSetRepetition.Prefix = "";
-			this.numtextMonthlyAxleSetRepetition.RangeMax = 30;
-			this.numtextMonthlyAxleSetRepetition.RangeMin = 0;
-			this.numtextMonthlyAxleSetRepetition.ReadOnly = true;
-			this.numtextMonthlyAxleSetRepetition.Size = new System.Drawing.Size(56, 22);
-			this.numtextMonthlyAxleSetRepetition.TabIndex = 6;
-			this.numtextMonthlyAxleSetRepetition.Text = "13.5";
-			this.numtextMonthlyAxleSetRepetition.Leave += new System.EventHandler(this.numtextMonthlyAxleSetRepetition_Leave);
+			this.numTxtDualTireSpacing.AllowNegative = true;
+			this.numTxtDualTireSpacing.DigitsInGroup = 0;
+			this.numTxtDualTireSpacing.Flags = 0;
+			this.numTxtDualTireSpacing.Location = new System.Drawing.Point(192, 128);
+			this.numTxtDualTireSpacing.MaxDecimalPlaces = 4;
+			this.numTxtDualTireSpacing.MaxLength = 15;
+			this.numTxtDualTireSpacing.MaxWholeDigits = 9;
+			this.numTxtDualTireSpacing.Name = "numTxtDualTireSpacing";
+			this.numTxtDualTireSpacing.Prefix = "";
+			this.numTxtDualTireSpacing.RangeMax = 30;
+			this.numTxtDualTireSpacing.RangeMin = 0;
+			this.numTxtDualTireSpacing.ReadOnly = true;
+			this.numTxtDualTireSpacing.Size = new System.Drawing.Size(56, 22);
+			this.numTxtDualTireSpacing.TabIndex = 6;
+			this.numTxtDualTireSpacing.Text = "13.5";
+			this.numTxtDualTireSpacing.Leave += new System.EventHandler(this.numTxtDualTireSpacing_Leave);
 			// 
 			// label4
 			// 
@@ -569,7 +569,7 @@ namespace JALRAZO
 			g.DrawString("Existing Pavement", cUserDefinedFont, cBrush, new PointF(fPicBoxWidth/2.0f - 39, fPicBoxHeight*3.0f/4.0f + 10));
 			g.DrawString("AC Overlay", cUserDefinedFont, cBrush, new PointF(fPicBoxWidth/2.0f - 23, fPicBoxHeight*5.0f/8.0f - 5));
 
-			float fTireSpacing			 = (float)Common.fTireCentralDistance;
+			float fTireSpacing			 = Common.fTireCentralDistance;
 			float fWidth				 = fPicBoxWidth/50;
 			float fHeight				 = fPicBoxHeight/8;
 			// Converts tire spacing to pixels. For example, 13.5 / 0.72 = 18.75 px.
@@ -653,11 +653,11 @@ namespace JALRAZO
 		{
 		}
 
-		private void numtextMonthlyAxleSetRepetition_Leave(object sender, System.EventArgs e)
+		private void numTxtDualTireSpacing_Leave(object sender, System.EventArgs e)
 		{
 			// Parses the text as a double and throws FormatException when it is empty or not
 			// numeric. The redraw then picks up the new spacing.
-			Common.fTireCentralDistance = (float)Convert.ToDouble(this.numtextMonthlyAxleSetRepetition.Text);
+			Common.fTireCentralDistance = (float)Convert.ToDouble(this.numTxtDualTireSpacing.Text);
 			this.pictureBox5.Refresh();
 		}
 
