@@ -488,7 +488,7 @@ namespace JALRAZO
                 this.grid1[row_start + i, 0].TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
                 this.grid1[row_start + i, 1] = new SourceGrid.Cell("");
-                this.grid1[row_start + i, 1].Image = (Image)Image.FromStream(myAssembly.GetManifestResourceStream(
+                this.grid1[row_start + i, 1].Image = Image.FromStream(myAssembly.GetManifestResourceStream(
                      "JALRAZO.Materials.asphalt.bmp"));
                 this.grid1[row_start + i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleLeft;
 
@@ -549,7 +549,7 @@ namespace JALRAZO
                 this.grid1[row_start + i, 0].TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
                 this.grid1[row_start + i, 1] = new SourceGrid.Cell();
-                this.grid1[row_start + i, 1].Image = (Image)Image.FromStream(myAssembly.GetManifestResourceStream(
+                this.grid1[row_start + i, 1].Image = Image.FromStream(myAssembly.GetManifestResourceStream(
                     "JALRAZO.Materials.base.bmp"));
                 this.grid1[row_start + i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
@@ -600,7 +600,7 @@ namespace JALRAZO
                 this.grid1[row_start + i, 0].TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
                 this.grid1[row_start + i, 1] = new SourceGrid.Cell();
-                this.grid1[row_start + i, 1].Image = (Image)Image.FromStream(myAssembly.GetManifestResourceStream(
+                this.grid1[row_start + i, 1].Image = Image.FromStream(myAssembly.GetManifestResourceStream(
                      "JALRAZO.Materials.subbase.bmp"));
                 this.grid1[row_start + i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
@@ -651,7 +651,7 @@ namespace JALRAZO
                 this.grid1[row_start + i, 0].TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
                 this.grid1[row_start + i, 1] = new SourceGrid.Cell();
-                this.grid1[row_start + i, 1].Image = (Image)Image.FromStream(myAssembly.GetManifestResourceStream(
+                this.grid1[row_start + i, 1].Image = Image.FromStream(myAssembly.GetManifestResourceStream(
                      "JALRAZO.Materials.subgrade.bmp"));
                 this.grid1[row_start + i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 

@@ -972,7 +972,7 @@ namespace JALRAZO
 				grid1[i_row+i, 1].Image = System.Drawing.Image.FromStream(l_assembly.GetManifestResourceStream("TxACOL.Materials.asphalt.bmp")); 
 				grid1[i_row+i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
-				grid1[i_row+i, 2] = new Cell(((double) Common.StructureMaterial2_ACoverlayerThickness[i]).ToString());
+				grid1[i_row+i, 2] = new Cell(Common.StructureMaterial2_ACoverlayerThickness[i].ToString());
 				grid1[i_row+i, 2].Model = m_CellEditor_Thickness;
 				grid1[i_row+i, 2].VisualProperties = m_VisualProperties;
 
@@ -980,7 +980,7 @@ namespace JALRAZO
 				grid1[i_row+i,3].Tag = grid1[i_row+i,3].Value;
 				((CellComboBox)grid1[i_row+i,3]).ValueChanged += new EventHandler(hsNewComboxChanged);
 
-				grid1[i_row+i, 4] = new Cell(((double) Common.StructureMaterial2_ACoverlayerInterface[i]).ToString());
+				grid1[i_row+i, 4] = new Cell(Common.StructureMaterial2_ACoverlayerInterface[i].ToString());
 				grid1[i_row+i, 4].Model = m_CellEditor_Interface;
 				grid1[i_row+i, 4].VisualProperties = m_VisualProperties;
 
@@ -1039,7 +1039,7 @@ namespace JALRAZO
 				grid1[i_row+i, 1].Image = System.Drawing.Image.FromStream(l_assembly.GetManifestResourceStream("TxACOL.Materials.base.bmp")); 
 				grid1[i_row+i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
-				grid1[i_row+i, 2] = new Cell(((double) Common.StructureMaterial2_ExistingLayerThickness[i]).ToString());
+				grid1[i_row+i, 2] = new Cell(Common.StructureMaterial2_ExistingLayerThickness[i].ToString());
 				grid1[i_row+i, 2].Model = m_CellEditor_Thickness;
 				grid1[i_row+i, 2].VisualProperties = m_VisualProperties;
 
@@ -1047,7 +1047,7 @@ namespace JALRAZO
 				grid1[i_row+i,3].Tag = grid1[i_row+i,3].Value;
 				((CellComboBox)grid1[i_row+i,3]).ValueChanged += new EventHandler(hsNewComboxChanged);
 
-				grid1[i_row+i, 4] = new Cell(((double) Common.StructureMaterial2_ExistingLayerInterface[i]).ToString());
+				grid1[i_row+i, 4] = new Cell(Common.StructureMaterial2_ExistingLayerInterface[i].ToString());
 				grid1[i_row+i, 4].Model = m_CellEditor_Interface;
 				grid1[i_row+i, 4].VisualProperties = m_VisualProperties;
 
@@ -1088,7 +1088,7 @@ namespace JALRAZO
 				grid1[i_row+i, 1].Image = System.Drawing.Image.FromStream(l_assembly.GetManifestResourceStream("TxACOL.Materials.subbase.bmp")); 
 				grid1[i_row+i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
-				grid1[i_row+i, 2] = new Cell( ((double) Common.StructureMaterial2_SubbaseThickness[i]).ToString());
+				grid1[i_row+i, 2] = new Cell( Common.StructureMaterial2_SubbaseThickness[i].ToString());
 				grid1[i_row+i, 2].Model = m_CellEditor_Thickness;
 				grid1[i_row+i, 2].VisualProperties = m_VisualProperties;
 
@@ -1096,7 +1096,7 @@ namespace JALRAZO
 				grid1[i_row+i,3].Tag = grid1[i_row+i,3].Value;
 				((CellComboBox)grid1[i_row+i,3]).ValueChanged += new EventHandler(hsNewComboxChanged);
 
-				grid1[i_row+i, 4] = new Cell(((double) Common.StructureMaterial2_SubbaseInterface[i]).ToString());
+				grid1[i_row+i, 4] = new Cell(Common.StructureMaterial2_SubbaseInterface[i].ToString());
 				grid1[i_row+i, 4].Model = m_CellEditor_Interface;
 				grid1[i_row+i, 4].VisualProperties = m_VisualProperties;
 
@@ -1905,7 +1905,7 @@ namespace JALRAZO
 						// New rows take their initial thickness, material and interface from the
 						// Common entries that follow the existing layers. This is why index i +
 						// asphalt_layer is used.
-						grid1[row_last_asphalt+i, 2] = new Cell(((double) Common.StructureMaterial2_ACoverlayerThickness[i+asphalt_layer]).ToString());
+						grid1[row_last_asphalt+i, 2] = new Cell(Common.StructureMaterial2_ACoverlayerThickness[i+asphalt_layer].ToString());
 						grid1[row_last_asphalt+i, 2].Model = m_CellEditor_Thickness;
 						grid1[row_last_asphalt+i, 2].VisualProperties = m_VisualProperties;
 
@@ -1916,7 +1916,7 @@ namespace JALRAZO
 						grid1[row_last_asphalt+i,3].Tag = grid1[row_last_asphalt+i,3].Value;
 						((CellComboBox)grid1[row_last_asphalt+i,3]).ValueChanged += new EventHandler(this.hsNewComboxChanged);
 
-						grid1[row_last_asphalt+i, 4] = new Cell(((double) Common.StructureMaterial2_ACoverlayerInterface[i+asphalt_layer]).ToString());
+						grid1[row_last_asphalt+i, 4] = new Cell(Common.StructureMaterial2_ACoverlayerInterface[i+asphalt_layer].ToString());
 						grid1[row_last_asphalt+i, 4].Model = m_CellEditor_Interface;
 						grid1[row_last_asphalt+i, 4].VisualProperties = m_VisualProperties;
 
@@ -2026,7 +2026,7 @@ namespace JALRAZO
 						grid1[row_last_asphalt+i, 1].Image = System.Drawing.Image.FromStream(l_assembly.GetManifestResourceStream("TxACOL.Materials.base.bmp")); 
 						grid1[row_last_asphalt+i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
-						grid1[row_last_asphalt+i, 2] = new Cell(((double) Common.StructureMaterial2_ExistingLayerThickness[i+base_layer]).ToString());
+						grid1[row_last_asphalt+i, 2] = new Cell(Common.StructureMaterial2_ExistingLayerThickness[i+base_layer].ToString());
 						grid1[row_last_asphalt+i, 2].Model = m_CellEditor_Thickness;
 						grid1[row_last_asphalt+i, 2].VisualProperties = m_VisualProperties;
 
@@ -2037,7 +2037,7 @@ namespace JALRAZO
 						grid1[row_last_asphalt+i,3].Tag = grid1[row_last_asphalt+i,3].Value;
 						((CellComboBox)grid1[row_last_asphalt+i,3]).ValueChanged += new EventHandler(this.hsNewComboxChanged);
 
-						grid1[row_last_asphalt+i, 4] = new Cell(((double) Common.StructureMaterial2_ExistingLayerInterface[i+base_layer]).ToString());
+						grid1[row_last_asphalt+i, 4] = new Cell(Common.StructureMaterial2_ExistingLayerInterface[i+base_layer].ToString());
 						grid1[row_last_asphalt+i, 4].Model = m_CellEditor_Interface;
 						grid1[row_last_asphalt+i, 4].VisualProperties = m_VisualProperties;
 						//red
@@ -2141,7 +2141,7 @@ namespace JALRAZO
 						grid1[row_last_asphalt+i, 1].Image = System.Drawing.Image.FromStream(l_assembly.GetManifestResourceStream("TxACOL.Materials.subbase.bmp")); 
 						grid1[row_last_asphalt+i, 1].ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
 
-						grid1[row_last_asphalt+i, 2] = new Cell( ( (double) Common.StructureMaterial2_SubbaseThickness[i+subbase_layer]).ToString());
+						grid1[row_last_asphalt+i, 2] = new Cell( Common.StructureMaterial2_SubbaseThickness[i+subbase_layer].ToString());
 						grid1[row_last_asphalt+i, 2].Model = m_CellEditor_Thickness;
 						grid1[row_last_asphalt+i, 2].VisualProperties = m_VisualProperties;
 
@@ -2150,7 +2150,7 @@ namespace JALRAZO
 							l_CmbArr_Subbase);
 						grid1[row_last_asphalt+i,3].Tag = grid1[row_last_asphalt+i,3].Value;
 						((CellComboBox)grid1[row_last_asphalt+i,3]).ValueChanged += new EventHandler(this.hsNewComboxChanged);						
-						grid1[row_last_asphalt+i, 4] = new Cell(((double) Common.StructureMaterial2_SubbaseInterface[i+subbase_layer]).ToString());
+						grid1[row_last_asphalt+i, 4] = new Cell(Common.StructureMaterial2_SubbaseInterface[i+subbase_layer].ToString());
 						grid1[row_last_asphalt+i, 4].Model = m_CellEditor_Interface;
 						grid1[row_last_asphalt+i, 4].VisualProperties = m_VisualProperties;
 						//red

@@ -1378,7 +1378,7 @@ namespace JALRAZO
                             tempmonth = firstCalcDate.AddMonths(i - 1).Month;
                             // Dividing by 6.89 converts MPa to ksi, since 1 ksi is about 6.89 MPa.
                             // For example, 3445 MPa shows as 500.0.
-                            tempcellcontent = ((double)seperatedOverlayModuluses[tempmonth][j] / 6.89).ToString("0.0"); 
+                            tempcellcontent = (seperatedOverlayModuluses[tempmonth][j] / 6.89).ToString("0.0"); 
                             worksheet.Cells[i + 1, sheet2column] = tempcellcontent;
                         }
                     }
@@ -1441,7 +1441,7 @@ namespace JALRAZO
                             if (Common.ifUserTerminate == true) break;
 
                             tempmonth = firstCalcDate.AddMonths(i - 1).Month;
-                            tempcellcontent = ((double)monthlyModulusBaseLayer[tempmonth][j] / 6.89).ToString("0.0");
+                            tempcellcontent = (monthlyModulusBaseLayer[tempmonth][j] / 6.89).ToString("0.0");
                             worksheet.Cells[i + 1, sheet2column] = tempcellcontent;
                         }
                     }
@@ -1850,7 +1850,7 @@ namespace JALRAZO
                                 if (Common.ifUserTerminate == true) break;
 
                                 tempmonth = firstCalcDate.AddMonths(i - 1).Month;
-                                tempcellcontent = ((double)seperatedOverlayModulusesTrial[iii][tempmonth][j] / 6.89).ToString("0.0") ;
+                                tempcellcontent = (seperatedOverlayModulusesTrial[iii][tempmonth][j] / 6.89).ToString("0.0") ;
                                 worksheet.Cells[i + 1, sheet2column] = tempcellcontent;
                             }
                         }
@@ -1907,7 +1907,7 @@ namespace JALRAZO
                                 if (Common.ifUserTerminate == true) break;
 
                                 tempmonth = firstCalcDate.AddMonths(i - 1).Month;
-                                tempcellcontent = ((double)monthlyModulusBaseLayer[tempmonth][j] / 6.89).ToString("0.0");
+                                tempcellcontent = (monthlyModulusBaseLayer[tempmonth][j] / 6.89).ToString("0.0");
                                 worksheet.Cells[i + 1, sheet2column] = tempcellcontent;
                             }
                         }
