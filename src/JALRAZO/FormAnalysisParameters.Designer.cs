@@ -790,8 +790,7 @@ namespace JALRAZO {
 						MessageBox.Show("The Reflective Cracking Rate limit should be between 0 and 50.");
 					}
 					else{
-						EventArgs arguments = new EventArgs();
-						this.InvokeOnClick(this.buttonOK, arguments);
+						this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
 					}
 				}
 

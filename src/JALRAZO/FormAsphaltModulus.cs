@@ -1408,9 +1408,8 @@ namespace JALRAZO
 			}
 			else
 			{
-				System.EventArgs ee = new System.EventArgs();
 				// This reaches buttonOK_Click and so stores all entries into Common.
-				this.InvokeOnClick(buttonOK, ee);
+				this.InvokeOnClick(buttonOK, EventArgs.Empty);
 			}
 		}
 

@@ -623,8 +623,7 @@ namespace JALRAZO
 			}
 			else
 			{
-				System.EventArgs ee = new System.EventArgs();
-				this.InvokeOnClick(buttonOK, ee);
+				this.InvokeOnClick(buttonOK, EventArgs.Empty);
 			}
 		}
 	}

@@ -1774,8 +1774,7 @@ namespace JALRAZO
                 string fileName = this.saveFileDialog1.FileName;
                 this.icmFileName = fileName;
                 File.Copy(sourceFileName, fileName, true);
-                EventArgs args1 = new EventArgs();
-                this.InvokeOnClick(this.buttonOK, args1);
+                this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
             }
             else
             {

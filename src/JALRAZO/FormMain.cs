@@ -3589,8 +3589,7 @@ namespace JALRAZO
 			}
 			else
 			{
-				EventArgs events = new EventArgs();
-				this.InvokeOnClick(buttonAnalysis, events);
+				this.InvokeOnClick(buttonAnalysis, EventArgs.Empty);
 			}
 		}
 

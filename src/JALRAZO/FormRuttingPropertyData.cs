@@ -395,8 +395,7 @@ namespace JALRAZO
 			}
 			else
 			{
-				System.EventArgs e1 = new EventArgs();
-				this.InvokeOnClick(this.buttonOK, e1);
+				this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
 			}
 
 		}

@@ -2299,10 +2299,9 @@ namespace JALRAZO
 				MessageBox.Show("Structure & Material information incomplete!");
 				return;
 			}
-			System.EventArgs e1 = new EventArgs();
 			// Raises the Click that saves the grid into Common. Because buttonOK carries
 			// DialogResult.OK, the dialog then closes.
-			this.InvokeOnClick(this.buttonOK, e1);
+			this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
 
 		}
 		

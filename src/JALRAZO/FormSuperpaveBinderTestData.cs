@@ -381,8 +381,7 @@ namespace JALRAZO
             }
             else
             {
-                EventArgs eventArgs = new EventArgs();
-                this.InvokeOnClick(this.buttonOK, eventArgs);
+                this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
             }
         }
 	}

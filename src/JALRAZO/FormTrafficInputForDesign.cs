@@ -718,8 +718,7 @@ namespace JALRAZO
             }
             else
             {
-                EventArgs eventEA = new EventArgs();
-                this.InvokeOnClick(this.buttonOK, eventEA);
+                this.InvokeOnClick(this.buttonOK, EventArgs.Empty);
             }
         }
 

@@ -253,10 +253,9 @@ namespace JALRAZO
 			else
 			{
 				//invoke the OK button's event automatically
-				System.EventArgs e1 = new EventArgs();
 				// InvokeOnClick raises buttonOK_Click, which copies the three values into Common
 				// and marks the settings as needing a save.
-				this.InvokeOnClick(buttonOK,e1);
+				this.InvokeOnClick(buttonOK, EventArgs.Empty);
 			
 			}
 		}

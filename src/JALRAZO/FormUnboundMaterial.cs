@@ -883,8 +883,7 @@ namespace JALRAZO
 					{
 						// Raises the button's Click handler, so the monthly values are copied into
 						// Common.
-						System.EventArgs et = new EventArgs();
-						this.InvokeOnClick(buttonOK,et);
+						this.InvokeOnClick(buttonOK, EventArgs.Empty);
 					}
 				}
 			}
