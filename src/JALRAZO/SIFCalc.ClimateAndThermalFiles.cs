@@ -22,12 +22,11 @@ namespace JALRAZO
         private static double aFactor(double temperatureF, double shiftFactorA1, double shiftFactorA2, double shiftFactorA3)
         {
             //Calculate: A = Shift factor A1 * T^2 + Shift factor A2 * T + Shift factor A3
-            double x, shiftFactorA;
+            double x;
             x = shiftFactorA1 * temperatureF * temperatureF + shiftFactorA2 * temperatureF + shiftFactorA3;
 
             //Calculate shift factor: 10^A
-            shiftFactorA = Math.Pow(10, x);
-            return shiftFactorA;
+            return Math.Pow(10, x);
         }
 
         /// <summary>
@@ -36,9 +35,7 @@ namespace JALRAZO
         /// </summary>
         private static double ln(double x)
         {
-            double y;
-            y = Math.Log(x, Math.E);
-            return y;
+            return Math.Log(x, Math.E);
         }
 
         /// <summary>

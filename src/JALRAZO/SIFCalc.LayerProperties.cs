@@ -92,8 +92,7 @@ namespace JALRAZO
             }
             output = output / temperatureNo;
             alphaT = 0.000211437 * realTemperature * realTemperature - 0.0603867 * realTemperature + 4.39629;
-            double result= alphaT * output;
-            return result;
+            return alphaT * output;
         }
         public static double getFracturePropertyOfACBackUP(double realTemperature, int temperatureNo, double[] temperatures, double[] fractureProperty)
         { 
@@ -874,17 +873,13 @@ namespace JALRAZO
             logE1E2_SD = Math.Log10(1 / frequency) - shiftParam;
             double logResult;
             logResult = a[0] + a[1] / (1 + Math.Exp(a[2] + a[3] * logE1E2_SD));
-            double result;
-            result = Math.Pow(10, logResult);
-            return result;
+            return Math.Pow(10, logResult);
         }
 
         private static double calcE_forSquareLoad(double temperature, double frequency, double[] a)
         {
-            double result;
             // The square-load modulus is taken at one tenth of the frequency.
-            result = calcE(temperature, frequency * 0.1, a);
-            return result;
+            return calcE(temperature, frequency * 0.1, a);
         }
         /// <summary>
         /// Pads the string on the left with spaces up to the given width, so columns line up in the

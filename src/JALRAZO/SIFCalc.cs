@@ -397,8 +397,7 @@ namespace JALRAZO
             }
 
             //Calculate E* parameters
-            double[] returnParas = GeneralInputPrepare.calcDynamicModulusParameters_NoLogaT(Ntotals, xFrequency, xTemperature, y, a[4], a[5]);
-            return returnParas;
+            return GeneralInputPrepare.calcDynamicModulusParameters_NoLogaT(Ntotals, xFrequency, xTemperature, y, a[4], a[5]);
 
         }
 
@@ -777,9 +776,7 @@ namespace JALRAZO
 
             // The method returns a step, not a length. It equals deltaC unless the step was cut at
             // a layer boundary.
-            double newDeltaC = newCrackLength - crackLength;
-
-            return newDeltaC;
+            return newCrackLength - crackLength;
         }
 
 
