@@ -285,7 +285,7 @@ namespace JALRAZO
             string[] Heat_Capacity_btu = new string[10];
             // Layers whose design status is set use a fixed 4-inch trial thickness instead of the
             // entered thickness.
-            double danodeThkThreshold = 4;
+            double designLayerTrialThickness = 4;
             string[] ICMModelType = new string[10];
             int[] subbaseGalernkinType = new int[10] ;
 
@@ -317,7 +317,7 @@ namespace JALRAZO
                 if (Common.StructureMaterial2_ACoverlayDesignStatus[i] == false)
                     thickness_inch1[iLayers] = Common.StructureMaterial2_ACoverlayerThickness[i];
                 else
-                    thickness_inch1[iLayers] = danodeThkThreshold;
+                    thickness_inch1[iLayers] = designLayerTrialThickness;
 
                 totalThickness += thickness_inch1[iLayers];
 

@@ -436,8 +436,8 @@ namespace JALRAZO
             int ma = 2;
             double[] a = new double[ma];
             bool[] ia = new bool[ma];
-            //Modulus
-            double[] tryModuluss = new double[3] { 20, 50, 100 };
+            // Starting values tried for a[0].
+            double[] a0Guesses = new double[3] { 20, 50, 100 };
 
             a[0] = 50;
             a[1] = -0.1;
@@ -451,14 +451,14 @@ namespace JALRAZO
             FunctionDoubleDoubleADoubleAIntToDoubleA sFunction = new FunctionDoubleDoubleADoubleAIntToDoubleA(fSigmoidalCurve);
             //and the instance that performs the fit.
             int kount = 0;
-            double[] myreturnFull = new double[ma];
+            double[] zeroResult = new double[ma];
             double i_delta = 0.000001;
 
             try
             {
                 for (int tryNo = 0; tryNo < 3; tryNo++)
                 {
-                    a[0] = tryModuluss[tryNo];
+                    a[0] = a0Guesses[tryNo];
                     a[1] = -0.1;
 
                     // A fresh solver is created for each starting guess, so no state from a failed
@@ -504,7 +504,7 @@ namespace JALRAZO
                 MessageBox.Show("No solution!");
                 // On failure the result is all zeros. A zero pair makes every later sigmoid value
                 // 100 / (1 + e^0) = 50.
-                return myreturnFull;
+                return zeroResult;
             }
         }
         /// <summary>

@@ -152,12 +152,12 @@ namespace JALRAZO
                 result = fractureProperty[0];
             }
             // Both multipliers are 1, so "A" and "n" currently come back unscaled.
-            double alpaT = 1;
-            double beita = 1;
+            double aMultiplier = 1;
+            double nMultiplier = 1;
             if (Aorn.Equals("A"))
-                result *= alpaT;
+                result *= aMultiplier;
             if (Aorn.Equals("n"))
-                result *= beita;
+                result *= nMultiplier;
             return result;
 
         }
@@ -869,10 +869,10 @@ namespace JALRAZO
             // positive.
             double shiftParam;
             shiftParam = a[4] * temperature * temperature + a[5] * temperature + a[6];
-            double logE1E2_SD;
-            logE1E2_SD = Math.Log10(1 / frequency) - shiftParam;
+            double logReducedTime;
+            logReducedTime = Math.Log10(1 / frequency) - shiftParam;
             double logResult;
-            logResult = a[0] + a[1] / (1 + Math.Exp(a[2] + a[3] * logE1E2_SD));
+            logResult = a[0] + a[1] / (1 + Math.Exp(a[2] + a[3] * logReducedTime));
             return Math.Pow(10, logResult);
         }
 
@@ -991,7 +991,7 @@ namespace JALRAZO
             }
             #endregion
             string outFile = Common.executivePath.ToString() + "\\str.out";
-            double[] zstr = new double[seperatedOverlayZCoordinate.Length - 1];
+            double[] zDisplacements = new double[seperatedOverlayZCoordinate.Length - 1];
             try
             {
                 fstr = new FileStream(outFile, FileMode.Open, FileAccess.Read);
@@ -1013,7 +1013,7 @@ namespace JALRAZO
                 strReader.ReadLine();
                 s = strReader.ReadLine().ToString(); //jump 34    //session = 10
                 string sTemp = s.Substring(34 + 30, 11);
-                zstr[i] = Convert.ToDouble(sTemp);
+                zDisplacements[i] = Convert.ToDouble(sTemp);
             }
             strReader.Close();
             fstr.Close();
@@ -1021,7 +1021,7 @@ namespace JALRAZO
             //  change to micro strain
             for (int i = 0; i < seperatedOverlayZCoordinate.Length - 2; i++)
             {
-                epsilonOfLayer[i + 1] = (zstr[i] - zstr[i + 1]) / 1000;
+                epsilonOfLayer[i + 1] = (zDisplacements[i] - zDisplacements[i + 1]) / 1000;
                 // The strain is floored at 1e-8, so a zero or negative difference never reaches
                 // the later calculations.
                 if (epsilonOfLayer[i + 1] < 1e-8)
