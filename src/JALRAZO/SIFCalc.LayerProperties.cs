@@ -885,7 +885,7 @@ namespace JALRAZO
         /// Pads the string on the left with spaces up to the given width, so columns line up in the
         /// fixed-format input file. A string that is already longer is returned unchanged.
         /// </summary>
-        private static string SF(int length, string originalString)
+        private static string padLeft(int length, string originalString)
         {
             long origLength = originalString.Length;
             if (origLength < length)
@@ -923,15 +923,15 @@ namespace JALRAZO
             for (int i = 1; i <= totalLayerNumber; i++)
             {
                 sModulus = modulusOfLayer_ksi[i].ToString("0.0");
-                sModulus = SF(9, sModulus);
+                sModulus = padLeft(9, sModulus);
                 sThick = thickOfLayer_inch[i].ToString("0.000");
-                sThick = SF(7, sThick);
+                sThick = padLeft(7, sThick);
                 // The last layer is written with a blank thickness field because it is the
                 // half-space at the bottom.
                 if (i == totalLayerNumber)
                     sThick = "       ";
                 sPoisson = poissonRatioOfLayer[i].ToString("0.00");
-                sPoisson = SF(6, sPoisson);
+                sPoisson = padLeft(6, sPoisson);
                 sFlag = "";
                 // Every layer except the last two carries the interface flag "1".
                 if (i <= totalLayerNumber - 2)
@@ -951,14 +951,14 @@ namespace JALRAZO
             for (int i = 1; i <= seperatedOverlayZCoordinate.Length - 1; i++)
             {
                 string rowNo = i.ToString();
-                rowNo = SF(2, rowNo);
+                rowNo = padLeft(2, rowNo);
                 string nodeNo = "";
                 nodeNo = i.ToString();
-                nodeNo = SF(6, nodeNo);
+                nodeNo = padLeft(6, nodeNo);
                 string xValue = "6.75";
-                xValue = SF(7, xValue);
+                xValue = padLeft(7, xValue);
                 string zValue = seperatedOverlayZCoordinate[i].ToString("0.000");
-                zValue = SF(8, zValue);
+                zValue = padLeft(8, zValue);
                 sFlag = "  0.0";
                 strWriter.WriteLine(rowNo + nodeNo + xValue + sFlag + zValue);
             }

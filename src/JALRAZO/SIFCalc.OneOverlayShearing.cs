@@ -42,9 +42,9 @@ namespace JALRAZO
 			for(int i = 1; i <= totalLayerNumber; i ++)
 			{
 				string si1 = modulusOfLayer_ksi[i].ToString("0.0");
-				si1 = SF(9, si1);
+				si1 = padLeft(9, si1);
 				string si2 = thickOfLayer_inch[i].ToString("0.000");
-				si2 = SF(7, si2);
+				si2 = padLeft(7, si2);
 				// The last layer has no finite thickness, so its thickness field is blanked to
 				// seven spaces of the same width.
 				if(i == totalLayerNumber)
@@ -52,7 +52,7 @@ namespace JALRAZO
 					si2 = "       ";
 				}
 				string si3 = poissonRatioOfLayer[i].ToString("0.00");
-				si3 = SF(6, si3);
+				si3 = padLeft(6, si3);
 
 				string si6 = "";
 				// Pay attention here
@@ -75,14 +75,14 @@ namespace JALRAZO
 			for(int i = 1; i <= seperatedOverlayZCoordinate.Length-1; i ++)
 			{
 				string si1 = i.ToString();
-				si1 = SF(2, si1); 
+				si1 = padLeft(2, si1); 
 				string si2 = "";
 				// Every point except the last takes its layer number straight from
 				// realoverlayNoOfEachSeperatedlayer at the same index.
 				if(i < seperatedOverlayZCoordinate.Length-1)
 				{
 					si2 = realoverlayNoOfEachSeperatedlayer[i].ToString();  
-					si2 = SF(6, si2); 
+					si2 = padLeft(6, si2); 
 				}
 				else
 				{  
@@ -90,12 +90,12 @@ namespace JALRAZO
 					// realoverlayNoOfEachSeperatedlayer, so it uses the previous point's layer
 					// number plus one.
 					si2 = (realoverlayNoOfEachSeperatedlayer[i - 1] + 1).ToString(); 
-					si2 = SF(6, si2); 
+					si2 = padLeft(6, si2); 
 				}
 				string si3 = "6.75";
-				si3 = SF(7, si3); 
+				si3 = padLeft(7, si3); 
 				string si4 = seperatedOverlayZCoordinate[i].ToString("0.000");
-				si4 = SF(8, si4); 
+				si4 = padLeft(8, si4); 
 				string si5 = "  0.0";
 
 				// The field order is index, layer, x offset, y, then depth, so si5 is written
