@@ -370,9 +370,9 @@ namespace JALRAZO
             //The maximum shear stress on the top surface
             double myShear = 0;          
             // These are the three LTE levels that have their own shear regressions. They ascend,
-            // so relab[k] pairs with the k-th largest shear once relas is sorted.
-            double[] relab = new double[3] { 0.1, 0.5, 0.9 };
-            double[] relas = new double[3];
+            // so lteLevels[k] pairs with the k-th largest shear once shearValues is sorted.
+            double[] lteLevels = new double[3] { 0.1, 0.5, 0.9 };
+            double[] shearValues = new double[3];
 
 
             if (ifExistingAC)
@@ -402,24 +402,24 @@ namespace JALRAZO
 
             if (ifExistingAC)
             {
-                relas[0] = equal_oneACoverAC_GBshearingLTE0_1(H1, E1, H2, E2, H3, E3, c);
-                relas[1] = equal_oneACoverAC_GBshearingLTE0_5(H1, E1, H2, E2, H3, E3, c);
-                relas[2] = equal_oneACoverAC_GBshearingLTE0_9(H1, E1, H2, E2, H3, E3, c);
+                shearValues[0] = equal_oneACoverAC_GBshearingLTE0_1(H1, E1, H2, E2, H3, E3, c);
+                shearValues[1] = equal_oneACoverAC_GBshearingLTE0_5(H1, E1, H2, E2, H3, E3, c);
+                shearValues[2] = equal_oneACoverAC_GBshearingLTE0_9(H1, E1, H2, E2, H3, E3, c);
                 // The descending sort makes the largest shear line up with LTE 0.1 and the
                 // smallest with 0.9, whichever regression produced each value. The table handed to
                 // interpolate is therefore always monotone.
-                System.Array.Sort(relas, new ReverseSortClass());
-                myShear = interpolate(LTE, relas, relab);
+                System.Array.Sort(shearValues, new ReverseSortClass());
+                myShear = interpolate(LTE, shearValues, lteLevels);
             }
             else
             {
-                relas[0] = equal_oneACoverPCC_GBshearingLTE0_1(H1, E1, H2, E2, H3, E3, c);
-                relas[1] = equal_oneACoverPCC_GBshearingLTE0_5(H1, E1, H2, E2, H3, E3, c);
-                relas[2] = equal_oneACoverPCC_GBshearingLTE0_9(H1, E1, H2, E2, H3, E3, c);
+                shearValues[0] = equal_oneACoverPCC_GBshearingLTE0_1(H1, E1, H2, E2, H3, E3, c);
+                shearValues[1] = equal_oneACoverPCC_GBshearingLTE0_5(H1, E1, H2, E2, H3, E3, c);
+                shearValues[2] = equal_oneACoverPCC_GBshearingLTE0_9(H1, E1, H2, E2, H3, E3, c);
                 // Same ordering as the AC branch, so that interpolate gets shear values that fall
                 // as LTE rises.
-                System.Array.Sort(relas, new ReverseSortClass());
-                myShear = interpolate(LTE, relas, relab);
+                System.Array.Sort(shearValues, new ReverseSortClass());
+                myShear = interpolate(LTE, shearValues, lteLevels);
             }
             
             // Interpolated shear is clamped at zero in the same way as bending.

@@ -14,9 +14,9 @@ namespace JALRAZO
         private static double oneACoverlayShearing(bool ifExistingAC, bool ifFirstBaseLayerCTB, double H1, double E1, double H2, double E2, double H3, double E3, double H4, double E4, double c, double LTE)
         {
             double SIFval = 0.0;
-            // LTEvasx and SIFVals must stay the same length and in the same order. SIFVals[i] is
-            // the value at load transfer efficiency LTEvasx[i].
-            double[] LTEvasx = new double[3] { 0.0, 0.5, 0.9 }, SIFVals = new double[3];
+            // lteLevels and SIFVals must stay the same length and in the same order. SIFVals[i] is
+            // the value at load transfer efficiency lteLevels[i].
+            double[] lteLevels = new double[3] { 0.0, 0.5, 0.9 }, SIFVals = new double[3];
             double yavg;
             if (ifExistingAC)//existing AC
             {
@@ -30,7 +30,7 @@ namespace JALRAZO
                     SIFVals[0] = twoACoverGBshearing(H1, E1, H2, E2, H3, E3, yavg);
                     SIFVals[1] = oneACoverAC_GBshearingLTE0_5(H1, E1, H2, E2, H3, E3, c);
                     SIFVals[2] = oneACoverAC_GBshearingLTE0_9(H1, E1, H2, E2, H3, E3, c);
-                    SIFval = interpolate(LTE, SIFVals, LTEvasx);
+                    SIFval = interpolate(LTE, SIFVals, lteLevels);
                 }
                 else
                 {
@@ -39,7 +39,7 @@ namespace JALRAZO
                     SIFVals[0] = twoACoverCTBshearingLTE0_0(H1, E1, H2, E2, H3, E3, H4, E4, yavg);
                     SIFVals[1] = twoACoverCTBshearingLTE0_5(H1, E1, H2, E2, H3, E3, H4, E4, yavg);
                     SIFVals[2] = twoACoverCTBshearingLTE0_9(H1, E1, H2, E2, H3, E3, H4, E4, yavg);
-                    SIFval = interpolate(LTE, SIFVals, LTEvasx);
+                    SIFval = interpolate(LTE, SIFVals, lteLevels);
                 }
             }
             else
@@ -49,7 +49,7 @@ namespace JALRAZO
                 SIFVals[0] = oneACoverPCCshearingLTE0_0(H1, E1, H2, E2, H3, E3, c);
                 SIFVals[1] = oneACoverPCCshearingLTE0_5(H1, E1, H2, E2, H3, E3, c);
                 SIFVals[2] = oneACoverPCCshearingLTE0_9(H1, E1, H2, E2, H3, E3, c);
-                SIFval = interpolate(LTE, SIFVals, LTEvasx);
+                SIFval = interpolate(LTE, SIFVals, lteLevels);
             }
 
             // The regression fits can go below zero for some inputs. Reported factors are floored
@@ -99,7 +99,7 @@ namespace JALRAZO
         private static double twoACoverlayShearing(bool ifExistingAC, bool ifFirstBaseLayerCTB, double H1, double E1, double H2, double E2, double H3, double E3, double H4, double E4, double H5, double E5, double c, double LTE)
         {
             double SIFval = 0.0;
-            double[] LTEvasx = new double[3] { 0.0, 0.5, 0.9 }, SIFVals = new double[3];
+            double[] lteLevels = new double[3] { 0.0, 0.5, 0.9 }, SIFVals = new double[3];
             double yavg;
             if (ifExistingAC)//existing AC
             {
@@ -111,14 +111,14 @@ namespace JALRAZO
                     SIFVals[0] = threeACoverGBshearing(H1, E1, H2, E2, H3, E3, H4, E4, yavg);
                     SIFVals[1] = twoACoverAC_GBshearingLTE0_5(H1, E1, H2, E2, H3, E3, H4, E4, c);
                     SIFVals[2] = twoACoverAC_GBshearingLTE0_9(H1, E1, H2, E2, H3, E3, H4, E4, c);
-                    SIFval = interpolate(LTE, SIFVals, LTEvasx);
+                    SIFval = interpolate(LTE, SIFVals, lteLevels);
                 }
                 else
                 {
                     SIFVals[0] = threeACoverCTBorPCCshearingLTE0_0(H1, E1, H2, E2, H3, E3, H4, E4, H5, E5, yavg);
                     SIFVals[1] = threeACoverCTBorPCCshearingLTE0_5(H1, E1, H2, E2, H3, E3, H4, E4, H5, E5, yavg);
                     SIFVals[2] = threeACoverCTBorPCCshearingLTE0_9(H1, E1, H2, E2, H3, E3, H4, E4, H5, E5, yavg);
-                    SIFval = interpolate(LTE, SIFVals, LTEvasx);
+                    SIFval = interpolate(LTE, SIFVals, lteLevels);
                 }
 
             }
@@ -128,7 +128,7 @@ namespace JALRAZO
                 SIFVals[0] = twoACoverPCCshearingLTE0_0(H1, E1, H2, E2, H3, E3, H4, E4, c);
                 SIFVals[1] = twoACoverPCCshearingLTE0_5(H1, E1, H2, E2, H3, E3, H4, E4, c);
                 SIFVals[2] = twoACoverPCCshearingLTE0_9(H1, E1, H2, E2, H3, E3, H4, E4, c);
-                SIFval = interpolate(LTE, SIFVals, LTEvasx);
+                SIFval = interpolate(LTE, SIFVals, lteLevels);
             }
 
             if (SIFval < 0) SIFval = 0;
