@@ -1392,8 +1392,7 @@ namespace JALRAZO
                         totalsheet2layers++;
                         sheet2column++;
                         outputString = Common.StructureMaterial2_stringExisinglayerMaterialType[j - 1];
-                        double HtemperSheet2 = Common.StructureMaterial2_ExistingLayerThickness[j - 1];
-                        outputString += " h=" + HtemperSheet2.ToString() + "in";
+                        outputString += " h=" + Common.StructureMaterial2_ExistingLayerThickness[j - 1].ToString() + "in";
 
                         worksheet.Cells[1, sheet2column] = outputString;
 
@@ -1431,8 +1430,7 @@ namespace JALRAZO
                         totalsheet2layers++;
                         sheet2column++;
                         outputString = Common.StructureMaterial2_stringSubbaselayerMaterialType[j - 1];
-                        double Htemper2Base = Common.StructureMaterial2_SubbaseThickness[j - 1];
-                        outputString += " h=" + Htemper2Base.ToString() + "in";
+                        outputString += " h=" + Common.StructureMaterial2_SubbaseThickness[j - 1].ToString() + "in";
                         worksheet.Cells[1, sheet2column] = outputString;
 
                         for (int i = 1; i <= designMonths; i++)
@@ -1862,8 +1860,7 @@ namespace JALRAZO
                             totalsheet2layers++;
                             sheet2column++;
                             outputString = Common.StructureMaterial2_stringExisinglayerMaterialType[j - 1];
-                            double HtemperSheet2 = Common.StructureMaterial2_ExistingLayerThickness[j - 1];
-                            outputString += " h=" + HtemperSheet2.ToString() + "in";
+                            outputString += " h=" + Common.StructureMaterial2_ExistingLayerThickness[j - 1].ToString() + "in";
 
                             worksheet.Cells[1, sheet2column] = outputString;
 
@@ -1897,8 +1894,7 @@ namespace JALRAZO
                             totalsheet2layers++;
                             sheet2column++;
                             outputString = Common.StructureMaterial2_stringSubbaselayerMaterialType[j - 1];
-                            double Htemper2Base = Common.StructureMaterial2_SubbaseThickness[j - 1];
-                            outputString += " h=" + Htemper2Base.ToString() + "in";
+                            outputString += " h=" + Common.StructureMaterial2_SubbaseThickness[j - 1].ToString() + "in";
                             worksheet.Cells[1, sheet2column] = outputString;
 
                             for (int i = 1; i <= designMonths; i++)
