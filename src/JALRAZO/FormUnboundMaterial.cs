@@ -818,7 +818,7 @@ namespace JALRAZO
 			{
 				// Returns true when any of the twelve monthly cells is null or blank, so true
 				// means the monthly input is incomplete.
-				if(this.grid1[i,1].Value == null || ((object)this.grid1[i,1]).ToString().Equals(""))
+				if(this.grid1[i,1].Value == null || this.grid1[i,1].ToString().Equals(""))
 						bReturn = true;
 			}
 			return bReturn;
@@ -844,7 +844,7 @@ namespace JALRAZO
 			// Every month is copied even when the typical level is chosen, so both sets stay in
 			// Common.
 			for(int i=1;i<13;i++)
-				Common.UnboundMaterial_MonthlyModulus[indexNo-1,i-1] = ((object)this.grid1[i,1]).ToString();
+				Common.UnboundMaterial_MonthlyModulus[indexNo-1,i-1] = this.grid1[i,1].ToString();
 			// These flags mark the project as changed and needing a consistency check after any
 			// confirmed edit.
 			Common.ifNeedSave=true;
