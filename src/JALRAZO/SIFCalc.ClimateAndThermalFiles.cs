@@ -232,7 +232,7 @@ namespace JALRAZO
             pointsDepth[0] = 0.0;
             pointsDepth[1] = 0.5 * 25.4;
             for (long j = 2; j < depthPoints; j++)
-                pointsDepth[j] = ((double)j - 1.0) * 2.0 * 25.4;
+                pointsDepth[j] = (j - 1.0) * 2.0 * 25.4;
 
             //Initialize variables
             yearMonthDateHour = new string[totalLines];
@@ -330,7 +330,7 @@ namespace JALRAZO
                 //Cal nodepoints
                 nodepoints1[iLayers] = Convert.ToInt32(thickness_inch1[iLayers] / 1.0);
                 if (nodepoints1[iLayers] <= 0) nodepoints1[iLayers] = 1;
-                thickness_inch[iLayers] = thickness_inch1[iLayers] / (double)nodepoints1[iLayers];//ACOL internal nodal spacing: 1 inch
+                thickness_inch[iLayers] = thickness_inch1[iLayers] / nodepoints1[iLayers];//ACOL internal nodal spacing: 1 inch
                 // nodepoints holds the running index of each layer's last node. Only the first
                 // layer adds 1 for the surface node. For example, two 4-inch overlays give last
                 // nodes 5 and 9.
@@ -366,7 +366,7 @@ namespace JALRAZO
                 //Cal nodepoints
                 nodepoints1[iLayers] = Convert.ToInt32(thickness_inch1[iLayers] / 2.0);
                 if (nodepoints1[iLayers] <= 0) nodepoints1[iLayers] = 1;
-                thickness_inch[iLayers] = thickness_inch1[iLayers] / (double)nodepoints1[iLayers];
+                thickness_inch[iLayers] = thickness_inch1[iLayers] / nodepoints1[iLayers];
                 if (iLayers == 1) nodepoints[iLayers] = 1 + nodepoints1[iLayers]; else nodepoints[iLayers] = nodepoints1[iLayers] + nodepoints[iLayers - 1];
 
                 // A material name matching none of these leaves the model type null. In that case
@@ -432,7 +432,7 @@ namespace JALRAZO
                 //Cal nodepoints
                 nodepoints1[iLayers] = Convert.ToInt32(thickness_inch1[iLayers] / 2.0);
                 if (nodepoints1[iLayers] <= 0) nodepoints1[iLayers] = 1;
-                thickness_inch[iLayers] = thickness_inch1[iLayers] / (double)nodepoints1[iLayers];
+                thickness_inch[iLayers] = thickness_inch1[iLayers] / nodepoints1[iLayers];
                 if (iLayers == 1) nodepoints[iLayers] = 1 + nodepoints1[iLayers]; else nodepoints[iLayers] = nodepoints1[iLayers] + nodepoints[iLayers - 1];
 
                 if ((materialType[iLayers].ToString()).Equals("Granular Base"))
@@ -497,7 +497,7 @@ namespace JALRAZO
             //Cal nodepoints
             nodepoints1[iLayers] = Convert.ToInt32(thickness_inch1[iLayers] / 6.0);
             if (nodepoints1[iLayers] <= 0) nodepoints1[iLayers] = 1;
-            thickness_inch[iLayers] = thickness_inch1[iLayers] / (double)nodepoints1[iLayers];
+            thickness_inch[iLayers] = thickness_inch1[iLayers] / nodepoints1[iLayers];
             if (iLayers == 1) nodepoints[iLayers] = 1 + nodepoints1[iLayers]; else nodepoints[iLayers] = nodepoints1[iLayers] + nodepoints[iLayers - 1];
 
             ICMModelType[iLayers] = "6";

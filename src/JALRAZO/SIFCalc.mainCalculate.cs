@@ -308,8 +308,8 @@ namespace JALRAZO
                     // Hourly temperatures at the crack tip for the day before and the day.
                     int dayNo = (day - firstCalcDate).Days;
                     double tipDepth_mm = (totalH - c) * 25.4;
-                    double[] Tbefore = temperatureInterpolation(tipDepth_mm, (long)((dayNo + cycleDays - 1) % cycleDays) * 24, 24);
-                    double[] Tday = temperatureInterpolation(tipDepth_mm, (long)(dayNo % cycleDays) * 24, 24);
+                    double[] Tbefore = temperatureInterpolation(tipDepth_mm, ((dayNo + cycleDays - 1) % cycleDays) * 24, 24);
+                    double[] Tday = temperatureInterpolation(tipDepth_mm, (dayNo % cycleDays) * 24, 24);
                     double Tmean = 0;
                     for (int k = 0; k < 24; k++)
                     {
