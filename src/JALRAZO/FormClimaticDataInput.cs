@@ -103,14 +103,14 @@ namespace JALRAZO
         /// </summary>
         private int CalcMonths(string startDateString, string endDateString)
         {
-            int num = Convert.ToInt32((string)startDateString.Substring(0, 4));
-            int num2 = Convert.ToInt32((string)startDateString.Substring(4, 2));
-            int num3 = Convert.ToInt32((string)startDateString.Substring(6, 2));
-            DateTime time = new DateTime(num, num2, num3);
-            int num4 = Convert.ToInt32((string)endDateString.Substring(0, 4));
-            int num5 = Convert.ToInt32((string)endDateString.Substring(4, 2));
-            int num6 = Convert.ToInt32((string)endDateString.Substring(6, 2));
-            return ((((DateTime.FromOADate(new DateTime(num4, num5, num6).ToOADate() - time.ToOADate()).Year - 0x76c) * 12) + DateTime.FromOADate(new DateTime(num4, num5, num6).ToOADate() - time.ToOADate()).Month) - (((DateTime.FromOADate(new DateTime(num4, num5, num6).ToOADate() - time.ToOADate()).Day - 1) > 15) ? 0 : 1));
+            int startYear = Convert.ToInt32(startDateString.Substring(0, 4));
+            int startMonth = Convert.ToInt32(startDateString.Substring(4, 2));
+            int startDay = Convert.ToInt32(startDateString.Substring(6, 2));
+            DateTime startDate = new DateTime(startYear, startMonth, startDay);
+            int endYear = Convert.ToInt32(endDateString.Substring(0, 4));
+            int endMonth = Convert.ToInt32(endDateString.Substring(4, 2));
+            int endDay = Convert.ToInt32(endDateString.Substring(6, 2));
+            return ((((DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Year - 0x76c) * 12) + DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Month) - (((DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Day - 1) > 15) ? 0 : 1));
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace JALRAZO
                 }
                 StreamReader reader = new StreamReader(stream);
                 string input = reader.ReadLine().ToString();
-                int num2 = this.CalcMonths(input.Substring(0, 8), input.Substring(9, 8));
+                int months = this.CalcMonths(input.Substring(0, 8), input.Substring(9, 8));
                 input = reader.ReadLine().ToString();
                 this.txtLatitude.Text = input.Split(new char[] { ',' })[1].ToString();
                 this.txtLongitude.Text = input.Split(new char[] { ',' })[0].ToString();
@@ -241,7 +241,7 @@ namespace JALRAZO
                 this.pictureBox1.Visible = false;
                 this.groupRadioButton.Enabled = false;
                 this.lbWeatherStation.Enabled = false;
-                this.labelCurrentClimateFile.Text = this.icmFileName + "  Available Data: " + num2.ToString() + " Months";
+                this.labelCurrentClimateFile.Text = this.icmFileName + "  Available Data: " + months.ToString() + " Months";
             }
         }
 
@@ -329,10 +329,10 @@ namespace JALRAZO
                 this.m_VisualProperties_ro.Border.SetColor(Color.LightSalmon);
                 this.m_VisualProperties_ro.EditableMode = EditableMode.None;
                 this.grid1.Rows = 5;
-                string[] strArray = { "Spring  (April)", "Summer  (July)", "Fall  (October)", "Winter  (January)" };
+                string[] seasonLabels = { "Spring  (April)", "Summer  (July)", "Fall  (October)", "Winter  (January)" };
                 for (int i = 1; i < this.grid1.Rows; i++)
                 {
-                    this.grid1[i, 0] = new Cell(strArray[i - 1]);
+                    this.grid1[i, 0] = new Cell(seasonLabels[i - 1]);
                     this.grid1[i, 0].VisualProperties = this.m_VisualProperties_ro;
                     this.grid1[i, 1] = new Cell(Common.ClimateInput_seasonWaterTable[i - 1]);
                     this.grid1[i, 1].Model = this.m_CellEditor_DepthOfWaterTable;
@@ -391,20 +391,20 @@ namespace JALRAZO
         private double ConvertToDecimal(string DegreeAndMinute)
         {
             int index = DegreeAndMinute.ToString().IndexOf(".");
-            int num2 = DegreeAndMinute.ToString().Length;
+            int length = DegreeAndMinute.ToString().Length;
             if (index != -1)
             {
-                double num3 = Convert.ToDouble(DegreeAndMinute.ToString().Substring(0, index));
-                double num4 = ((num2 - index) - 1) > 0 ? Convert.ToDouble(DegreeAndMinute.ToString().Substring(index + 1, (num2 - 1) - index)) : 0.0;
-                if ((num2 - index) == 2)
+                double degrees = Convert.ToDouble(DegreeAndMinute.ToString().Substring(0, index));
+                double minutes = ((length - index) - 1) > 0 ? Convert.ToDouble(DegreeAndMinute.ToString().Substring(index + 1, (length - 1) - index)) : 0.0;
+                if ((length - index) == 2)
                 {
-                    num4 *= 10.0;
+                    minutes *= 10.0;
                 }
                 if (DegreeAndMinute.ToString().Substring(0, 1).Equals("-"))
                 {
-                    return ((-Math.Abs(num3) - (num4 / 60.0)));
+                    return ((-Math.Abs(degrees) - (minutes / 60.0)));
                 }
-                return (Math.Abs(num3) + (num4 / 60.0));
+                return (Math.Abs(degrees) + (minutes / 60.0));
             }
             return Convert.ToDouble(DegreeAndMinute.ToString());
         }
@@ -414,31 +414,31 @@ namespace JALRAZO
         /// </summary>
         private int dateCompare(int month1, int day1, int month2, int day2)
         {
-            int num = 0;
+            int result = 0;
             if (month1 > month2)
             {
-                num = 1;
+                result = 1;
             }
             if (month1 < month2)
             {
-                num = -1;
+                result = -1;
             }
             if (month1 == month2)
             {
                 if (day1 < day2)
                 {
-                    num = -1;
+                    result = -1;
                 }
                 if (day1 > day2)
                 {
-                    num = 1;
+                    result = 1;
                 }
                 if (day1 == day2)
                 {
-                    num = 0;
+                    result = 0;
                 }
             }
-            return num;
+            return result;
         }
 
         /// <summary>
@@ -447,13 +447,13 @@ namespace JALRAZO
         /// </summary>
         private int dateMinus(int month1, int day1, int month2, int day2)
         {
-            DateTime time = new DateTime(0x7d0, month1, day1);
-            DateTime time2 = new DateTime(0x7d0, month2, day2);
+            DateTime date1 = new DateTime(0x7d0, month1, day1);
+            DateTime date2 = new DateTime(0x7d0, month2, day2);
             if (this.dateCompare(month1, day1, month2, day2) > 0)
             {
-                return Convert.ToInt32((double)(time.ToOADate() - time2.ToOADate()));
+                return Convert.ToInt32(date1.ToOADate() - date2.ToOADate());
             }
-            return -Convert.ToInt32((double)(time2.ToOADate() - time.ToOADate()));
+            return -Convert.ToInt32(date2.ToOADate() - date1.ToOADate());
         }
 
         /// <summary>
@@ -463,17 +463,17 @@ namespace JALRAZO
         /// </summary>
         private double dCalcDistance(double dLatitudeX, double dLongitudeX, double dLatitudeY, double dLongitudeY)
         {
-            double num = 0.017453292519943295;
-            double num2 = dLatitudeX * num;
-            double num3 = dLongitudeX * num;
-            double num4 = dLatitudeY * num;
-            double num5 = dLongitudeY * num;
-            double d = (Math.Sin(num2) * Math.Sin(num4)) + ((Math.Cos(num2) * Math.Cos(num4)) * Math.Cos(num3 - num5));
-            if (d > 1.0)
+            double degreesToRadians = 0.017453292519943295;
+            double latitudeXRadians = dLatitudeX * degreesToRadians;
+            double longitudeXRadians = dLongitudeX * degreesToRadians;
+            double latitudeYRadians = dLatitudeY * degreesToRadians;
+            double longitudeYRadians = dLongitudeY * degreesToRadians;
+            double cosCentralAngle = (Math.Sin(latitudeXRadians) * Math.Sin(latitudeYRadians)) + ((Math.Cos(latitudeXRadians) * Math.Cos(latitudeYRadians)) * Math.Cos(longitudeXRadians - longitudeYRadians));
+            if (cosCentralAngle > 1.0)
             {
-                d = 1.0;
+                cosCentralAngle = 1.0;
             }
-            return (3957.0 * Math.Acos(d));
+            return (3957.0 * Math.Acos(cosCentralAngle));
         }
 
         /// <summary>
@@ -552,22 +552,22 @@ namespace JALRAZO
         /// </summary>
         private double GetWaterTable(int iMonth, int iDay)
         {
-            double num = 0.0;
+            double depth = 0.0;
             if (this.checkBoxSeasonal.Checked)
             {
                 if (this.dateCompare(iMonth, iDay, 3, 0x1f) > 0)
                 {
-                    num = this.dSpring + ((((this.dSummer - this.dSpring) / ((double)this.dateMinus(6, 30, 3, 0x1f))) * this.dateMinus(iMonth, iDay, 3, 0x1f)));
+                    depth = this.dSpring + ((((this.dSummer - this.dSpring) / ((double)this.dateMinus(6, 30, 3, 0x1f))) * this.dateMinus(iMonth, iDay, 3, 0x1f)));
                 }
                 if (this.dateCompare(iMonth, iDay, 6, 30) > 0)
                 {
-                    num = this.dSummer + ((((this.dFall - this.dSummer) / ((double)this.dateMinus(9, 30, 6, 30))) * this.dateMinus(iMonth, iDay, 6, 30)));
+                    depth = this.dSummer + ((((this.dFall - this.dSummer) / ((double)this.dateMinus(9, 30, 6, 30))) * this.dateMinus(iMonth, iDay, 6, 30)));
                 }
                 if (this.dateCompare(iMonth, iDay, 9, 30) > 0)
                 {
                     // This segment spans the 91 days from Sep 30 to Dec 30. Dec 31 is 92 days in,
                     // so it lands slightly beyond the winter value.
-                    num = this.dFall + ((((this.dWinter - this.dFall) / ((double)this.dateMinus(12, 30, 9, 30))) * this.dateMinus(iMonth, iDay, 9, 30)));
+                    depth = this.dFall + ((((this.dWinter - this.dFall) / ((double)this.dateMinus(12, 30, 9, 30))) * this.dateMinus(iMonth, iDay, 9, 30)));
                 }
                 if (this.dateCompare(iMonth, iDay, 3, 0x1f) <= 0)
                 {
@@ -575,14 +575,14 @@ namespace JALRAZO
                     // The fraction is the number of days still left before Mar 31. For example,
                     // Jan 1 gives 90/91 of the way from spring toward winter, and Mar 31 gives
                     // spring.
-                    num = this.dSpring + ((((this.dWinter - this.dSpring) / ((double)(0x16e - this.dateMinus(12, 0x1f, 3, 0x1f)))) * this.dateMinus(3, 0x1f, iMonth, iDay)));
+                    depth = this.dSpring + ((((this.dWinter - this.dSpring) / ((double)(0x16e - this.dateMinus(12, 0x1f, 3, 0x1f)))) * this.dateMinus(3, 0x1f, iMonth, iDay)));
                 }
             }
             else
             {
                 return this.dWaterTable;
             }
-            return num;
+            return depth;
         }
 
         /// <summary>
@@ -606,44 +606,44 @@ namespace JALRAZO
             }
             string[] arrayStation = new string[stationCollection.Count];
             stationCollection.CopyTo(arrayStation, 0);
-            double[,] numArray = new double[12, 0x1f];
-            double[,] numArray2 = new double[12, 0x1f];
+            double[,] declinationDegrees = new double[12, 0x1f];
+            double[,] radiationFactors = new double[12, 0x1f];
             for (int i = 0; i < stationCollection.Count; i++)
             {
-                int index = Convert.ToInt32(arrayStation[i].Substring(0, 2));
-                int num3 = Convert.ToInt32(arrayStation[i].Substring(4, 2));
-                numArray[index - 1, num3 - 1] = Convert.ToDouble(arrayStation[i].Substring(7, 8));
-                numArray2[index - 1, num3 - 1] = Convert.ToDouble(arrayStation[i].Substring(0x11, 6));
-                double num5 = 0.017453292519943295;
+                int month = Convert.ToInt32(arrayStation[i].Substring(0, 2));
+                int day = Convert.ToInt32(arrayStation[i].Substring(4, 2));
+                declinationDegrees[month - 1, day - 1] = Convert.ToDouble(arrayStation[i].Substring(7, 8));
+                radiationFactors[month - 1, day - 1] = Convert.ToDouble(arrayStation[i].Substring(0x11, 6));
+                double degreesToRadians = 0.017453292519943295;
                 // The latitude is parsed again for every rad.dat line. It must be valid
                 // degrees.minutes, or the whole calculation throws out of onGenerate_Click.
-                double num6 = this.ConvertToDecimal(this.txtLatitude.Text.ToString());
-                double num7 = num6 * num5;
-                double num8 = 15.0 * num5;
-                double num9 = numArray[index - 1, num3 - 1] * num5;
+                double latitude = this.ConvertToDecimal(this.txtLatitude.Text.ToString());
+                double latitudeRadians = latitude * degreesToRadians;
+                double radiansPerHour = 15.0 * degreesToRadians;
+                double declinationRadians = declinationDegrees[month - 1, day - 1] * degreesToRadians;
                 // Math.Sin is already odd and Math.Cos already even, so the negative-angle
                 // branches give the same results as the plain calls.
-                double num10 = Math.Sin(num9);
-                if (num9 < 0.0)
+                double sinDeclination = Math.Sin(declinationRadians);
+                if (declinationRadians < 0.0)
                 {
-                    num10 = -Math.Sin(Math.Abs(num9));
+                    sinDeclination = -Math.Sin(Math.Abs(declinationRadians));
                 }
-                double num11 = Math.Cos(num9);
-                if (num9 < 0.0)
+                double cosDeclination = Math.Cos(declinationRadians);
+                if (declinationRadians < 0.0)
                 {
-                    num11 = Math.Cos(Math.Abs(num9));
+                    cosDeclination = Math.Cos(Math.Abs(declinationRadians));
                 }
                 // cos of the hour angle is -tan(latitude)·tan(angle). Acos of the absolute value
                 // is mirrored about 90° when it is negative, which keeps the result in 0–180°. A
                 // value beyond ±1 would give NaN.
-                double num12 = -(Math.Sin(num7) * num10) / (Math.Cos(num7) * num11);
-                double num13 = Math.Acos(Math.Abs(num12));
-                double num14 = (num12 < 0.0) ? ((180.0 * num5) - num13) : num13;
-                double num15 = num14 / num8;
-                this.dSunRise[index - 1, num3 - 1] = 12.0 - num15;
-                this.dSunSet[index - 1, num3 - 1] = 12.0 + num15;
-                double num16 = Math.Sin(num14) / Math.Cos(num14);
-                this.dRadiation[index - 1, num3 - 1] = 3397.257753262361 * numArray2[index - 1, num3 - 1] * Math.Sin(num7) * num10 * (num14 - num16);
+                double cosHourAngle = -(Math.Sin(latitudeRadians) * sinDeclination) / (Math.Cos(latitudeRadians) * cosDeclination);
+                double acuteHourAngle = Math.Acos(Math.Abs(cosHourAngle));
+                double hourAngle = (cosHourAngle < 0.0) ? ((180.0 * degreesToRadians) - acuteHourAngle) : acuteHourAngle;
+                double hoursFromNoon = hourAngle / radiansPerHour;
+                this.dSunRise[month - 1, day - 1] = 12.0 - hoursFromNoon;
+                this.dSunSet[month - 1, day - 1] = 12.0 + hoursFromNoon;
+                double tanHourAngle = Math.Sin(hourAngle) / Math.Cos(hourAngle);
+                this.dRadiation[month - 1, day - 1] = 3397.257753262361 * radiationFactors[month - 1, day - 1] * Math.Sin(latitudeRadians) * sinDeclination * (hourAngle - tanHourAngle);
             }
         }
 
@@ -1042,33 +1042,33 @@ namespace JALRAZO
         private string NextTime(string dateString)
         {
             int year = Convert.ToInt32(dateString.Substring(0, 4));
-            int num2 = Convert.ToInt32(dateString.Substring(4, 2));
-            int num3 = Convert.ToInt32(dateString.Substring(6, 2));
-            int num4 = Convert.ToInt32(dateString.Substring(8, 2));
-            DateTime time = new DateTime(year, num2, num3, num4, 0, 0);
-            time = time.AddHours(1.0);
-            string str = time.Year.ToString();
-            string str2 = time.Month.ToString();
-            string str3 = time.Day.ToString();
-            string str4 = time.Hour.ToString();
-            if (time.Month <= 9)
+            int month = Convert.ToInt32(dateString.Substring(4, 2));
+            int day = Convert.ToInt32(dateString.Substring(6, 2));
+            int hour = Convert.ToInt32(dateString.Substring(8, 2));
+            DateTime dateTime = new DateTime(year, month, day, hour, 0, 0);
+            dateTime = dateTime.AddHours(1.0);
+            string yearText = dateTime.Year.ToString();
+            string monthText = dateTime.Month.ToString();
+            string dayText = dateTime.Day.ToString();
+            string hourText = dateTime.Hour.ToString();
+            if (dateTime.Month <= 9)
             {
-                str2 = "0" + str2;
+                monthText = "0" + monthText;
             }
-            if (time.Day <= 9)
+            if (dateTime.Day <= 9)
             {
-                str3 = "0" + str3;
+                dayText = "0" + dayText;
             }
-            if (time.Hour <= 9)
+            if (dateTime.Hour <= 9)
             {
-                str4 = "0" + str4;
+                hourText = "0" + hourText;
             }
-            return ((str + str2 + str3 + str4));
+            return ((yearText + monthText + dayText + hourText));
         }
 
         private void onGenerate_Click(object sender, EventArgs e)
         {
-            double num2;
+            double elevation;
             // All depths are reset so that a grid cell left empty fails the positive-depth check
             // instead of reusing the value from an earlier run.
             this.dWinter = this.dFall = this.dSummer = this.dSpring = this.dWaterTable = 0.0;
@@ -1106,7 +1106,7 @@ namespace JALRAZO
             {
                 try
                 {
-                    num2 = Convert.ToDouble(this.txtElevation.Text.ToString());
+                    elevation = Convert.ToDouble(this.txtElevation.Text.ToString());
                 }
                 catch (Exception)
                 {
@@ -1120,19 +1120,19 @@ namespace JALRAZO
                 return;
             }
             long num3 = 0L;
-            long num4 = 0L;
+            long lineCount = 0L;
             string sourcePath;
             if (this.radioInterpolate.Checked)
             {
-                int num5;
-                int num6 = 12;
-                int num7 = 0x2710;
-                int num8 = 1;
-                int num9 = 1;
+                int site;
+                int startMonth = 12;
+                int startYear = 0x2710;
+                int endYear = 1;
+                int endMonth = 1;
                 FileStream[] streams = new FileStream[6];
                 StreamReader[] rd = new StreamReader[6];
-                // SetChildIndex puts m_Site1..m_Site6 at Controls positions 0–5. Controls[num5]
-                // below then matches indexRecord[num5] and sixDistance[num5]. Without this, the
+                // SetChildIndex puts m_Site1..m_Site6 at Controls positions 0–5. Controls[site]
+                // below then matches indexRecord[site] and sixDistance[site]. Without this, the
                 // designer's add order (m_Site6 first) would reverse the mapping.
                 this.groupStations.Controls.SetChildIndex(this.m_Site1, 0);
                 this.groupStations.Controls.SetChildIndex(this.m_Site2, 1);
@@ -1140,280 +1140,280 @@ namespace JALRAZO
                 this.groupStations.Controls.SetChildIndex(this.m_Site4, 3);
                 this.groupStations.Controls.SetChildIndex(this.m_Site5, 4);
                 this.groupStations.Controls.SetChildIndex(this.m_Site6, 5);
-                int[] numArray2 = new int[6];
-                for (num5 = 0; num5 < 6; num5++)
+                int[] siteActive = new int[6];
+                for (site = 0; site < 6; site++)
                 {
-                    if (((CheckBox)this.groupStations.Controls[num5]).Checked)
+                    if (((CheckBox)this.groupStations.Controls[site]).Checked)
                     {
-                        string str = this.stationCollection[this.indexRecord[num5]].ToString().Split(new char[] { ',' })[0].ToString();
-                        string path = Common.executivePath + @"\hcd\" + str + ".hcd";
+                        string stationNumber = this.stationCollection[this.indexRecord[site]].ToString().Split(new char[] { ',' })[0].ToString();
+                        string path = Common.executivePath + @"\hcd\" + stationNumber + ".hcd";
                         try
                         {
-                            streams[num5] = new FileStream(path, FileMode.Open, FileAccess.Read);
+                            streams[site] = new FileStream(path, FileMode.Open, FileAccess.Read);
                         }
                         catch (Exception)
                         {
-                            string[] textArray1 = new string[] { "station#", (num5 + 1).ToString(), ":  ", path, " file is missing" };
-                            MessageBox.Show(string.Concat(textArray1));
+                            string[] messageParts = new string[] { "station#", (site + 1).ToString(), ":  ", path, " file is missing" };
+                            MessageBox.Show(string.Concat(messageParts));
                             return;
                         }
-                        rd[num5] = new StreamReader(streams[num5]);
-                        string str3 = rd[num5].ReadLine().ToString();
-                        // Across the ticked stations, num7/num6 keep the earliest start year and
-                        // month, and num8/num9 keep the latest end year and month. The merged file
+                        rd[site] = new StreamReader(streams[site]);
+                        string hcdLine = rd[site].ReadLine().ToString();
+                        // Across the ticked stations, startYear/startMonth keep the earliest start year and
+                        // month, and endYear/endMonth keep the latest end year and month. The merged file
                         // spans from the earliest start to the latest end, starting at hour 01 of
                         // each month.
-                        if (Convert.ToInt32(str3.Substring(0, 4)) < num7)
+                        if (Convert.ToInt32(hcdLine.Substring(0, 4)) < startYear)
                         {
-                            num7 = Convert.ToInt32(str3.Substring(0, 4));
-                            num6 = Convert.ToInt32(str3.Substring(4, 2));
+                            startYear = Convert.ToInt32(hcdLine.Substring(0, 4));
+                            startMonth = Convert.ToInt32(hcdLine.Substring(4, 2));
                         }
-                        else if (Convert.ToInt32(str3.Substring(0, 4)) == num7)
+                        else if (Convert.ToInt32(hcdLine.Substring(0, 4)) == startYear)
                         {
-                            if (Convert.ToInt32(str3.Substring(4, 2)) < num6)
+                            if (Convert.ToInt32(hcdLine.Substring(4, 2)) < startMonth)
                             {
-                                num6 = Convert.ToInt32(str3.Substring(4, 2));
+                                startMonth = Convert.ToInt32(hcdLine.Substring(4, 2));
                             }
                         }
                         // The file is read twice: once from the start for the first timestamp, and
                         // once from 48 bytes before the end. The first ReadLine after the seek
                         // discards the partial line there, and the second returns the last record.
                         // This assumes the last line is shorter than 48 bytes.
-                        streams[num5].Position = 0L;
-                        rd[num5] = new StreamReader(streams[num5]);
-                        rd[num5].DiscardBufferedData();
-                        rd[num5].BaseStream.Seek(-48L, SeekOrigin.End);
-                        str3 = rd[num5].ReadLine().ToString();
-                        str3 = rd[num5].ReadLine().ToString();
-                        if (Convert.ToInt32(str3.Substring(0, 4)) > num8)
+                        streams[site].Position = 0L;
+                        rd[site] = new StreamReader(streams[site]);
+                        rd[site].DiscardBufferedData();
+                        rd[site].BaseStream.Seek(-48L, SeekOrigin.End);
+                        hcdLine = rd[site].ReadLine().ToString();
+                        hcdLine = rd[site].ReadLine().ToString();
+                        if (Convert.ToInt32(hcdLine.Substring(0, 4)) > endYear)
                         {
-                            num8 = Convert.ToInt32(str3.Substring(0, 4));
-                            num9 = Convert.ToInt32(str3.Substring(4, 2));
+                            endYear = Convert.ToInt32(hcdLine.Substring(0, 4));
+                            endMonth = Convert.ToInt32(hcdLine.Substring(4, 2));
                         }
-                        else if (Convert.ToInt32(str3.Substring(0, 4)) == num8)
+                        else if (Convert.ToInt32(hcdLine.Substring(0, 4)) == endYear)
                         {
-                            if (Convert.ToInt32(str3.Substring(4, 2)) > num9)
+                            if (Convert.ToInt32(hcdLine.Substring(4, 2)) > endMonth)
                             {
-                                num9 = Convert.ToInt32(str3.Substring(4, 2));
+                                endMonth = Convert.ToInt32(hcdLine.Substring(4, 2));
                             }
                         }
                         // The stream is rewound, and a new reader is made so the merge loop below
                         // starts at the first record.
-                        streams[num5].Position = 0L;
-                        rd[num5] = new StreamReader(streams[num5]);
-                        numArray2[num5] = 1;
+                        streams[site].Position = 0L;
+                        rd[site] = new StreamReader(streams[site]);
+                        siteActive[site] = 1;
                     }
                 }
-                // num7 keeps its 10000 start value only when no site box was ticked, because any
+                // startYear keeps its 10000 start value only when no site box was ticked, because any
                 // opened file lowers it.
-                if (num7 == 0x2710)
+                if (startYear == 0x2710)
                 {
                     MessageBox.Show("No Station Selected!");
                     return;
                 }
-                string str4 = ((num6 <= 9) ? (num7.ToString() + "0" + num6.ToString()) : (num7.ToString() + num6.ToString())) + "0100";
-                string str5 = ((num9 <= 9) ? (num8.ToString() + "0" + num9.ToString()) : (num8.ToString() + num9.ToString())) + "0100";
-                string[] strArray2 = new string[6];
-                double num12 = 0.0;
-                double num13 = 0.0;
-                double num14 = 0.0;
-                double num15 = 0.0;
-                double num16 = 0.0;
-                double num17 = 0.0;
-                for (num5 = 0; num5 < 6; num5++)
+                string currentTime = ((startMonth <= 9) ? (startYear.ToString() + "0" + startMonth.ToString()) : (startYear.ToString() + startMonth.ToString())) + "0100";
+                string endTime = ((endMonth <= 9) ? (endYear.ToString() + "0" + endMonth.ToString()) : (endYear.ToString() + endMonth.ToString())) + "0100";
+                string[] pendingLines = new string[6];
+                double temperatureSum = 0.0;
+                double windSpeedSum = 0.0;
+                double percentSunshineSum = 0.0;
+                double precipitationSum = 0.0;
+                double humiditySum = 0.0;
+                double weightSum = 0.0;
+                for (site = 0; site < 6; site++)
                 {
-                    strArray2[num5] = "";
+                    pendingLines[site] = "";
                 }
-                FileStream stream2;
+                FileStream mergedStream;
                 try
                 {
-                    stream2 = new FileStream(Common.executivePath + @"\hcd.tmp", FileMode.Create, FileAccess.Write);
+                    mergedStream = new FileStream(Common.executivePath + @"\hcd.tmp", FileMode.Create, FileAccess.Write);
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("Failed in opening or creating file: hcd.tmp");
                     return;
                 }
-                StreamWriter writer = new StreamWriter(stream2);
-                int num18 = 0;
-                int num19 = 0;
+                StreamWriter writer = new StreamWriter(mergedStream);
+                int dayCount = 0;
+                int hourOfDay = 0;
                 this.progressGenerate.Visible = true;
-                num4 = 0L;
+                lineCount = 0L;
                 try
                 {
-                    // Merge loop. Each pass builds one hourly record for the timestamp in str4. It
+                    // Merge loop. Each pass builds one hourly record for the timestamp in currentTime. It
                     // averages every open station that has a line for that exact hour. The loop
-                    // ends when str4 reaches str5, so the final hour itself is not written.
-                    while (str4 != str5)
+                    // ends when currentTime reaches endTime, so the final hour itself is not written.
+                    while (currentTime != endTime)
                     {
-                        // num19 counts hours within a day. The bar value is days × 100 / 365 / 12,
+                        // hourOfDay counts hours within a day. The bar value is days × 100 / 365 / 12,
                         // so a 12-year span fills it. With integer division, the value is 0 for
                         // roughly the first 44 days.
-                        if (num19 == 0x18)
+                        if (hourOfDay == 0x18)
                         {
-                            num18++;
-                            num19 = 0;
-                            this.progressGenerate.Value = (num18 * 100) / 0x16d / 12;
+                            dayCount++;
+                            hourOfDay = 0;
+                            this.progressGenerate.Value = (dayCount * 100) / 0x16d / 12;
                         }
-                        num19++;
-                        num4 += 1L;
-                        for (num5 = 0; num5 < 6; num5++)
+                        hourOfDay++;
+                        lineCount += 1L;
+                        for (site = 0; site < 6; site++)
                         {
-                            string s;
-                            if (numArray2[num5] != 0)
+                            string record;
+                            if (siteActive[site] != 0)
                             {
-                                // strArray2 holds a line that was read but belongs to a later
+                                // pendingLines holds a line that was read but belongs to a later
                                 // hour. It is used again on the next pass instead of reading
                                 // another line. This lets stations whose records start later stay
                                 // aligned with the others.
-                                if (strArray2[num5] == "")
+                                if (pendingLines[site] == "")
                                 {
-                                    s = rd[num5].ReadLine();
+                                    record = rd[site].ReadLine();
                                     // When a station's file runs out, it is dropped from the merge
                                     // by clearing its flag. Its reader is closed here, and the
                                     // cleanup code skips it because the flag is now 0.
-                                    if (s == null)
+                                    if (record == null)
                                     {
-                                        numArray2[num5] = 0;
-                                        rd[num5].Close();
+                                        siteActive[site] = 0;
+                                        rd[site].Close();
                                     }
                                 }
                                 else
                                 {
-                                    s = strArray2[num5];
+                                    record = pendingLines[site];
                                 }
-                                if (s != null)
+                                if (record != null)
                                 {
                                     // A comma at index 9 means the hour was written with one
                                     // digit, as in yyyyMMddH. A 0 is inserted before it so that
                                     // Substring(0, 10) compares as yyyyMMddHH.
-                                    if (s.IndexOf(",") == 9)
+                                    if (record.IndexOf(",") == 9)
                                     {
-                                        s = s.Insert(8, "0");
+                                        record = record.Insert(8, "0");
                                     }
                                 }
-                                if (s != null)
+                                if (record != null)
                                 {
-                                    if (s.Substring(0, 10).Equals(str4))
+                                    if (record.Substring(0, 10).Equals(currentTime))
                                     {
-                                        string str6;
-                                        double num20;
-                                        double num21;
-                                        double num22;
-                                        double num23;
-                                        double num24;
-                                        strArray2[num5] = "";
+                                        string fieldText;
+                                        double temperature;
+                                        double windSpeed;
+                                        double percentSunshine;
+                                        double precipitation;
+                                        double humidity;
+                                        pendingLines[site] = "";
                                         num3 += 1L;
-                                        str6 = s.Split(new char[] { ',' }, 6)[1];
-                                        if (str6 != "")
+                                        fieldText = record.Split(new char[] { ',' }, 6)[1];
+                                        if (fieldText != "")
                                         {
-                                            num20 = Convert.ToDouble(str6);
+                                            temperature = Convert.ToDouble(fieldText);
                                         }
                                         else
                                         {
-                                            num20 = 0.0;
+                                            temperature = 0.0;
                                         }
-                                        str6 = s.Split(new char[] { ',' }, 6)[2];
-                                        if (str6 != "")
+                                        fieldText = record.Split(new char[] { ',' }, 6)[2];
+                                        if (fieldText != "")
                                         {
-                                            num21 = Convert.ToDouble(str6);
+                                            windSpeed = Convert.ToDouble(fieldText);
                                         }
                                         else
                                         {
-                                            num21 = 0.0;
+                                            windSpeed = 0.0;
                                         }
-                                        str6 = s.Split(new char[] { ',' }, 6)[3];
-                                        if (str6 != "")
+                                        fieldText = record.Split(new char[] { ',' }, 6)[3];
+                                        if (fieldText != "")
                                         {
-                                            num22 = Convert.ToDouble(str6);
+                                            percentSunshine = Convert.ToDouble(fieldText);
                                         }
                                         else
                                         {
-                                            num22 = 0.0;
+                                            percentSunshine = 0.0;
                                         }
-                                        str6 = s.Split(new char[] { ',' }, 6)[4];
-                                        if (str6 != "")
+                                        fieldText = record.Split(new char[] { ',' }, 6)[4];
+                                        if (fieldText != "")
                                         {
-                                            num23 = Convert.ToDouble(str6);
+                                            precipitation = Convert.ToDouble(fieldText);
                                         }
                                         else
                                         {
-                                            num23 = 0.0;
+                                            precipitation = 0.0;
                                         }
-                                        str6 = s.Split(new char[] { ',' }, 6)[5];
-                                        if (str6 != "")
+                                        fieldText = record.Split(new char[] { ',' }, 6)[5];
+                                        if (fieldText != "")
                                         {
-                                            num24 = Convert.ToDouble(str6);
+                                            humidity = Convert.ToDouble(fieldText);
                                         }
                                         else
                                         {
-                                            num24 = 0.0;
+                                            humidity = 0.0;
                                         }
-                                        // num26 is the site elevation minus the station elevation.
+                                        // elevationDifference is the site elevation minus the station elevation.
                                         // Field 1 is lowered by 3.5 for each 1000 of that
                                         // difference before weighting. For example, a 2000
                                         // difference gives a shift of -7.0.
-                                        double num25 = this.sixDistance[num5];
-                                        double num26 = num2 - Convert.ToDouble(this.stationCollection[this.indexRecord[num5]].ToString().Split(new char[] { ',' }, 8)[6].ToString());
+                                        double distance = this.sixDistance[site];
+                                        double elevationDifference = elevation - Convert.ToDouble(this.stationCollection[this.indexRecord[site]].ToString().Split(new char[] { ',' }, 8)[6].ToString());
                                         // When the site coincides with a station to three
                                         // decimals, the distance is clamped to 0.001 mile. This
                                         // avoids dividing by zero in the 1/d² weight. The nearly
                                         // infinite weight makes that station dominate the average.
-                                        if (num25.ToString("0.000").Equals("0.000"))
+                                        if (distance.ToString("0.000").Equals("0.000"))
                                         {
-                                            num25 = 0.001;
+                                            distance = 0.001;
                                         }
-                                        // This is inverse-distance-squared weighting. num17 sums
-                                        // the weights, and num12–num16 sum weight × value. For
+                                        // This is inverse-distance-squared weighting. weightSum sums
+                                        // the weights, and temperatureSum–humiditySum sum weight × value. For
                                         // example, stations at 10 and 20 miles get weights 0.01
                                         // and 0.0025, which is a 4:1 share.
-                                        num17 += 1.0 / Math.Pow(num25, 2.0);
-                                        num20 -= (num26 / 1000.0) * 3.5;
-                                        num12 += num20 / Math.Pow(num25, 2.0);
-                                        num13 += num21 / Math.Pow(num25, 2.0);
-                                        num14 += num22 / Math.Pow(num25, 2.0);
-                                        num15 += num23 / Math.Pow(num25, 2.0);
-                                        num16 += num24 / Math.Pow(num25, 2.0);
+                                        weightSum += 1.0 / Math.Pow(distance, 2.0);
+                                        temperature -= (elevationDifference / 1000.0) * 3.5;
+                                        temperatureSum += temperature / Math.Pow(distance, 2.0);
+                                        windSpeedSum += windSpeed / Math.Pow(distance, 2.0);
+                                        percentSunshineSum += percentSunshine / Math.Pow(distance, 2.0);
+                                        precipitationSum += precipitation / Math.Pow(distance, 2.0);
+                                        humiditySum += humidity / Math.Pow(distance, 2.0);
                                     }
                                     else
                                     {
-                                        strArray2[num5] = s;
+                                        pendingLines[site] = record;
                                     }
                                 }
                             }
                         }
-                        double num27 = num12 / num17;
-                        double num28 = num13 / num17;
-                        double num29 = num14 / num17;
-                        double num30 = num15 / num17;
-                        double num31 = num16 / num17;
+                        double meanTemperature = temperatureSum / weightSum;
+                        double meanWindSpeed = windSpeedSum / weightSum;
+                        double meanPercentSunshine = percentSunshineSum / weightSum;
+                        double meanPrecipitation = precipitationSum / weightSum;
+                        double meanHumidity = humiditySum / weightSum;
                         // num3 counts the stations that contributed to this hour. At zero, the
                         // weighted averages would be 0/0, so generation stops and reports the year
                         // and month instead of writing NaN.
                         if (num3 != 0L)
                         {
-                            string[] textArray2 = new string[11];
-                            textArray2[0] = str4.ToString();
-                            textArray2[1] = ",";
-                            textArray2[2] = num27.ToString("0.0");
-                            textArray2[3] = ",";
-                            textArray2[4] = num28.ToString("0.0");
-                            textArray2[5] = ",";
-                            textArray2[6] = num29.ToString("0");
-                            textArray2[7] = ",";
-                            textArray2[8] = num30.ToString("0.00");
-                            textArray2[9] = ",";
-                            textArray2[10] = num31.ToString("0.0");
-                            writer.WriteLine(string.Concat(textArray2));
+                            string[] mergedLineParts = new string[11];
+                            mergedLineParts[0] = currentTime.ToString();
+                            mergedLineParts[1] = ",";
+                            mergedLineParts[2] = meanTemperature.ToString("0.0");
+                            mergedLineParts[3] = ",";
+                            mergedLineParts[4] = meanWindSpeed.ToString("0.0");
+                            mergedLineParts[5] = ",";
+                            mergedLineParts[6] = meanPercentSunshine.ToString("0");
+                            mergedLineParts[7] = ",";
+                            mergedLineParts[8] = meanPrecipitation.ToString("0.00");
+                            mergedLineParts[9] = ",";
+                            mergedLineParts[10] = meanHumidity.ToString("0.0");
+                            writer.WriteLine(string.Concat(mergedLineParts));
                         }
                         else
                         {
-                            MessageBox.Show("Missing Data of " + str4.Substring(0, 6) + ".");
-                            for (num5 = 0; num5 < 6; num5++)
+                            MessageBox.Show("Missing Data of " + currentTime.Substring(0, 6) + ".");
+                            for (site = 0; site < 6; site++)
                             {
-                                if (numArray2[num5] == 1)
+                                if (siteActive[site] == 1)
                                 {
-                                    rd[num5].Close();
+                                    rd[site].Close();
                                 }
                             }
                             writer.Close();
@@ -1422,24 +1422,24 @@ namespace JALRAZO
                         }
                         // The accumulators are reset before the next hour, because each hour's
                         // average must use only that hour's lines.
-                        num12 = 0.0;
-                        num13 = 0.0;
-                        num14 = 0.0;
-                        num15 = 0.0;
-                        num16 = 0.0;
-                        num17 = 0.0;
+                        temperatureSum = 0.0;
+                        windSpeedSum = 0.0;
+                        percentSunshineSum = 0.0;
+                        precipitationSum = 0.0;
+                        humiditySum = 0.0;
+                        weightSum = 0.0;
                         num3 = 0L;
-                        str4 = this.NextTime(str4);
+                        currentTime = this.NextTime(currentTime);
                     }
                 }
                 catch (Exception)
                 {
-                    MessageBox.Show("Line " + num4.ToString() + " has error data.");
-                    for (num5 = 0; num5 < 6; num5++)
+                    MessageBox.Show("Line " + lineCount.ToString() + " has error data.");
+                    for (site = 0; site < 6; site++)
                     {
-                        if (numArray2[num5] == 1)
+                        if (siteActive[site] == 1)
                         {
-                            rd[num5].Close();
+                            rd[site].Close();
                         }
                     }
                     writer.Close();
@@ -1457,42 +1457,42 @@ namespace JALRAZO
             // Radiation and sun times are computed for the current latitude before the hourly
             // pass, because each day's header line reads from these tables.
             this.GetRadiation();
-            FileStream stream3;
+            FileStream sourceStream;
             try
             {
-                stream3 = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
+                sourceStream = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
             }
             catch (Exception)
             {
                 MessageBox.Show("Missing station file: " + sourcePath);
                 return;
             }
-            FileStream stream4;
+            FileStream climateStream;
             try
             {
-                stream4 = new FileStream(Common.projectFolderName + @"\_" + Common.projectName + @"\climate.tmp", FileMode.Create, FileAccess.Write);
+                climateStream = new FileStream(Common.projectFolderName + @"\_" + Common.projectName + @"\climate.tmp", FileMode.Create, FileAccess.Write);
             }
             catch (Exception)
             {
                 MessageBox.Show("Failed in opening or creating file: climate.tmp");
                 return;
             }
-            StreamReader reader = new StreamReader(stream3);
-            StreamWriter writer2 = new StreamWriter(stream4);
-            writer2.AutoFlush = true;
+            StreamReader reader = new StreamReader(sourceStream);
+            StreamWriter climateWriter = new StreamWriter(climateStream);
+            climateWriter.AutoFlush = true;
             string line = reader.ReadLine().ToString();
-            string str7 = line;
+            string firstLine = line;
             // value is the timestamp the next line is expected to carry. It advances one hour per
             // line through NextTime. Any line whose first 10 characters differ from it stops
             // generation as a gap in the data.
             string value = (line.Split(new char[] { ',' }, 6)[0].ToString().Length == 9) ? line.Split(new char[] { ',' }, 6)[0].ToString().Insert(8, "0") : line.Substring(0, 10);
             // These two blank lines only reserve room. Their widths set how much header text can
             // be patched in later at offsets 0 and 19.
-            writer2.WriteLine("                           ");
-            writer2.WriteLine("                                                                                                                                                                                                                                                                                  ");
+            climateWriter.WriteLine("                           ");
+            climateWriter.WriteLine("                                                                                                                                                                                                                                                                                  ");
             num3 = 0L;
-            num4 = 0L;
-            double num32 = 0.0;
+            lineCount = 0L;
+            double meanAnnualTemperature = 0.0;
             int[] lastYear = new int[12];
             long[] DataDays = new long[12];
             long[] yearCount = new long[12];
@@ -1500,99 +1500,99 @@ namespace JALRAZO
             double[] Rain = new double[12];
             double[] TMean = new double[12];
             double[] DtoICE = new double[12];
-            double num33 = 0.0;
-            double num34 = 0.0;
-            int num35 = -1;
-            string str8 = "";
+            double dayMaxTemperature = 0.0;
+            double dayMinTemperature = 0.0;
+            int trackedDay = -1;
+            string lastDayLine = "";
             this.progressGenerate.Visible = true;
             try
             {
                 do
                 {
-                    int num45;
-                    int num46;
-                    int num47;
-                    int num48;
-                    string str10;
-                    double num50;
-                    double num51;
-                    double num52;
-                    double num53;
-                    double num54;
-                    string str9 = line.Split(new char[] { ',' }, 6)[0].ToString();
-                    if (str9.Length == 9)
+                    int year;
+                    int month;
+                    int day;
+                    int hour;
+                    string fieldText;
+                    double temperature;
+                    double windSpeed;
+                    double percentSunshine;
+                    double precipitation;
+                    double humidity;
+                    string timestampField = line.Split(new char[] { ',' }, 6)[0].ToString();
+                    if (timestampField.Length == 9)
                     {
                         line = line.Insert(8, "0");
                     }
-                    num45 = Convert.ToInt32(line.Substring(0, 4));
-                    num46 = Convert.ToInt32(line.Substring(4, 2));
-                    num47 = Convert.ToInt32(line.Substring(6, 2));
-                    num48 = Convert.ToInt32(line.Substring(8, 2));
-                    str10 = line.Split(new char[] { ',' }, 6)[1];
-                    if (str10 != "")
+                    year = Convert.ToInt32(line.Substring(0, 4));
+                    month = Convert.ToInt32(line.Substring(4, 2));
+                    day = Convert.ToInt32(line.Substring(6, 2));
+                    hour = Convert.ToInt32(line.Substring(8, 2));
+                    fieldText = line.Split(new char[] { ',' }, 6)[1];
+                    if (fieldText != "")
                     {
-                        num50 = Convert.ToDouble(str10);
+                        temperature = Convert.ToDouble(fieldText);
                     }
                     else
                     {
-                        num50 = 0.0;
+                        temperature = 0.0;
                     }
-                    str10 = line.Split(new char[] { ',' }, 6)[2];
-                    if (str10 != "")
+                    fieldText = line.Split(new char[] { ',' }, 6)[2];
+                    if (fieldText != "")
                     {
-                        num51 = Convert.ToDouble(str10);
-                    }
-                    else
-                    {
-                        num51 = 0.0;
-                    }
-                    str10 = line.Split(new char[] { ',' }, 6)[3];
-                    if (str10 != "")
-                    {
-                        num52 = Convert.ToDouble(str10);
+                        windSpeed = Convert.ToDouble(fieldText);
                     }
                     else
                     {
-                        num52 = 0.0;
+                        windSpeed = 0.0;
                     }
-                    str10 = line.Split(new char[] { ',' }, 6)[4];
-                    if (str10 != "")
+                    fieldText = line.Split(new char[] { ',' }, 6)[3];
+                    if (fieldText != "")
                     {
-                        num53 = Convert.ToDouble(str10);
-                    }
-                    else
-                    {
-                        num53 = 0.0;
-                    }
-                    str10 = line.Split(new char[] { ',' }, 6)[5];
-                    if (str10 != "")
-                    {
-                        num54 = Convert.ToDouble(str10);
+                        percentSunshine = Convert.ToDouble(fieldText);
                     }
                     else
                     {
-                        num54 = 0.0;
+                        percentSunshine = 0.0;
+                    }
+                    fieldText = line.Split(new char[] { ',' }, 6)[4];
+                    if (fieldText != "")
+                    {
+                        precipitation = Convert.ToDouble(fieldText);
+                    }
+                    else
+                    {
+                        precipitation = 0.0;
+                    }
+                    fieldText = line.Split(new char[] { ',' }, 6)[5];
+                    if (fieldText != "")
+                    {
+                        humidity = Convert.ToDouble(fieldText);
+                    }
+                    else
+                    {
+                        humidity = 0.0;
                     }
                     // Hour 00 starts a new day. A daily line with the sunrise, sunset and
                     // radiation for that month and day is written ahead of the 24 hourly lines.
-                    // str8 keeps the last such line so the header can record the end date.
-                    if (num48 == 0)
+                    // lastDayLine keeps the last such line so the header can record the end date.
+                    if (hour == 0)
                     {
-                        string[] textArray3 = new string[11];
-                        textArray3[0] = num46.ToString();
-                        textArray3[1] = " ";
-                        textArray3[2] = num47.ToString();
-                        textArray3[3] = " ";
-                        textArray3[4] = num45.ToString();
-                        textArray3[5] = " ";
-                        textArray3[6] = this.dSunRise[num46 - 1, num47 - 1].ToString("0.0000");
-                        textArray3[7] = " ";
-                        textArray3[8] = this.dSunSet[num46 - 1, num47 - 1].ToString("0.0000");
-                        textArray3[9] = " ";
-                        textArray3[10] = this.dRadiation[num46 - 1, num47 - 1].ToString("0.00");
-                        string str11 = string.Concat(textArray3);
-                        writer2.WriteLine(str11);
-                        str8 = line;
+                        string[] dayLineParts = new string[11];
+                        dayLineParts[0] = month.ToString();
+                        dayLineParts[1] = " ";
+                        dayLineParts[2] = day.ToString();
+                        dayLineParts[3] = " ";
+                        dayLineParts[4] = year.ToString();
+                        dayLineParts[5] = " ";
+                        dayLineParts[6] = this.dSunRise[month - 1, day - 1].ToString("0.0000");
+                        dayLineParts[7] = " ";
+                        dayLineParts[8] = this.dSunSet[month - 1, day - 1].ToString("0.0000");
+                        dayLineParts[9] = " ";
+                        dayLineParts[10] = this.dRadiation[month - 1, day - 1].ToString("0.00");
+                        string dayLine = string.Concat(dayLineParts);
+                        climateWriter.WriteLine(dayLine);
+                        lastDayLine = line;
                         num3 += 1L;
                         // The bar counts days divided by 15, capped at 100. That fills it after
                         // about 1500 days. Longer records simply stay at 100.
@@ -1602,77 +1602,77 @@ namespace JALRAZO
                         }
                         else
                         {
-                            this.progressGenerate.Value = Convert.ToInt32((long) (num3 / 15L));
+                            this.progressGenerate.Value = Convert.ToInt32(num3 / 15L);
                         }
                     }
                     // The hourly line is written in the order hour, field 1, field 4, field 2,
                     // field 3, followed by the water table for that date. This is not the column
                     // order of the source file.
-                    string[] textArray4 = new string[9];
-                    textArray4[0] = num48.ToString();
-                    textArray4[1] = " ";
-                    textArray4[2] = num50.ToString("0.0");
-                    textArray4[3] = " ";
-                    textArray4[4] = num53.ToString("0");
-                    textArray4[5] = " ";
-                    textArray4[6] = num51.ToString("0.0");
-                    textArray4[7] = " ";
-                    textArray4[8] = num52.ToString("0");
-                    string s = string.Concat(textArray4);
-                    num4 += 1L;
-                    num32 += num50;
-                    jul[num46 - 1] += num54;
-                    Rain[num46 - 1] += num53;
-                    TMean[num46 - 1] += num50;
-                    DataDays[num46 - 1] += 1L;
+                    string[] hourLineParts = new string[9];
+                    hourLineParts[0] = hour.ToString();
+                    hourLineParts[1] = " ";
+                    hourLineParts[2] = temperature.ToString("0.0");
+                    hourLineParts[3] = " ";
+                    hourLineParts[4] = precipitation.ToString("0");
+                    hourLineParts[5] = " ";
+                    hourLineParts[6] = windSpeed.ToString("0.0");
+                    hourLineParts[7] = " ";
+                    hourLineParts[8] = percentSunshine.ToString("0");
+                    string hourLine = string.Concat(hourLineParts);
+                    lineCount += 1L;
+                    meanAnnualTemperature += temperature;
+                    jul[month - 1] += humidity;
+                    Rain[month - 1] += precipitation;
+                    TMean[month - 1] += temperature;
+                    DataDays[month - 1] += 1L;
                     // yearCount counts the distinct years seen for each month. Rain and DtoICE are
                     // divided by it, which gives per-year monthly values, while jul and TMean are
                     // divided by the number of hourly records instead.
-                    if (lastYear[num46 - 1] != num45)
+                    if (lastYear[month - 1] != year)
                     {
-                        yearCount[num46 - 1] += 1L;
-                        lastYear[num46 - 1] = num45;
+                        yearCount[month - 1] += 1L;
+                        lastYear[month - 1] = year;
                     }
-                    // num33 and num34 track the maximum and minimum of field 1 over the current
+                    // dayMaxTemperature and dayMinTemperature track the maximum and minimum of field 1 over the current
                     // day. On the first hour of a new day, the previous day's midrange is compared
                     // with 32. The positive shortfall is added to the month of the new day, so a
                     // month's first day also receives the last day of the previous month.
-                    if (num47 == num35)
+                    if (day == trackedDay)
                     {
-                        if (num50 > num33)
+                        if (temperature > dayMaxTemperature)
                         {
-                            num33 = num50;
+                            dayMaxTemperature = temperature;
                         }
-                        if (num50 < num34)
+                        if (temperature < dayMinTemperature)
                         {
-                            num34 = num50;
+                            dayMinTemperature = temperature;
                         }
                     }
                     else
                     {
-                        if (num35 != -1)
+                        if (trackedDay != -1)
                         {
-                            double num55 = (32.0 - ((num33 + num34) / 2.0));
-                            if (num55 > 0.0)
+                            double degreesBelowFreezing = (32.0 - ((dayMaxTemperature + dayMinTemperature) / 2.0));
+                            if (degreesBelowFreezing > 0.0)
                             {
-                                DtoICE[num46 - 1] += num55;
+                                DtoICE[month - 1] += degreesBelowFreezing;
                             }
                         }
-                        num33 = num50;
-                        num34 = num50;
-                        num35 = num47;
+                        dayMaxTemperature = temperature;
+                        dayMinTemperature = temperature;
+                        trackedDay = day;
                     }
-                    writer2.WriteLine(s + " " + this.GetWaterTable(num46, num47).ToString("0.0"));
+                    climateWriter.WriteLine(hourLine + " " + this.GetWaterTable(month, day).ToString("0.0"));
                     // This check runs only after the mismatched line has already been written and
                     // counted. The partially written climate.tmp is left behind when the method
                     // returns.
                     if (!line.Substring(0, 10).Equals(value.Substring(0, 10)))
                     {
-                        MessageBox.Show("Missing data for (year/month)= " + line.Substring(0, 6) + " Line " + num4.ToString() + "\n Pleae select other sites.");
+                        MessageBox.Show("Missing data for (year/month)= " + line.Substring(0, 6) + " Line " + lineCount.ToString() + "\n Pleae select other sites.");
                         reader.Close();
-                        stream3.Close();
-                        writer2.Close();
-                        stream4.Close();
+                        sourceStream.Close();
+                        climateWriter.Close();
+                        climateStream.Close();
                         this.progressGenerate.Value = 0;
                         this.progressGenerate.Visible = false;
                         return;
@@ -1683,19 +1683,19 @@ namespace JALRAZO
             }
             catch (Exception)
             {
-                MessageBox.Show("Line " + num4.ToString() + " has error data.");
+                MessageBox.Show("Line " + lineCount.ToString() + " has error data.");
                 reader.Close();
-                stream3.Close();
-                writer2.Close();
-                stream4.Close();
+                sourceStream.Close();
+                climateWriter.Close();
+                climateStream.Close();
                 this.progressGenerate.Value = 0;
                 this.progressGenerate.Visible = false;
                 return;
             }
             this.progressGenerate.Visible = false;
-            double num37 = 0.0;
-            double num38 = 0.0;
-            num32 = 0.0;
+            double freezingIndex = 0.0;
+            double annualPrecipitation = 0.0;
+            meanAnnualTemperature = 0.0;
             for (int i = 0; i < 12; i++)
             {
                 // A calendar month with no records at all would make every average for it divide
@@ -1708,38 +1708,38 @@ namespace JALRAZO
                 }
                 jul[i] = jul[i] / Convert.ToDouble(DataDays[i]);
                 TMean[i] = TMean[i] / Convert.ToDouble(DataDays[i]);
-                num32 += TMean[i];
+                meanAnnualTemperature += TMean[i];
                 if (yearCount[i] == 0L)
                 {
                     MessageBox.Show("A weather station must have at least 12 months to be used for analysis.");
                     return;
                 }
                 Rain[i] = Rain[i] / Convert.ToDouble(yearCount[i]);
-                num38 += Rain[i];
+                annualPrecipitation += Rain[i];
                 DtoICE[i] = DtoICE[i] / Convert.ToDouble(yearCount[i]);
-                num37 += DtoICE[i];
+                freezingIndex += DtoICE[i];
             }
-            // num32 is reused here. The hourly running sum from the loop is discarded and replaced
+            // meanAnnualTemperature is reused here. The hourly running sum from the loop is discarded and replaced
             // by the mean of the 12 monthly means.
-            num32 /= 12.0;
+            meanAnnualTemperature /= 12.0;
             // The header is patched after the data has been written. Line one is rewritten as
             // "yyyyMMdd-yyyyMMdd", which is 17 characters plus CRLF, so it ends at offset 19. The
             // 27-space placeholder written earlier must stay at least that wide, or this overwrite
             // runs into the next line.
-            writer2.BaseStream.Position = 0L;
+            climateWriter.BaseStream.Position = 0L;
             // A fresh StreamWriter is made after each reposition because the old writer may still
             // hold buffered text meant for the earlier position.
-            writer2 = new StreamWriter(writer2.BaseStream);
-            writer2.WriteLine(str7.Substring(0, 8) + "-" + str8.Substring(0, 8));
-            writer2.Flush();
+            climateWriter = new StreamWriter(climateWriter.BaseStream);
+            climateWriter.WriteLine(firstLine.Substring(0, 8) + "-" + lastDayLine.Substring(0, 8));
+            climateWriter.Flush();
             reader.Close();
             // Offset 0x13 (19) is the start of the second placeholder line. The long blank line
             // written before the data must be wider than the longitude-to-monthly-radiation text
             // written here. Otherwise that text overwrites the first hourly records.
-            writer2.BaseStream.Position = 0x13L;
-            writer2 = new StreamWriter(writer2.BaseStream);
-            double num39 = Convert.ToDouble(this.txtLatitude.Text.ToString());
-            double num40 = Convert.ToDouble(this.txtLongitude.Text.ToString());
+            climateWriter.BaseStream.Position = 0x13L;
+            climateWriter = new StreamWriter(climateWriter.BaseStream);
+            double latitude = Convert.ToDouble(this.txtLatitude.Text.ToString());
+            double longitude = Convert.ToDouble(this.txtLongitude.Text.ToString());
             if (this.checkBoxSeasonal.Checked)
             {
                 this.dSpring = Convert.ToDouble(this.grid1[1, 1].DisplayText.ToString());
@@ -1761,12 +1761,12 @@ namespace JALRAZO
                 this.dFall = -1.0;
                 this.dWinter = -1.0;
             }
-            writer2.Write(string.Concat(new string[] { num40.ToString("0.00"), ",", num39.ToString("0.00"), ",", num2.ToString("0"), ",", this.dWaterTable.ToString(), ",", this.dSpring.ToString(), ",", this.dSummer.ToString(), ",", this.dFall.ToString(), ",", this.dWinter.ToString(), ",", num32.ToString("0.0000"), ",", num37.ToString("0.00000"), ",", num38.ToString("0.0000") }));
+            climateWriter.Write(string.Concat(new string[] { longitude.ToString("0.00"), ",", latitude.ToString("0.00"), ",", elevation.ToString("0"), ",", this.dWaterTable.ToString(), ",", this.dSpring.ToString(), ",", this.dSummer.ToString(), ",", this.dFall.ToString(), ",", this.dWinter.ToString(), ",", meanAnnualTemperature.ToString("0.0000"), ",", freezingIndex.ToString("0.00000"), ",", annualPrecipitation.ToString("0.0000") }));
             for (int i = 0; i < 12; i++)
             {
-                writer2.Write("," + jul[i].ToString("0.0000"));
+                climateWriter.Write("," + jul[i].ToString("0.0000"));
             }
-            writer2.Close();
+            climateWriter.Close();
             string sourceFileName = Common.projectFolderName + @"\_" + Common.projectName + @"\climate.tmp";
             this.saveFileDialog1.InitialDirectory = Common.executivePath + @"\projects";
             if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -1798,46 +1798,46 @@ namespace JALRAZO
             float height = this.pictureBox1.Size.Height - 12f;
             float x = 15f;
             float y = 12f;
-            float num5 = 0f;
-            float num6 = 0f;
-            float num7 = 0f;
-            float num8 = 0f;
-            float[] numArray = new float[6];
-            this.pointLatitude.CopyTo(numArray, 0);
-            Array.Sort(numArray);
-            num7 = numArray[5];
-            num8 = numArray[0];
-            if (num7 < this.centerLatitude)
+            float maxLongitude = 0f;
+            float minLongitude = 0f;
+            float maxLatitude = 0f;
+            float minLatitude = 0f;
+            float[] sortedCoordinates = new float[6];
+            this.pointLatitude.CopyTo(sortedCoordinates, 0);
+            Array.Sort(sortedCoordinates);
+            maxLatitude = sortedCoordinates[5];
+            minLatitude = sortedCoordinates[0];
+            if (maxLatitude < this.centerLatitude)
             {
-                num7 = this.centerLatitude;
+                maxLatitude = this.centerLatitude;
             }
-            if (num8 > this.centerLatitude)
+            if (minLatitude > this.centerLatitude)
             {
-                num8 = this.centerLatitude;
+                minLatitude = this.centerLatitude;
             }
-            this.pointLongitude.CopyTo(numArray, 0);
-            Array.Sort(numArray);
-            num5 = numArray[5];
-            num6 = numArray[0];
-            if (num5 < this.centerLongitude)
+            this.pointLongitude.CopyTo(sortedCoordinates, 0);
+            Array.Sort(sortedCoordinates);
+            maxLongitude = sortedCoordinates[5];
+            minLongitude = sortedCoordinates[0];
+            if (maxLongitude < this.centerLongitude)
             {
-                num5 = this.centerLongitude;
+                maxLongitude = this.centerLongitude;
             }
-            if (num6 > this.centerLongitude)
+            if (minLongitude > this.centerLongitude)
             {
-                num6 = this.centerLongitude;
+                minLongitude = this.centerLongitude;
             }
-            float num9 = x + (((this.centerLongitude - num6) * (width - x)) / (num5 - num6));
-            float num10 = height + (((this.centerLatitude - num8) * (y - height)) / (num7 - num8));
-            PointF tf = new PointF(num9, num10);
-            PointF[] tfArray = new PointF[6];
+            float pointX = x + (((this.centerLongitude - minLongitude) * (width - x)) / (maxLongitude - minLongitude));
+            float pointY = height + (((this.centerLatitude - minLatitude) * (y - height)) / (maxLatitude - minLatitude));
+            PointF centerPoint = new PointF(pointX, pointY);
+            PointF[] stationPoints = new PointF[6];
             for (int i = 0; i < 6; i++)
             {
-                num9 = x + (((this.pointLongitude[i] - num6) * (width - x)) / (num5 - num6));
-                num10 = height + (((this.pointLatitude[i] - num8) * (y - height)) / (num7 - num8));
-                tfArray[i] = new PointF(num9, num10);
-                graphics.DrawLine(pen, tf, tfArray[i]);
-                graphics.DrawString("#" + (i + 1).ToString(), font, brush, tfArray[i]);
+                pointX = x + (((this.pointLongitude[i] - minLongitude) * (width - x)) / (maxLongitude - minLongitude));
+                pointY = height + (((this.pointLatitude[i] - minLatitude) * (y - height)) / (maxLatitude - minLatitude));
+                stationPoints[i] = new PointF(pointX, pointY);
+                graphics.DrawLine(pen, centerPoint, stationPoints[i]);
+                graphics.DrawString("#" + (i + 1).ToString(), font, brush, stationPoints[i]);
             }
         }
 
@@ -1846,10 +1846,10 @@ namespace JALRAZO
             FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             StreamReader reader = new StreamReader(stream);
             StringCollection values = new StringCollection();
-            string str;
-            while ((str = reader.ReadLine()) != null)
+            string line;
+            while ((line = reader.ReadLine()) != null)
             {
-                values.Add(str);
+                values.Add(line);
             }
             reader.Close();
             return values;
@@ -1872,8 +1872,8 @@ namespace JALRAZO
                 string endDateString = this.arrayStation[this.lbWeatherStation.SelectedIndex].ToString().Split(new char[] { ',' }, 8)[7].ToString();
                 // The months of data run from the station's start date to Common.hcdEndTime, which
                 // must also begin with yyyyMMdd.
-                int num = this.CalcMonths(endDateString, Common.hcdEndTime);
-                this.lblMonths.Text = "Available Data Months:  " + num.ToString();
+                int months = this.CalcMonths(endDateString, Common.hcdEndTime);
+                this.lblMonths.Text = "Available Data Months:  " + months.ToString();
             }
             if (this.lbWeatherStation.SelectedIndex >= 0)
             {
@@ -1919,19 +1919,19 @@ namespace JALRAZO
         /// </summary>
         private void stationInterpolate()
         {
-            double num = this.ConvertToDecimal(this.txtLatitude.Text.ToString());
-            double num2 = this.ConvertToDecimal(this.txtLongitude.Text.ToString());
-            double[] numArray = new double[this.stationCollection.Count];
+            double latitude = this.ConvertToDecimal(this.txtLatitude.Text.ToString());
+            double longitude = this.ConvertToDecimal(this.txtLongitude.Text.ToString());
+            double[] distances = new double[this.stationCollection.Count];
             for (int i = 0; i < this.stationCollection.Count; i++)
             {
-                string s = this.stationCollection[i].ToString().Split(new char[] { ',' }, 8)[4].ToString();
-                string s2 = this.stationCollection[i].ToString().Split(new char[] { ',' }, 8)[5].ToString();
-                double dLatitudeX = this.ConvertToDecimal(s);
-                double dLongitudeX = this.ConvertToDecimal(s2);
-                numArray[i] = this.dCalcDistance(num, num2, dLatitudeX, dLongitudeX);
+                string latitudeText = this.stationCollection[i].ToString().Split(new char[] { ',' }, 8)[4].ToString();
+                string longitudeText = this.stationCollection[i].ToString().Split(new char[] { ',' }, 8)[5].ToString();
+                double dLatitudeX = this.ConvertToDecimal(latitudeText);
+                double dLongitudeX = this.ConvertToDecimal(longitudeText);
+                distances[i] = this.dCalcDistance(latitude, longitude, dLatitudeX, dLongitudeX);
             }
-            double[] numArray2 = new double[this.stationCollection.Count];
-            numArray.CopyTo(numArray2, 0);
+            double[] unsortedDistances = new double[this.stationCollection.Count];
+            distances.CopyTo(unsortedDistances, 0);
             // This is a partial selection sort. Only the first six places are ordered, which is
             // all the boxes need. indexRecord is set here, but it is recomputed below by matching
             // distances.
@@ -1939,18 +1939,18 @@ namespace JALRAZO
             {
                 for (int j = i + 1; j < this.stationCollection.Count; j++)
                 {
-                    if (numArray[i] > numArray[j])
+                    if (distances[i] > distances[j])
                     {
-                        double num6 = numArray[i];
-                        numArray[i] = numArray[j];
-                        numArray[j] = num6;
+                        double swapDistance = distances[i];
+                        distances[i] = distances[j];
+                        distances[j] = swapDistance;
                         this.indexRecord[i] = j;
                     }
                 }
             }
             for (int i = 0; i < 6; i++)
             {
-                this.sixDistance[i] = numArray[i];
+                this.sixDistance[i] = distances[i];
             }
             // Each sorted distance is mapped back to its station by comparing values rounded to
             // five decimals. When two stations tie, the search continues past the first match.
@@ -1958,31 +1958,31 @@ namespace JALRAZO
             {
                 for (int j = 0; j < this.stationCollection.Count; j++)
                 {
-                    if (numArray[i].ToString("0.00000").Equals(numArray2[j].ToString("0.00000")))
+                    if (distances[i].ToString("0.00000").Equals(unsortedDistances[j].ToString("0.00000")))
                     {
                         this.indexRecord[i] = j;
-                        if (i == 0 || !numArray[i].ToString("0.00000").Equals(numArray[i - 1].ToString("0.00000")))
+                        if (i == 0 || !distances[i].ToString("0.00000").Equals(distances[i - 1].ToString("0.00000")))
                         {
                             break;
                         }
                     }
                 }
             }
-            string[] strArray2 = new string[6];
+            string[] siteLabels = new string[6];
             for (int i = 0; i < 6; i++)
             {
-                string str4 = this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[7].ToString();
-                string[] textArray1 = new string[] { "#", (i + 1).ToString(), "   ", numArray[i].ToString("0.0"), " miles, ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[2].Replace("|", ","), ", ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[3].ToString(), ", Lat. ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[4].ToString(), ", Lon. ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[5].ToString(), ", Ele. ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[6].ToString(), ",  Months. ", this.CalcMonths(str4.Substring(0, 8), Common.hcdEndTime).ToString() };
-                strArray2[i] = string.Concat(textArray1);
+                string dataStart = this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[7].ToString();
+                string[] labelParts = new string[] { "#", (i + 1).ToString(), "   ", distances[i].ToString("0.0"), " miles, ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[2].Replace("|", ","), ", ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[3].ToString(), ", Lat. ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[4].ToString(), ", Lon. ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[5].ToString(), ", Ele. ", this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[6].ToString(), ",  Months. ", this.CalcMonths(dataStart.Substring(0, 8), Common.hcdEndTime).ToString() };
+                siteLabels[i] = string.Concat(labelParts);
                 this.pointLatitude[i] = Convert.ToSingle(this.ConvertToDecimal(this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[4].ToString()));
                 this.pointLongitude[i] = Convert.ToSingle(this.ConvertToDecimal(this.stationCollection[this.indexRecord[i]].ToString().Split(new char[] { ',' }, 8)[5].ToString()));
             }
-            this.m_Site1.Text = strArray2[0];
-            this.m_Site2.Text = strArray2[1];
-            this.m_Site3.Text = strArray2[2];
-            this.m_Site4.Text = strArray2[3];
-            this.m_Site5.Text = strArray2[4];
-            this.m_Site6.Text = strArray2[5];
+            this.m_Site1.Text = siteLabels[0];
+            this.m_Site2.Text = siteLabels[1];
+            this.m_Site3.Text = siteLabels[2];
+            this.m_Site4.Text = siteLabels[3];
+            this.m_Site5.Text = siteLabels[4];
+            this.m_Site6.Text = siteLabels[5];
             this.m_Site1.Visible = true;
             this.m_Site2.Visible = true;
             this.m_Site3.Visible = true;
@@ -2003,17 +2003,17 @@ namespace JALRAZO
         /// </summary>
         private void txtLatitude_Leave(object sender, EventArgs e)
         {
-            double num;
+            double latitude;
             try
             {
-                num = this.ConvertToDecimal(this.txtLatitude.Text.ToString());
+                latitude = this.ConvertToDecimal(this.txtLatitude.Text.ToString());
             }
             catch (Exception)
             {
                 MessageBox.Show("Latitude is a number greater than 0 and  less than \n66(artic circle) in the northern hemisphere.");
                 return;
             }
-            if ((num <= 0.0) || (num >= 66.0))
+            if ((latitude <= 0.0) || (latitude >= 66.0))
             {
                 MessageBox.Show("Latitude is a number greater than 0 and less than \n66(artic circle) in the northern hemisphere.");
             }
@@ -2028,17 +2028,17 @@ namespace JALRAZO
         /// </summary>
         private void txtLongitude_Leave(object sender, EventArgs e)
         {
-            double num;
+            double longitude;
             try
             {
-                num = this.ConvertToDecimal(this.txtLongitude.Text.ToString());
+                longitude = this.ConvertToDecimal(this.txtLongitude.Text.ToString());
             }
             catch (Exception)
             {
                 MessageBox.Show("Longitude is a number greater than -180 and  less than 0 \n in the western hemisphere.");
                 return;
             }
-            if ((num <= -180.0) || (num >= 0.0))
+            if ((longitude <= -180.0) || (longitude >= 0.0))
             {
                 MessageBox.Show("Longitude is a number greater than -180 and  less than 0 \n in the western hemisphere.");
             }
