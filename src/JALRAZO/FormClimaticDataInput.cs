@@ -72,9 +72,9 @@ namespace JALRAZO
         private int[] indexRecord = new int[6];
         private double[] sixDistance = new double[6];
         private string selectedStationNumber = "";
-        private double[,] dSunRise = new double[12, 0x1f];
-        private double[,] dSunSet = new double[12, 0x1f];
-        private double[,] dRadiation = new double[12, 0x1f];
+        private double[,] dSunRise = new double[12, 31];
+        private double[,] dSunSet = new double[12, 31];
+        private double[,] dRadiation = new double[12, 31];
         private float[] pointLatitude = new float[6];
         private float[] pointLongitude = new float[6];
 
@@ -110,7 +110,7 @@ namespace JALRAZO
             int endYear = Convert.ToInt32(endDateString.Substring(0, 4));
             int endMonth = Convert.ToInt32(endDateString.Substring(4, 2));
             int endDay = Convert.ToInt32(endDateString.Substring(6, 2));
-            return ((((DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Year - 0x76c) * 12) + DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Month) - (((DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Day - 1) > 15) ? 0 : 1));
+            return ((((DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Year - 1900) * 12) + DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Month) - (((DateTime.FromOADate(new DateTime(endYear, endMonth, endDay).ToOADate() - startDate.ToOADate()).Day - 1) > 15) ? 0 : 1));
         }
 
         /// <summary>
@@ -447,8 +447,8 @@ namespace JALRAZO
         /// </summary>
         private int dateMinus(int month1, int day1, int month2, int day2)
         {
-            DateTime date1 = new DateTime(0x7d0, month1, day1);
-            DateTime date2 = new DateTime(0x7d0, month2, day2);
+            DateTime date1 = new DateTime(2000, month1, day1);
+            DateTime date2 = new DateTime(2000, month2, day2);
             if (this.dateCompare(month1, day1, month2, day2) > 0)
             {
                 return Convert.ToInt32(date1.ToOADate() - date2.ToOADate());
@@ -555,9 +555,9 @@ namespace JALRAZO
             double depth = 0.0;
             if (this.checkBoxSeasonal.Checked)
             {
-                if (this.dateCompare(iMonth, iDay, 3, 0x1f) > 0)
+                if (this.dateCompare(iMonth, iDay, 3, 31) > 0)
                 {
-                    depth = this.dSpring + ((((this.dSummer - this.dSpring) / ((double)this.dateMinus(6, 30, 3, 0x1f))) * this.dateMinus(iMonth, iDay, 3, 0x1f)));
+                    depth = this.dSpring + ((((this.dSummer - this.dSpring) / ((double)this.dateMinus(6, 30, 3, 31))) * this.dateMinus(iMonth, iDay, 3, 31)));
                 }
                 if (this.dateCompare(iMonth, iDay, 6, 30) > 0)
                 {
@@ -569,13 +569,13 @@ namespace JALRAZO
                     // so it lands slightly beyond the winter value.
                     depth = this.dFall + ((((this.dWinter - this.dFall) / ((double)this.dateMinus(12, 30, 9, 30))) * this.dateMinus(iMonth, iDay, 9, 30)));
                 }
-                if (this.dateCompare(iMonth, iDay, 3, 0x1f) <= 0)
+                if (this.dateCompare(iMonth, iDay, 3, 31) <= 0)
                 {
                     // The wrap segment uses 366 − 275 = 91 days, where 275 is Mar 31 to Dec 31.
                     // The fraction is the number of days still left before Mar 31. For example,
                     // Jan 1 gives 90/91 of the way from spring toward winter, and Mar 31 gives
                     // spring.
-                    depth = this.dSpring + ((((this.dWinter - this.dSpring) / ((double)(0x16e - this.dateMinus(12, 0x1f, 3, 0x1f)))) * this.dateMinus(3, 0x1f, iMonth, iDay)));
+                    depth = this.dSpring + ((((this.dWinter - this.dSpring) / ((double)(366 - this.dateMinus(12, 31, 3, 31)))) * this.dateMinus(3, 31, iMonth, iDay)));
                 }
             }
             else
@@ -606,14 +606,14 @@ namespace JALRAZO
             }
             string[] arrayStation = new string[stationCollection.Count];
             stationCollection.CopyTo(arrayStation, 0);
-            double[,] declinationDegrees = new double[12, 0x1f];
-            double[,] radiationFactors = new double[12, 0x1f];
+            double[,] declinationDegrees = new double[12, 31];
+            double[,] radiationFactors = new double[12, 31];
             for (int i = 0; i < stationCollection.Count; i++)
             {
                 int month = Convert.ToInt32(arrayStation[i].Substring(0, 2));
                 int day = Convert.ToInt32(arrayStation[i].Substring(4, 2));
                 declinationDegrees[month - 1, day - 1] = Convert.ToDouble(arrayStation[i].Substring(7, 8));
-                radiationFactors[month - 1, day - 1] = Convert.ToDouble(arrayStation[i].Substring(0x11, 6));
+                radiationFactors[month - 1, day - 1] = Convert.ToDouble(arrayStation[i].Substring(17, 6));
                 double degreesToRadians = 0.017453292519943295;
                 // The latitude is parsed again for every rad.dat line. It must be valid
                 // degrees.minutes, or the whole calculation throws out of onGenerate_Click.
@@ -699,24 +699,24 @@ namespace JALRAZO
             this.groupRadioButton.SuspendLayout();
             this.groupBox2.SuspendLayout();
             base.SuspendLayout();
-            this.checkBox1.Location = new Point(0x20, 0x18);
+            this.checkBox1.Location = new Point(32, 24);
             this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new Size(0x38, 0x18);
+            this.checkBox1.Size = new Size(56, 24);
             this.checkBox1.TabIndex = 0;
             this.checkBox1.Text = "checkBox1";
             this.buttonOK.DialogResult = DialogResult.OK;
             this.buttonOK.Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.buttonOK.Location = new Point(0x120, 560);
+            this.buttonOK.Location = new Point(288, 560);
             this.buttonOK.Name = "buttonOK";
-            this.buttonOK.Size = new Size(0x68, 0x20);
+            this.buttonOK.Size = new Size(104, 32);
             this.buttonOK.TabIndex = 12;
             this.buttonOK.Text = "OK";
             this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             this.buttonCancel.DialogResult = DialogResult.Cancel;
             this.buttonCancel.Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.buttonCancel.Location = new Point(0x1b0, 560);
+            this.buttonCancel.Location = new Point(432, 560);
             this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new Size(0x68, 0x20);
+            this.buttonCancel.Size = new Size(104, 32);
             this.buttonCancel.TabIndex = 11;
             this.buttonCancel.Text = "Cancel";
             this.openFileDialog1.Filter = "Climate Data(*.icm)|*.icm";
@@ -733,16 +733,16 @@ namespace JALRAZO
             this.groupGenerate.Controls.Add(this.txtLatitude);
             this.groupGenerate.Controls.Add(this.groupRadioButton);
             this.groupGenerate.Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.groupGenerate.Location = new Point(8, 0x60);
+            this.groupGenerate.Location = new Point(8, 96);
             this.groupGenerate.Name = "groupGenerate";
-            this.groupGenerate.Size = new Size(0x358, 0x1c0);
+            this.groupGenerate.Size = new Size(856, 448);
             this.groupGenerate.TabIndex = 14;
             this.groupGenerate.TabStop = false;
             this.groupGenerate.Enter += new EventHandler(this.groupGenerate_Enter);
             this.progressGenerate.Cursor = Cursors.WaitCursor;
-            this.progressGenerate.Location = new Point(0xf8, 0x19d);
+            this.progressGenerate.Location = new Point(248, 413);
             this.progressGenerate.Name = "progressGenerate";
-            this.progressGenerate.Size = new Size(600, 0x17);
+            this.progressGenerate.Size = new Size(600, 23);
             this.progressGenerate.Step = 1;
             this.progressGenerate.TabIndex = 13;
             this.progressGenerate.Visible = false;
@@ -753,64 +753,64 @@ namespace JALRAZO
             this.groupStations.Controls.Add(this.m_Site3);
             this.groupStations.Controls.Add(this.m_Site2);
             this.groupStations.Controls.Add(this.m_Site1);
-            this.groupStations.Location = new Point(0xf8, 0xc0);
+            this.groupStations.Location = new Point(248, 192);
             this.groupStations.Name = "groupStations";
-            this.groupStations.Size = new Size(600, 0xd0);
+            this.groupStations.Size = new Size(600, 208);
             this.groupStations.TabIndex = 12;
             this.groupStations.TabStop = false;
-            this.pictureBox1.Location = new Point(0x180, 0x20);
+            this.pictureBox1.Location = new Point(384, 32);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(0xd0, 0xa0);
+            this.pictureBox1.Size = new Size(208, 160);
             this.pictureBox1.TabIndex = 12;
             this.pictureBox1.TabStop = false;
             this.pictureBox1.Paint += new PaintEventHandler(this.pictureBox1_Paint);
             this.m_Site6.Font = new Font("Tahoma", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.m_Site6.Location = new Point(8, 0xb0);
+            this.m_Site6.Location = new Point(8, 176);
             this.m_Site6.Name = "m_Site6";
-            this.m_Site6.Size = new Size(360, 0x18);
+            this.m_Site6.Size = new Size(360, 24);
             this.m_Site6.TabIndex = 11;
             this.m_Site6.Text = "m_Site6";
             this.m_Site6.Visible = false;
             this.m_Site5.Font = new Font("Tahoma", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.m_Site5.Location = new Point(8, 0x90);
+            this.m_Site5.Location = new Point(8, 144);
             this.m_Site5.Name = "m_Site5";
-            this.m_Site5.Size = new Size(360, 0x18);
+            this.m_Site5.Size = new Size(360, 24);
             this.m_Site5.TabIndex = 10;
             this.m_Site5.Text = "m_Site5";
             this.m_Site5.Visible = false;
             this.m_Site4.Font = new Font("Tahoma", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.m_Site4.Location = new Point(8, 0x70);
+            this.m_Site4.Location = new Point(8, 112);
             this.m_Site4.Name = "m_Site4";
-            this.m_Site4.Size = new Size(360, 0x18);
+            this.m_Site4.Size = new Size(360, 24);
             this.m_Site4.TabIndex = 9;
             this.m_Site4.Text = "m_Site4";
             this.m_Site4.Visible = false;
             this.m_Site3.Font = new Font("Times New Roman", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.m_Site3.Location = new Point(8, 80);
             this.m_Site3.Name = "m_Site3";
-            this.m_Site3.Size = new Size(360, 0x18);
+            this.m_Site3.Size = new Size(360, 24);
             this.m_Site3.TabIndex = 8;
             this.m_Site3.Text = "m_Site3";
             this.m_Site3.Visible = false;
             this.m_Site2.Font = new Font("Tahoma", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.m_Site2.Location = new Point(8, 0x30);
+            this.m_Site2.Location = new Point(8, 48);
             this.m_Site2.Name = "m_Site2";
-            this.m_Site2.Size = new Size(360, 0x18);
+            this.m_Site2.Size = new Size(360, 24);
             this.m_Site2.TabIndex = 7;
             this.m_Site2.Text = "m_Site2";
             this.m_Site2.Visible = false;
             this.m_Site1.Font = new Font("Tahoma", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.m_Site1.Location = new Point(8, 0x10);
+            this.m_Site1.Location = new Point(8, 16);
             this.m_Site1.Name = "m_Site1";
-            this.m_Site1.Size = new Size(360, 0x18);
+            this.m_Site1.Size = new Size(360, 24);
             this.m_Site1.TabIndex = 6;
             this.m_Site1.Text = "m_Site1";
             this.m_Site1.Visible = false;
             this.panel1.BorderStyle = BorderStyle.Fixed3D;
             this.panel1.Controls.Add(this.grid1);
-            this.panel1.Location = new Point(0x290, 0x58);
+            this.panel1.Location = new Point(656, 88);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0xc0, 0x68);
+            this.panel1.Size = new Size(192, 104);
             this.panel1.TabIndex = 10;
             this.panel1.Visible = false;
             this.grid1.AutoSizeMinHeight = 10;
@@ -833,7 +833,7 @@ namespace JALRAZO
             this.grid1.Name = "grid1";
             this.grid1.Redraw = true;
             this.grid1.Rows = 0;
-            this.grid1.Size = new Size(0xbc, 100);
+            this.grid1.Size = new Size(188, 100);
             this.grid1.TabIndex = 0;
             this.grid1.ToolTipActive = true;
             this.grid1.Visible = false;
@@ -841,72 +841,72 @@ namespace JALRAZO
             this.groupWeatherStation.Controls.Add(this.lbWeatherStation);
             this.groupWeatherStation.Controls.Add(this.label5);
             this.groupWeatherStation.Controls.Add(this.lblMonths);
-            this.groupWeatherStation.Location = new Point(8, 0x40);
+            this.groupWeatherStation.Location = new Point(8, 64);
             this.groupWeatherStation.Name = "groupWeatherStation";
-            this.groupWeatherStation.Size = new Size(0xe0, 0x178);
+            this.groupWeatherStation.Size = new Size(224, 376);
             this.groupWeatherStation.TabIndex = 9;
             this.groupWeatherStation.TabStop = false;
             this.groupWeatherStation.Text = "Select Weather Station";
-            this.labelStationLocation.Location = new Point(8, 0x138);
+            this.labelStationLocation.Location = new Point(8, 312);
             this.labelStationLocation.Name = "labelStationLocation";
-            this.labelStationLocation.Size = new Size(0xd0, 0x18);
+            this.labelStationLocation.Size = new Size(208, 24);
             this.labelStationLocation.TabIndex = 1;
             this.lbWeatherStation.ItemHeight = 14;
             this.lbWeatherStation.Items.AddRange(new object[] { "AUSTIN, TX", "COLLEGE STATION,TX", "HOUSTON, TX", "SAN ANTONIO, TX" });
-            this.lbWeatherStation.Location = new Point(8, 0x20);
+            this.lbWeatherStation.Location = new Point(8, 32);
             this.lbWeatherStation.Name = "lbWeatherStation";
-            this.lbWeatherStation.Size = new Size(200, 0xf2);
+            this.lbWeatherStation.Size = new Size(200, 242);
             this.lbWeatherStation.TabIndex = 0;
             this.lbWeatherStation.SelectedIndexChanged += new EventHandler(this.radioInterpolate_CheckedChanged);
-            this.label5.Location = new Point(8, 0x120);
+            this.label5.Location = new Point(8, 288);
             this.label5.Name = "label5";
-            this.label5.Size = new Size(0xb0, 0x18);
+            this.label5.Size = new Size(176, 24);
             this.label5.TabIndex = 1;
             this.label5.Text = "Station Location:";
-            this.lblMonths.Location = new Point(8, 0x150);
+            this.lblMonths.Location = new Point(8, 336);
             this.lblMonths.Name = "lblMonths";
-            this.lblMonths.Size = new Size(0xa8, 0x18);
+            this.lblMonths.Size = new Size(168, 24);
             this.lblMonths.TabIndex = 1;
             this.lblMonths.Text = "Available Data Months:";
             this.checkBoxSeasonal.Enabled = false;
-            this.checkBoxSeasonal.Location = new Point(0x2b8, 0x38);
+            this.checkBoxSeasonal.Location = new Point(696, 56);
             this.checkBoxSeasonal.Name = "checkBoxSeasonal";
             this.checkBoxSeasonal.TabIndex = 8;
             this.checkBoxSeasonal.Text = "Seasonal";
             this.checkBoxSeasonal.Visible = false;
             this.checkBoxSeasonal.CheckedChanged += new EventHandler(this.checkBoxSeasonal_CheckedChanged);
-            this.label4.Location = new Point(0x150, 0x98);
+            this.label4.Location = new Point(336, 152);
             this.label4.Name = "label4";
-            this.label4.Size = new Size(0x70, 0x17);
+            this.label4.Size = new Size(112, 23);
             this.label4.TabIndex = 7;
             this.label4.Text = "Elevation (ft)";
-            this.txtElevation.Location = new Point(0xf8, 0x98);
+            this.txtElevation.Location = new Point(248, 152);
             this.txtElevation.Name = "txtElevation";
             this.txtElevation.ReadOnly = true;
-            this.txtElevation.Size = new Size(0x48, 0x16);
+            this.txtElevation.Size = new Size(72, 22);
             this.txtElevation.TabIndex = 6;
             this.txtElevation.Text = "1205";
-            this.label3.Location = new Point(0x150, 120);
+            this.label3.Location = new Point(336, 120);
             this.label3.Name = "label3";
-            this.label3.Size = new Size(0xa8, 0x17);
+            this.label3.Size = new Size(168, 23);
             this.label3.TabIndex = 5;
             this.label3.Text = "Longitude (degrees.minutes)";
-            this.txtLongitude.Location = new Point(0xf8, 120);
+            this.txtLongitude.Location = new Point(248, 120);
             this.txtLongitude.Name = "txtLongitude";
             this.txtLongitude.ReadOnly = true;
-            this.txtLongitude.Size = new Size(0x48, 0x16);
+            this.txtLongitude.Size = new Size(72, 22);
             this.txtLongitude.TabIndex = 4;
             this.txtLongitude.Text = "-96.11";
             this.txtLongitude.Leave += new EventHandler(this.txtLongitude_Leave);
-            this.label2.Location = new Point(0x150, 0x58);
+            this.label2.Location = new Point(336, 88);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0xa8, 0x17);
+            this.label2.Size = new Size(168, 23);
             this.label2.TabIndex = 3;
             this.label2.Text = "Latitude (degrees.minutes)";
-            this.txtLatitude.Location = new Point(0xf8, 0x58);
+            this.txtLatitude.Location = new Point(248, 88);
             this.txtLatitude.Name = "txtLatitude";
             this.txtLatitude.ReadOnly = true;
-            this.txtLatitude.Size = new Size(0x48, 0x16);
+            this.txtLatitude.Size = new Size(72, 22);
             this.txtLatitude.TabIndex = 2;
             this.txtLatitude.Text = "38.2";
             this.txtLatitude.Leave += new EventHandler(this.txtLatitude_Leave);
@@ -914,33 +914,33 @@ namespace JALRAZO
             this.groupRadioButton.Controls.Add(this.radioSpecific);
             this.groupRadioButton.Location = new Point(8, 8);
             this.groupRadioButton.Name = "groupRadioButton";
-            this.groupRadioButton.Size = new Size(0x2a0, 0x30);
+            this.groupRadioButton.Size = new Size(672, 48);
             this.groupRadioButton.TabIndex = 1;
             this.groupRadioButton.TabStop = false;
             this.radioInterpolate.Enabled = false;
-            this.radioInterpolate.Location = new Point(0x130, 0x10);
+            this.radioInterpolate.Location = new Point(304, 16);
             this.radioInterpolate.Name = "radioInterpolate";
-            this.radioInterpolate.Size = new Size(280, 0x18);
+            this.radioInterpolate.Size = new Size(280, 24);
             this.radioInterpolate.TabIndex = 2;
             this.radioInterpolate.Text = "Interpolate climatic data for a given location";
             this.radioInterpolate.CheckedChanged += new EventHandler(this.radioInterpolate_CheckedChanged);
             this.radioSpecific.Checked = true;
-            this.radioSpecific.Location = new Point(0x10, 0x10);
+            this.radioSpecific.Location = new Point(16, 16);
             this.radioSpecific.Name = "radioSpecific";
-            this.radioSpecific.Size = new Size(280, 0x18);
+            this.radioSpecific.Size = new Size(280, 24);
             this.radioSpecific.TabIndex = 1;
             this.radioSpecific.TabStop = true;
             this.radioSpecific.Text = "Climatic data for a specific weather station";
             this.radioSpecific.CheckedChanged += new EventHandler(this.radioInterpolate_CheckedChanged);
-            this.onGenerate.Location = new Point(0xe8, 560);
+            this.onGenerate.Location = new Point(232, 560);
             this.onGenerate.Name = "onGenerate";
-            this.onGenerate.Size = new Size(0xc0, 0x20);
+            this.onGenerate.Size = new Size(192, 32);
             this.onGenerate.TabIndex = 11;
             this.onGenerate.Text = "Generate";
             this.onGenerate.Click += new EventHandler(this.onGenerate_Click);
-            this.btnAcceptStation.Location = new Point(0x108, 560);
+            this.btnAcceptStation.Location = new Point(264, 560);
             this.btnAcceptStation.Name = "btnAcceptStation";
-            this.btnAcceptStation.Size = new Size(0x98, 0x20);
+            this.btnAcceptStation.Size = new Size(152, 32);
             this.btnAcceptStation.TabIndex = 11;
             this.btnAcceptStation.Text = "Accept Station";
             this.btnAcceptStation.Visible = false;
@@ -951,30 +951,30 @@ namespace JALRAZO
             this.groupBox2.Controls.Add(this.lblicmFileName);
             this.groupBox2.Location = new Point(8, 0);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new Size(0x358, 0x58);
+            this.groupBox2.Size = new Size(856, 88);
             this.groupBox2.TabIndex = 13;
             this.groupBox2.TabStop = false;
-            this.labelCurrentClimateFile.Location = new Point(0xc0, 0x10);
+            this.labelCurrentClimateFile.Location = new Point(192, 16);
             this.labelCurrentClimateFile.Name = "labelCurrentClimateFile";
-            this.labelCurrentClimateFile.Size = new Size(0x230, 14);
+            this.labelCurrentClimateFile.Size = new Size(560, 14);
             this.labelCurrentClimateFile.TabIndex = 3;
             this.buttonGenerateNewFile.Font = new Font("Georgia", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.buttonGenerateNewFile.Location = new Point(440, 40);
             this.buttonGenerateNewFile.Name = "buttonGenerateNewFile";
-            this.buttonGenerateNewFile.Size = new Size(240, 0x20);
+            this.buttonGenerateNewFile.Size = new Size(240, 32);
             this.buttonGenerateNewFile.TabIndex = 2;
             this.buttonGenerateNewFile.Text = "Create New Climatic Data File";
             this.buttonGenerateNewFile.Click += new EventHandler(this.buttonGenerateNewFile_Click);
             this.buttonLoadExistingFile.Font = new Font("Georgia", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.buttonLoadExistingFile.Location = new Point(0x98, 40);
+            this.buttonLoadExistingFile.Location = new Point(152, 40);
             this.buttonLoadExistingFile.Name = "buttonLoadExistingFile";
-            this.buttonLoadExistingFile.Size = new Size(240, 0x20);
+            this.buttonLoadExistingFile.Size = new Size(240, 32);
             this.buttonLoadExistingFile.TabIndex = 1;
             this.buttonLoadExistingFile.Text = "Load Existing Climatic Data File";
             this.buttonLoadExistingFile.Click += new EventHandler(this.buttonLoadExistingFile_Click);
-            this.lblicmFileName.Location = new Point(0x18, 0x10);
+            this.lblicmFileName.Location = new Point(24, 16);
             this.lblicmFileName.Name = "lblicmFileName";
-            this.lblicmFileName.Size = new Size(0xb8, 14);
+            this.lblicmFileName.Size = new Size(184, 14);
             this.lblicmFileName.TabIndex = 0;
             this.lblicmFileName.Text = "Current Climatic Data File:";
             this.saveFileDialog1.DefaultExt = "icm";
@@ -982,7 +982,7 @@ namespace JALRAZO
             this.saveFileDialog1.InitialDirectory = @"\projects";
             this.saveFileDialog1.Title = "Save generated climatic data file.";
             base.AutoScaleBaseSize = new Size(6, 15);
-            this.ClientSize = new Size(0x36a, 600);
+            this.ClientSize = new Size(874, 600);
             base.Controls.Add(this.groupGenerate);
             base.Controls.Add(this.groupBox2);
             base.Controls.Add(this.buttonOK);
@@ -1126,7 +1126,7 @@ namespace JALRAZO
             {
                 int site;
                 int startMonth = 12;
-                int startYear = 0x2710;
+                int startYear = 10000;
                 int endYear = 1;
                 int endMonth = 1;
                 FileStream[] streams = new FileStream[6];
@@ -1206,7 +1206,7 @@ namespace JALRAZO
                 }
                 // startYear keeps its 10000 start value only when no site box was ticked, because any
                 // opened file lowers it.
-                if (startYear == 0x2710)
+                if (startYear == 10000)
                 {
                     MessageBox.Show("No Station Selected!");
                     return;
@@ -1249,11 +1249,11 @@ namespace JALRAZO
                         // hourOfDay counts hours within a day. The bar value is days × 100 / 365 / 12,
                         // so a 12-year span fills it. With integer division, the value is 0 for
                         // roughly the first 44 days.
-                        if (hourOfDay == 0x18)
+                        if (hourOfDay == 24)
                         {
                             dayCount++;
                             hourOfDay = 0;
-                            this.progressGenerate.Value = (dayCount * 100) / 0x16d / 12;
+                            this.progressGenerate.Value = (dayCount * 100) / 365 / 12;
                         }
                         hourOfDay++;
                         lineCount += 1L;
@@ -1733,10 +1733,10 @@ namespace JALRAZO
             climateWriter.WriteLine(firstLine.Substring(0, 8) + "-" + lastDayLine.Substring(0, 8));
             climateWriter.Flush();
             reader.Close();
-            // Offset 0x13 (19) is the start of the second placeholder line. The long blank line
+            // Offset 19 (19) is the start of the second placeholder line. The long blank line
             // written before the data must be wider than the longitude-to-monthly-radiation text
             // written here. Otherwise that text overwrites the first hourly records.
-            climateWriter.BaseStream.Position = 0x13L;
+            climateWriter.BaseStream.Position = 19L;
             climateWriter = new StreamWriter(climateWriter.BaseStream);
             double latitude = Convert.ToDouble(this.txtLatitude.Text.ToString());
             double longitude = Convert.ToDouble(this.txtLongitude.Text.ToString());
