@@ -66,7 +66,6 @@ namespace JALRAZO
 		private System.Windows.Forms.MenuItem menuItem3;
 
 		private bool ifNew= true;
-		private bool lastWriteFailed = false;
 		private Excel._Workbook	privateWB = null;
 
 
@@ -1897,8 +1896,7 @@ namespace JALRAZO
 				
 				// writeVariableToFile creates the "_<name>" folder, so it must run before the
 				// copies below, which target that folder.
-				writeVariableToFile();
-				if(lastWriteFailed)
+				if(!writeVariableToFile())
 				{
 					Common.projectName = oldProjectName;
 					Common.projectFolderName = oldProjectFolderName;
@@ -1960,12 +1958,12 @@ namespace JALRAZO
 		/// <summary>
 		/// Writes every Common input in a fixed line order that open_FileOfName reads back
 		/// positionally. Each scalar line is "value,'label'". Each array line is its values, each
-		/// followed by a comma, then a label. Keep this order identical to the reader.
+		/// followed by a comma, then a label. Keep this order identical to the reader. Returns
+		/// false when the file cannot be created.
 		/// </summary>
-		private void writeVariableToFile()
+		private bool writeVariableToFile()
 		{
 			string prjFileName = Common.projectFolderName + "\\" + Common.projectName + ".apj";
-			lastWriteFailed = false;
 			System.IO.FileStream outProject;
 			try
 			{
@@ -1976,8 +1974,7 @@ namespace JALRAZO
 			catch(System.Exception)
 			{
 				MessageBox.Show("Failed in opening or creating file: "+prjFileName);
-				lastWriteFailed = true;
-				return;
+				return false;
 			}
 
 			//formMain public variables
@@ -2389,6 +2386,7 @@ namespace JALRAZO
 			// CreateSubdirectory succeeds if the folder already exists.
 			System.IO.DirectoryInfo projectDir = new System.IO.DirectoryInfo(Common.projectFolderName);
 			projectDir.CreateSubdirectory("_" + Common.projectName);
+			return true;
 		}
 
 
@@ -3499,8 +3497,7 @@ namespace JALRAZO
 				
 				//have to close the excel file first
 				if(Common.treeResultStatus==0) closeXLSfile();
-				writeVariableToFile();
-				if(lastWriteFailed) return;
+				if(!writeVariableToFile()) return;
 				ifNew = false;
 				Common.ifNeedSave = false;
 				Common.ifNeedSaveDueToOutput = false;
