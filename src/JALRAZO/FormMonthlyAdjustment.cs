@@ -322,22 +322,34 @@ namespace JALRAZO
 				//关闭XML文件
 				textWriter.Close();
 			}
-			catch(Exception ee)
+			catch(Exception)
 			{
-				Console.WriteLine("Exception: {0}",ee.ToString());
+				MessageBox.Show("Failed in opening or creating file: "+fileName);
 				
 			}
 		}
 
 		/// <summary>
-		/// This repeats the load done in FormMonthlyAdjustment_Load for a chosen file. The grid is
-		/// reset before parsing, so a file that fails to parse leaves it empty of data rows.
+		/// This repeats the load done in FormMonthlyAdjustment_Load for a chosen file. The file is
+		/// read before the grid is reset, so one that cannot be read leaves the grid as it was.
 		/// </summary>
 		private void buttonLoadMAF_Click(object sender, System.EventArgs e)
 		{
 			if (openFileDialog1.ShowDialog() == DialogResult.Cancel)
 				return;
 			string fileName = openFileDialog1.FileName;
+
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			try
+			{
+				doc.Load(fileName);
+			}
+			catch(Exception)
+			{
+				MessageBox.Show("Failed in opening file: "+fileName);
+				return;
+			}
 
 			grid1.Redim(1,12);
 			grid1.FixedRows = 1;
@@ -364,9 +376,6 @@ namespace JALRAZO
 			m_VisualProperties_ro.Border.SetColor(Color.LightSalmon);
 			m_VisualProperties_ro.EditableMode = EditableMode.None;
 
-			XmlDocument doc = new XmlDocument();
-			doc.XmlResolver = null;
-			doc.Load(fileName);
 			XmlNodeList nodeList = doc.SelectNodes("//dataroot//Ma");
 			grid1.Rows = nodeList.Count+1;
 			int m=1;

@@ -229,6 +229,38 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void MonthlyAdjustment_AFileThatFailsSaysSoAndKeepsTheFactors()
+        {
+            File.WriteAllText(Path.Combine(scope.Folder, "Default", "MA.xml"),
+                "<dataroot><Ma><MonthlyAdjustment>January</MonthlyAdjustment><Class_x0020_4>1.1</Class_x0020_4></Ma></dataroot>");
+            string notXml = Path.Combine(scope.Folder, "projects", "factors.maf");
+            File.WriteAllText(notXml, "January,1.1");
+            FormMonthlyAdjustment form = new FormMonthlyAdjustment();
+            FileDialog save = TestHelpers.Get<SaveFileDialog>(form, "saveFileDialog1");
+            FileDialog open = TestHelpers.Get<OpenFileDialog>(form, "openFileDialog1");
+            string[] row = null;
+            DialogResult result;
+            // Export into /proc, where no file can be made, then load a file that is not XML.
+            List<string> shown = TestHelpers.ShowDriving(form, delegate
+            {
+                TestHelpers.Press(form, "buttonExportMAF");
+                TestHelpers.Press(form, "buttonLoadMAF");
+                SourceGrid.Grid grid = TestHelpers.Get<SourceGrid.Grid>(form, "grid1");
+                row = new[] { grid[1, 1].ToString(), grid[1, 2].ToString() };
+                form.Close();
+            }, out result, dialog =>
+            {
+                if (!TestHelpers.Answer(dialog, save, "/proc/factors.maf") && !TestHelpers.Answer(dialog, open, notXml))
+                    dialog.Close();
+            });
+            form.Dispose();
+
+            // Each file dialog is followed by a message.
+            Assert.Equal(4, shown.Count);
+            Assert.Equal(new[] { "January", "1.1" }, row);
+        }
+
+        [Fact]
         public void SaveToGeneralInput_FindsTheDefaultGradeInTheMaterialFile()
         {
             // A new project's defaults: one Level 3 overlay of surface material 1, PG 64-22.

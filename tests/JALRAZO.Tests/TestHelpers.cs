@@ -95,11 +95,11 @@ namespace JALRAZO.Tests
 
         /// <summary>
         /// Shows the form modally and runs drive once it is up, as a user's actions run; every
-        /// other form that opens meanwhile (message boxes, file dialogs) is closed from a timer.
-        /// Returns their titles. (A timer tick cannot drive the form here: Mono does not tick
-        /// again while a tick handler waits on a message box.)
+        /// other form that opens meanwhile (message boxes, file dialogs) is closed from a timer,
+        /// or handed to answer where one is given. Returns their titles. (A timer tick cannot
+        /// drive the form here: Mono does not tick again while a tick handler waits on a message box.)
         /// </summary>
-        public static List<string> ShowDriving(Form form, Action drive, out DialogResult result)
+        public static List<string> ShowDriving(Form form, Action drive, out DialogResult result, Action<Form> answer = null)
         {
             var before = new List<Form>();
             foreach (Form f in Application.OpenForms) before.Add(f);
@@ -134,7 +134,8 @@ namespace JALRAZO.Tests
                         f.VisibleChanged -= hidden;
                         f.VisibleChanged += hidden;
                         titles.Add(f.Text);
-                        f.Close();
+                        if (answer != null) answer(f);
+                        else f.Close();
                     }
                 };
                 timer.Start();
@@ -152,6 +153,22 @@ namespace JALRAZO.Tests
         public static void ClickOK(Form dialog)
         {
             Call(Get<Button>(dialog, "buttonOK"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
+
+        /// <summary>
+        /// Answers the file dialog if shown is its form (Mono's), with the file name as its Open
+        /// or Save button takes it, leaving out the button's checks of the folder it shows.
+        /// Returns whether it was.
+        /// </summary>
+        public static bool Answer(Form shown, FileDialog dialog, string fileName)
+        {
+            if (shown != Get<Form>(dialog, "form"))
+                return false;
+            dialog.FileName = fileName;
+            // What the button sets, so that closing the form is not taken as Cancel.
+            typeof(FileDialog).GetField("disable_form_closed_event", Members).SetValue(dialog, true);
+            shown.DialogResult = DialogResult.OK;
+            return true;
         }
 
         /// <summary>Presses a dialog's button by the name of its field.</summary>
