@@ -997,6 +997,7 @@ namespace JALRAZO
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Asphalt Layer";
             this.Load += new System.EventHandler(this.FormAsphaltModulus_Load);
+            this.Closed += new System.EventHandler(this.FormAsphaltModulus_Closed);
             this.groupBox4.ResumeLayout(false);
             this.groupBox4.PerformLayout();
             this.groupBoxLevel.ResumeLayout(false);
@@ -1508,6 +1509,16 @@ namespace JALRAZO
 				Common.RuttingPropertyData_AValues[indexNo-1,i]           = tempRutting_AValues[i];
 				Common.RuttingPropertyData_nValues[indexNo-1,i]           = tempRutting_nValues[i];
 			}
+		}
+
+		/// <summary>
+		/// The title bar's close button ends the dialog without Cancel's Click, so the rows are
+		/// put back here too unless OK closed it.
+		/// </summary>
+		private void FormAsphaltModulus_Closed(object sender, System.EventArgs e)
+		{
+			if(this.DialogResult!=DialogResult.OK)
+				buttonCancel_Click(sender, e);
 		}
 
 		/// <summary>

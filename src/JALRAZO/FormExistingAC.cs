@@ -904,6 +904,7 @@ namespace JALRAZO
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Existing AC";
             this.Load += new System.EventHandler(this.FormExistingAC_Load);
+            this.Closed += new System.EventHandler(this.FormExistingAC_Closed);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBoxSeverityLevel.ResumeLayout(false);
@@ -1404,6 +1405,16 @@ namespace JALRAZO
 				Common.ExistingAC_TemperatureValues[indexNo-1,inumTemp]=tempExistingAC_TempValues[inumTemp];
 				Common.ExistingAC_ResilientModulus[indexNo-1,inumTemp]=tempExistingAC_Moduluses[inumTemp];
 			}
+		}
+
+		/// <summary>
+		/// The title bar's close button ends the dialog without Cancel's Click, so the rows are
+		/// put back here too unless OK closed it.
+		/// </summary>
+		private void FormExistingAC_Closed(object sender, System.EventArgs e)
+		{
+			if(this.DialogResult!=DialogResult.OK)
+				buttonCancel_Click(sender, e);
 		}
 
 		private void selectedChangedOfCrackTypeOrSeverity()

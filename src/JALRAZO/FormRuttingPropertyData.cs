@@ -187,6 +187,7 @@ namespace JALRAZO
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Rutting Property Data";
 			this.Load += new System.EventHandler(this.FormRuttingPropertyData_Load);
+			this.Closed += new System.EventHandler(this.FormRuttingPropertyData_Closed);
 			this.panel1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
 			this.ResumeLayout(false);
@@ -443,6 +444,16 @@ namespace JALRAZO
 				Common.RuttingPropertyData_AValues[indexNo - 1, i] = tempRutting_AValues[i];
 				Common.RuttingPropertyData_nValues[indexNo - 1, i] = tempRutting_nValues[i];
 			}
+		}
+
+		/// <summary>
+		/// The title bar's close button ends the dialog without Cancel's Click, so the rows are
+		/// put back here too unless OK closed it.
+		/// </summary>
+		private void FormRuttingPropertyData_Closed(object sender, System.EventArgs e)
+		{
+			if(this.DialogResult != System.Windows.Forms.DialogResult.OK)
+				buttonCancel_Click(sender, e);
 		}
 	}
 }

@@ -335,6 +335,7 @@ namespace JALRAZO
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "                                                                                                                             ";
 			this.Load += new System.EventHandler(this.FormStructureMaterial_Load);
+			this.Closed += new System.EventHandler(this.FormStructureMaterial2_Closed);
 			this.groupBox2.ResumeLayout(false);
 			this.groupBox3.ResumeLayout(false);
 			this.groupBox4.ResumeLayout(false);
@@ -2288,6 +2289,16 @@ namespace JALRAZO
 			// Restores every material-property array from the snapshot taken in Load. This
 			// discards whatever the editor forms wrote into Common while this dialog was open.
 			this.copyFromTempToCommon();
+		}
+
+		/// <summary>
+		/// The title bar's close button ends the dialog without Cancel's Click, so the snapshot is
+		/// put back here too unless OK closed it.
+		/// </summary>
+		private void FormStructureMaterial2_Closed(object sender, System.EventArgs e)
+		{
+			if(this.DialogResult!=DialogResult.OK)
+				buttonCancel_Click(sender, e);
 		}
 
 		private void buttonOK_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

@@ -972,6 +972,7 @@ namespace JALRAZO
             this.buttonOK.Size = new System.Drawing.Size(104, 32);
             this.buttonOK.TabIndex = 19;
             this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
             // 
@@ -1272,6 +1273,19 @@ namespace JALRAZO
         private void radioLevel_CheckedChanged(object sender, EventArgs e)
         {
             updateControlStatus();
+        }
+
+        /// <summary>
+        /// Modulus is read once OK closes the dialog, so OK is refused while the typical modulus
+        /// box is the one in use and empty.
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (numTextModulus.Enabled && numTextModulus.Text.Trim() == "")
+            {
+                MessageBox.Show("Typical Modulus needed.");
+                this.DialogResult = DialogResult.None;
+            }
         }
 
         /// <summary>

@@ -209,6 +209,32 @@ namespace JALRAZO.Tests
         }
 
         [Fact]
+        public void StructureEditor_ClosedByTheTitleBarPutsBackWhatALayerEditorWrote()
+        {
+            string spacing = Common.ExistingAC_sCrackSpacing[0];
+            FormStructureMaterial2 form = new FormStructureMaterial2();
+            string written = null;
+            DialogResult result;
+            TestHelpers.ShowDriving(form, delegate
+            {
+                // The existing AC row's Edit button, and OK in its editor with a new crack spacing.
+                SourceGrid.Grid grid = TestHelpers.Get<SourceGrid.Grid>(form, "grid1");
+                int row = 1;
+                while (grid[row, 3] == null || !"Existing AC".Equals(grid[row, 3].Value)) row++;
+                TestHelpers.Call(form, "Grid1_BaseLayer_EditClick", grid[row, 5], EventArgs.Empty);
+                written = Common.ExistingAC_sCrackSpacing[0];
+                form.Close();
+            }, out result, editor =>
+            {
+                TestHelpers.Get<TextBox>(editor, "numTxtBoxCrackSpacing").Text = "99";
+                TestHelpers.ClickOK(editor);
+            });
+            form.Dispose();
+            Assert.Equal("99", written);
+            Assert.Equal(spacing, Common.ExistingAC_sCrackSpacing[0]);
+        }
+
+        [Fact]
         public void TrafficOkByKey_ABlankFieldStoresNothing()
         {
             // Space on the focused OK raises Click without the MouseDown that holds the check.

@@ -193,12 +193,7 @@ namespace JALRAZO.Tests
             Common.ExistingAC_TemperatureValues[1, 1] = "100";
             Common.ExistingAC_ResilientModulus[1, 1] = "200";
 
-            FormExistingAC form = new FormExistingAC();
-            form.MaterialType = "Existing AC";
-            form.IfClickOK = 1;
-            form.IndexNo = 2;
-            form.Thickness = "8";
-            AssertOK(form, delegate { });
+            AssertOK(OpenExistingAC(), delegate { });
 
             Assert.Equal(2, Common.ExistingAC_Temperatures[1]);
             Assert.Equal(new[] { "40", "100" }, Row(Common.ExistingAC_TemperatureValues, 1, 2));
@@ -227,6 +222,90 @@ namespace JALRAZO.Tests
                 Common.UnboundMaterial_MonthlyModulus[1, 0], Common.UnboundMaterial_MonthlyModulus[1, 11] });
         }
 
+        [Fact]
+        public void UnboundBackupEditor_OkWithoutTheTypicalModulusIsRefused()
+        {
+            // OK with the typical modulus box, the one Modulus reads, left empty: a message, not OK.
+            FormUnboundMaterial_backup form = new FormUnboundMaterial_backup(2, "", "", false, false);
+            DialogResult result;
+            List<string> boxes = TestHelpers.ShowDriving(form, delegate
+            {
+                TestHelpers.Press(form, "buttonOK");
+                if (form.Visible) form.Close();
+            }, out result);
+            form.Dispose();
+            Assert.Single(boxes);
+            Assert.NotEqual(DialogResult.OK, result);
+        }
+
+        [Fact]
+        public void Editors_ClosedByTheTitleBarPutBackWhatWasWrittenBeforeOK()
+        {
+            // Existing AC: a new temperature count writes the edited rows into Common at once.
+            Common.ExistingAC_Temperatures[1] = 2;
+            Common.ExistingAC_TemperatureValues[1, 0] = "40";
+            Common.ExistingAC_TemperatureValues[1, 1] = "100";
+            FormExistingAC existing = OpenExistingAC();
+            CloseByTitleBar(existing, delegate
+            {
+                Get<SourceGrid.Grid>(existing, "grid1")[1, 0].Value = "50";
+                Get<NumericUpDown>(existing, "numericUpDown1").Value = 3;
+            }, null);
+            Assert.Equal(2, Common.ExistingAC_Temperatures[1]);
+            Assert.Equal(new[] { "40", "100" }, Row(Common.ExistingAC_TemperatureValues, 1, 2));
+
+            // Rutting properties: the same, below two header rows.
+            Common.RuttingPropertyData_Temperatures[1] = 2;
+            string[] temperatures = { "40", "100" };
+            for (int i = 0; i < 2; i++)
+            {
+                Common.RuttingPropertyData_TemperatureValues[1, i] = temperatures[i];
+                Common.RuttingPropertyData_AValues[1, i] = "0.0001";
+                Common.RuttingPropertyData_nValues[1, i] = "0.4";
+            }
+            FormRuttingPropertyData rutting = new FormRuttingPropertyData();
+            rutting.IndexNo = 2;
+            rutting.IfClickOK = 1;
+            CloseByTitleBar(rutting, delegate
+            {
+                Get<SourceGrid.Grid>(rutting, "grid1")[2, 0].Value = "50";
+                Get<NumericUpDown>(rutting, "numericUpDown1").Value = 3;
+            }, null);
+            Assert.Equal(2, Common.RuttingPropertyData_Temperatures[1]);
+            Assert.Equal(temperatures, Row(Common.RuttingPropertyData_TemperatureValues, 1, 2));
+
+            // The asphalt editor: what its rutting dialog's OK wrote.
+            FormAsphaltModulus asphalt = Open(new FormAsphaltModulus(), 1);
+            string written = null;
+            CloseByTitleBar(asphalt, delegate
+            {
+                TestHelpers.Press(asphalt, "buttonRuttingProperties");
+                written = Common.RuttingPropertyData_TemperatureValues[1, 0];
+            }, dialog =>
+            {
+                Get<SourceGrid.Grid>(dialog, "grid1")[2, 0].Value = "50";
+                TestHelpers.ClickOK(dialog);
+            });
+            Assert.Equal("50", written);
+            Assert.Equal(temperatures, Row(Common.RuttingPropertyData_TemperatureValues, 1, 2));
+        }
+
+        /// <summary>
+        /// Shows the editor modally; once it is up, makes the changes (answering the dialogs they
+        /// open) and closes it as the title bar's close button does.
+        /// </summary>
+        private static void CloseByTitleBar(Form form, Action change, Action<Form> answer)
+        {
+            DialogResult result;
+            TestHelpers.ShowDriving(form, delegate
+            {
+                change();
+                form.Close();
+            }, out result, answer);
+            form.Dispose();
+            Assert.Equal(DialogResult.Cancel, result);
+        }
+
         private static readonly string[] PccValues = { "4500", "0.18", "150", "12", "75", "8", "0.21", "1.1", "5" };
 
         private static void SetTexts(Form form, string[] values)
@@ -242,6 +321,16 @@ namespace JALRAZO.Tests
             form.IfClickOK = ifClickOK;
             form.IndexNo = 2;
             form.Thickness = "2";
+            return form;
+        }
+
+        private static FormExistingAC OpenExistingAC()
+        {
+            FormExistingAC form = new FormExistingAC();
+            form.MaterialType = "Existing AC";
+            form.IfClickOK = 1;
+            form.IndexNo = 2;
+            form.Thickness = "8";
             return form;
         }
 
